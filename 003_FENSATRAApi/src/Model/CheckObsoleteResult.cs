@@ -1,0 +1,7 @@
+namespace FENSATRA.Api.Model
+{
+    public class CheckObsoleteResult
+    {
+        public bool IsObsolete { get; set; }
+    }
+}

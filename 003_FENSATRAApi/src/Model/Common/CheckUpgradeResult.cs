@@ -1,0 +1,8 @@
+namespace FENSATRA.Api.Model.Common
+{
+    public class CheckUpgradeResult
+    {
+        public bool MustUpgrade { get; set; }
+        public string Description { get; set; }
+    }
+}

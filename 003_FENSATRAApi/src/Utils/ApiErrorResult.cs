@@ -1,0 +1,7 @@
+namespace FENSATRA.Api.Utils
+{
+    class ApiErrorResult
+    {
+        public string Message { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace FENSATRA.Api.Utils
+{
+    enum HttpMethod
+    {
+        GET,
+        POST,
+        PUT,
+        DELETE
+    }
+}

@@ -1,0 +1,9 @@
+namespace WELMEREL.AppContract.Commands.CenterForms
+{
+    /// <summary>
+    /// 构建编写中命令
+    /// </summary>
+    public class BuildTestCommand : LANRIVEX.Common.Bus.Command
+    {
+    }
+}

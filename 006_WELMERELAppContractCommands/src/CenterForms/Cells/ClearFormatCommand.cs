@@ -1,0 +1,9 @@
+namespace WELMEREL.AppContract.Commands.CenterForms.Cells
+{
+    /// <summary>
+    /// 清除格式命令
+    /// </summary>
+    public class ClearFormatCommand : LANRIVEX.Common.Bus.Command
+    {
+    }
+}

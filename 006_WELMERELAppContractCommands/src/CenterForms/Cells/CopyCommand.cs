@@ -1,0 +1,9 @@
+namespace WELMEREL.AppContract.Commands.CenterForms.Cells
+{
+    /// <summary>
+    /// 复制命令
+    /// </summary>
+    public class CopyCommand : LANRIVEX.Common.Bus.Command
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace WELMEREL.AppContract.Commands.CenterForms.Cells
+{
+    /// <summary>
+    /// 剪切命令
+    /// </summary>
+    public class CutCommand : LANRIVEX.Common.Bus.Command
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace WELMEREL.AppContract.Commands.CenterForms.Cells
+{
+    /// <summary>
+    /// 删除EXCEL公式命令
+    /// </summary>
+    public class DeleteExcelFormulaCommand : LANRIVEX.Common.Bus.Command
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace WELMEREL.AppContract.Commands.CenterForms.Cells
+{
+    /// <summary>
+    /// 删除图片命令
+    /// </summary>
+    public class DeleteImageCommand : LANRIVEX.Common.Bus.Command
+    {
+    }
+}

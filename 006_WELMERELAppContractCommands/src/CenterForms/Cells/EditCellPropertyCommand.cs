@@ -1,0 +1,9 @@
+namespace WELMEREL.AppContract.Commands.CenterForms.Cells
+{
+    /// <summary>
+    /// Opens property editing for the selected cell.
+    /// </summary>
+    public class EditCellPropertyCommand : LANRIVEX.Common.Bus.Command
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace WELMEREL.AppContract.Commands.CenterForms.Cells
+{
+    /// <summary>
+    /// 编辑Cell备注
+    /// </summary>
+    public class EditCellRemarkCommand : LANRIVEX.Common.Bus.Command
+    {
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+
+namespace WELMEREL.AppContract.Commands.CenterForms.Cells
+{
+    /// <summary>
+    /// 导出Cell命令
+    /// </summary>
+    public class ExportCellCommand : LANRIVEX.Common.Bus.Command
+    {
+        public string Name { get; set; }
+
+        /// <summary>
+        /// Export format: PDF or Excel.
+        /// </summary>
+        public FileType Type { get;set; }
+
+        public enum FileType
+        {
+            Pdf,
+            Excel
+        }
+    }
+}

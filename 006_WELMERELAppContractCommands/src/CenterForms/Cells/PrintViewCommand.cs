@@ -1,0 +1,9 @@
+namespace WELMEREL.AppContract.Commands.CenterForms.Cells
+{
+    /// <summary>
+    /// 打印预览命令
+    /// </summary>
+    public class PrintViewCommand : LANRIVEX.Common.Bus.Command
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace WELMEREL.AppContract.Commands.CenterForms.Cells
+{
+    /// <summary>
+    /// 重做命令
+    /// </summary>
+    public class ReDoCommand : LANRIVEX.Common.Bus.Command
+    {
+    }
+}

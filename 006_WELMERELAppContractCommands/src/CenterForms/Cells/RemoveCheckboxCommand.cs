@@ -1,0 +1,9 @@
+namespace WELMEREL.AppContract.Commands.CenterForms.Cells
+{
+    /// <summary>
+    /// 移除复选框命令
+    /// </summary>
+    public class RemoveCheckboxCommand : LANRIVEX.Common.Bus.Command
+    {
+    }
+}

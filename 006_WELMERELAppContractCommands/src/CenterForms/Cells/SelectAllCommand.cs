@@ -1,0 +1,9 @@
+namespace WELMEREL.AppContract.Commands.CenterForms.Cells
+{
+    /// <summary>
+    /// 选择全部命令
+    /// </summary>
+    public class SelectAllCommand : LANRIVEX.Common.Bus.Command
+    {
+    }
+}

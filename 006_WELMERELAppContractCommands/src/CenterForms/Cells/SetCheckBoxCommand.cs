@@ -1,0 +1,9 @@
+namespace WELMEREL.AppContract.Commands.CenterForms.Cells
+{
+    /// <summary>
+    /// 添加复选框命令
+    /// </summary>
+    public class SetCheckBoxCommand : LANRIVEX.Common.Bus.Command
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace WELMEREL.AppContract.Commands.CenterForms.Cells
+{
+    /// <summary>
+    /// 撤销命令
+    /// </summary>
+    public class UnDoCommand : LANRIVEX.Common.Bus.Command
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace WELMEREL.AppContract.Commands.CenterForms.Settings
+{
+    /// <summary>
+    /// 显示合格率设置命令
+    /// </summary>
+    public class ShowHglSettingCommand : LANRIVEX.Common.Bus.Command
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace WELMEREL.AppContract.Commands.CenterForms.Settings
+{
+    /// <summary>
+    /// 显示Jian设置命令
+    /// </summary>
+    public class ShowJianSettingCommand : LANRIVEX.Common.Bus.Command
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace WELMEREL.AppContract.Commands.CenterForms.Settings
+{
+    /// <summary>
+    /// 显示Jian v3设置命令
+    /// </summary>
+    public class ShowJianV3SettingCommand : LANRIVEX.Common.Bus.Command
+    {
+    }
+}

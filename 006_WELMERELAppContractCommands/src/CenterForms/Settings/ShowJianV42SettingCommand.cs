@@ -1,0 +1,9 @@
+namespace WELMEREL.AppContract.Commands.CenterForms.Settings
+{
+    /// <summary>
+    /// 显示Jian v4.2设置命令
+    /// </summary>
+    public class ShowJianV42SettingCommand : LANRIVEX.Common.Bus.Command
+    {
+    }
+}

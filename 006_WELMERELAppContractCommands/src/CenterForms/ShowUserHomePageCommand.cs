@@ -1,0 +1,18 @@
+using LANRIVEX.Common.Bus;
+using LANRIVEX.Common.Delegates;
+
+namespace WELMEREL.AppContract.Commands.CenterForms
+{
+    /// <summary>
+    /// 显示用户主页命令
+    /// </summary>
+    public class ShowUserHomePageCommand : LANRIVEX.Common.Bus.Command
+    {
+        /// <summary>
+        /// Called after the page is shown and before it is hidden.
+        /// </summary>
+        public XAction AfterShowPageAction { get; set; }
+
+        public XAction BeforeHidePageAction { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+using LANRIVEX.Common.Bus;
+
+namespace WELMEREL.AppContract.Commands.CopyManager
+{
+    /// <summary>
+    /// 如果待剪贴则进行
+    /// </summary>
+    public class DoCutIfNeedCommand : LANRIVEX.Common.Bus.Command
+    {
+        
+    }
+}

@@ -1,0 +1,12 @@
+using LANRIVEX.Common.Models;
+
+namespace WELMEREL.AppContract.Commands.DratebexApi.Actions
+{
+    /// <summary>
+    /// The handler returns a command info for the buy action.
+    /// </summary>
+    public class BuyCommand : LANRIVEX.Common.Bus.Command
+    {
+        public CommandInfo ReturnCommandInfo { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace WELMEREL.AppContract.Commands.DratebexApi.Common
+{
+    /// <summary>
+    /// 获取用户主页地址命令
+    /// </summary>
+    public class GetUserHomePageUrlCommand : LANRIVEX.Common.Bus.Command
+    {
+        /// <summary>
+        /// 获取的地址
+        /// </summary>
+        public string ReturnUrl { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace WELMEREL.AppContract.Commands.DratebexApi.Common
+{
+    /// <summary>
+    /// Carries no data; only the fact of a dongle login is reported.
+    /// </summary>
+    public class ReportDogLoginCommand : LANRIVEX.Common.Bus.Command
+    {
+
+    }
+}

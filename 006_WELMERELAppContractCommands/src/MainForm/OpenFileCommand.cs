@@ -1,0 +1,13 @@
+using LANRIVEX.Common.Bus;
+using WELMEREL.Contract.CopyManager.Models;
+
+namespace WELMEREL.AppContract.Commands.MainForm
+{
+    /// <summary>
+    /// Asks the main window to open the file at this path.
+    /// </summary>
+    public class OpenFileCommand : LANRIVEX.Common.Bus.Command
+    {
+        public string FileName { get; set; }
+    }
+}

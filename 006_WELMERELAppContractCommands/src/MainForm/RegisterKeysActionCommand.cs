@@ -1,0 +1,22 @@
+using LANRIVEX.Common.Bus;
+using LANRIVEX.Common.Delegates;
+using System;
+using System.Windows.Forms;
+
+namespace WELMEREL.AppContract.Commands.MainForm
+{
+    /// <summary>
+    /// 登记主窗体快捷键点击事件命令
+    /// </summary>
+    public class RegisterKeysActionCommand : LANRIVEX.Common.Bus.Command
+    {
+        /// <summary>
+        /// 快捷键
+        /// </summary>
+        public Keys Keys { get; set; }
+        /// <summary>
+        /// 点击事件
+        /// </summary>
+        public XAction Action { get; set; }
+    }
+}

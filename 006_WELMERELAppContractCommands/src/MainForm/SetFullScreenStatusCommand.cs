@@ -1,0 +1,15 @@
+using LANRIVEX.Common.Bus;
+
+namespace WELMEREL.AppContract.Commands.MainForm
+{
+    /// <summary>
+    /// 设置全屏状态命令
+    /// </summary>
+    public class SetFullScreenStatusCommand : LANRIVEX.Common.Bus.Command
+    {
+        /// <summary>
+        /// 是否全屏
+        /// </summary>
+        public bool Status { get; set; }
+    }
+}

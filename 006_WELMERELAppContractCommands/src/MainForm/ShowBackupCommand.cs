@@ -1,0 +1,11 @@
+using LANRIVEX.Common.Bus;
+
+namespace WELMEREL.AppContract.Commands.MainForm
+{
+    /// <summary>
+    /// 显示热备命令
+    /// </summary>
+    public class ShowBackupCommand : LANRIVEX.Common.Bus.Command
+    {
+    }
+}

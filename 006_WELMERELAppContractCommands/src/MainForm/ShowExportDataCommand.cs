@@ -1,0 +1,13 @@
+using LANRIVEX.Common.Bus;
+using WELMEREL.Contract.CopyManager.Models;
+
+namespace WELMEREL.AppContract.Commands.MainForm
+{
+    public class ShowExportDataCommand : LANRIVEX.Common.Bus.Command
+    {
+        /// <summary>
+        /// Project path offered as the default when the export window opens.
+        /// </summary>
+        public string DefulatIncludeProjectPath { get; set; }
+    }
+}

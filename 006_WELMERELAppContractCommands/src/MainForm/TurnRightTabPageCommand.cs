@@ -1,0 +1,28 @@
+using LANRIVEX.Common.Bus;
+
+namespace WELMEREL.AppContract.Commands.MainForm
+{
+    /// <summary>
+    /// 转向右侧选项卡页命令
+    /// </summary>
+    public class TurnRightTabPageCommand : LANRIVEX.Common.Bus.Command
+    {
+        /// <summary>
+        /// Names the right-hand tab to switch to; set through the constructor.
+        /// </summary>
+        public enum TabPageType
+        {
+            Template,
+            CellVar,
+            SystemTemplate,
+            UserTemplate,
+        }
+
+        public TurnRightTabPageCommand(TabPageType tabPage)
+        {
+            this.TabPage = tabPage;
+        }
+
+        public TabPageType TabPage { get; set; }
+    }
+}

@@ -1,0 +1,21 @@
+namespace WELMEREL.Cell.Formula
+{
+    /// <summary>
+    /// 随机数填充范围
+    /// </summary>
+    public enum RandomFillingRangeType
+    {
+        /// <summary>
+        /// 全部单元格
+        /// </summary>
+        All,
+        /// <summary>
+        /// 选择的单元格
+        /// </summary>
+        SelectedCells,
+        /// <summary>
+        /// 带值的单元格
+        /// </summary>
+        HasValueCells
+    }
+}

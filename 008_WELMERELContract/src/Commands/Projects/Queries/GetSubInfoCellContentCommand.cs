@@ -1,0 +1,15 @@
+namespace WELMEREL.Contract.Commands.Projects.Queries
+{
+    using NY.Common.Bus;
+
+    /// <summary>
+    /// Reads the cell content of one sub-record.
+    /// </summary>
+    public class GetSubInfoCellContentCommand : Command
+    {
+        public string DbPath { get; set; }
+        public string Id { get; set; }
+
+        public byte[] ReturnContent { get; set; }
+    }
+}

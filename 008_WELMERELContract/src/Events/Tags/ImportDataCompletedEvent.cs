@@ -1,0 +1,10 @@
+using NY.Common.Bus;
+
+namespace WELMEREL.Contract.Events.Tags
+{
+    /// <summary>导入数据库完成的事件</summary>
+    public class ImportDataCompletedEvent : Event
+    {
+    
+    }
+}
