@@ -1,5 +1,5 @@
 using AxCELL50Lib;
-using LANRIVEX.Common.Utils;
+using NY.Common.Utils;
 using System.Linq;
 
 namespace FENSATRA.App.Business

@@ -1,10 +1,10 @@
 using AxCELL50Lib;
-using LANRIVEX.Cell;
-using LANRIVEX.Cell.Cell50;
-using LANRIVEX.Cell.Models;
-using LANRIVEX.Common;
-using LANRIVEX.Common.Exceptions;
-using LANRIVEX.Common.Utils;
+using NY.Cell;
+using NY.Cell.Cell50;
+using NY.Cell.Models;
+using NY.Common;
+using NY.Common.Exceptions;
+using NY.Common.Utils;
 using FENSATRA.Api;
 using FENSATRA.App.Helper;
 using FENSATRA.App.Models;
@@ -14,7 +14,7 @@ using FENSATRA.Contract.Entites.Project;
 using FENSATRA.Contract.Entites.System;
 using System;
 using System.Collections.Generic;
-using LANRIVEX.Common.Helper;
+using NY.Common.Helper;
 
 namespace FENSATRA.App.Business
 {

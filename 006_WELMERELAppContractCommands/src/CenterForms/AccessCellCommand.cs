@@ -1,12 +1,12 @@
 using AxCELL50Lib;
-using LANRIVEX.Common.Bus;
+using NY.Common.Bus;
 
 namespace WELMEREL.AppContract.Commands.CenterForms
 {
     /// <summary>
     /// 访问Cell命令
     /// </summary>
-    public class AccessCellCommand : LANRIVEX.Common.Bus.Command
+    public class AccessCellCommand : NY.Common.Bus.Command
     {
         /// <summary>
         /// Set by the handler to the active cell control; may be null when none is open.

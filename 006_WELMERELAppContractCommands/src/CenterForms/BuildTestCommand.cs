@@ -3,7 +3,7 @@ namespace WELMEREL.AppContract.Commands.CenterForms
     /// <summary>
     /// 构建编写中命令
     /// </summary>
-    public class BuildTestCommand : LANRIVEX.Common.Bus.Command
+    public class BuildTestCommand : NY.Common.Bus.Command
     {
     }
 }

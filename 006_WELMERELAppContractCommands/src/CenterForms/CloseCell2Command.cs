@@ -1,11 +1,11 @@
-using LANRIVEX.Common.Bus;
+using NY.Common.Bus;
 
 namespace WELMEREL.AppContract.Commands.CenterForms
 {
     /// <summary>
     /// 关闭Cell2命令
     /// </summary>
-    public class CloseCell2Command : LANRIVEX.Common.Bus.Command
+    public class CloseCell2Command : NY.Common.Bus.Command
     {
     }
 }

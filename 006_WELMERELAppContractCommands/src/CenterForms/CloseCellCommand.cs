@@ -1,11 +1,11 @@
-using LANRIVEX.Common.Bus;
+using NY.Common.Bus;
 
 namespace WELMEREL.AppContract.Commands.CenterForms
 {
     /// <summary>
     /// Closes the current cell view.
     /// </summary>
-    public class CloseCellCommand : LANRIVEX.Common.Bus.Command
+    public class CloseCellCommand : NY.Common.Bus.Command
     {
     }
 }

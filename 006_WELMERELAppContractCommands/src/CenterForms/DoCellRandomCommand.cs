@@ -1,9 +1,9 @@
-using LANRIVEX.Common.Bus;
+using NY.Common.Bus;
 using WELMEREL.Cell.Formula;
 
 namespace WELMEREL.AppContract.Commands.CenterForms
 {
-    public class DoCellRandomCommand : LANRIVEX.Common.Bus.Command
+    public class DoCellRandomCommand : NY.Common.Bus.Command
     {
         /// <summary>
         /// All random fill settings are fixed at construction.

@@ -1,7 +1,7 @@
 using AxCELL50Lib;
-using LANRIVEX.Cell.Models;
-using LANRIVEX.Common.Bus;
-using LANRIVEX.Common.Delegates;
+using NY.Cell.Models;
+using NY.Common.Bus;
+using NY.Common.Delegates;
 using System;
 using System.Windows.Forms;
 
@@ -10,7 +10,7 @@ namespace WELMEREL.AppContract.Commands.CenterForms
     /// <summary>
     /// 显示Cell命令
     /// </summary>
-    public class ShowCellCommand : LANRIVEX.Common.Bus.Command
+    public class ShowCellCommand : NY.Common.Bus.Command
     {
         /// <summary>
         /// Content is read through a function when the cell is opened, not passed as bytes.

@@ -1,11 +1,11 @@
-using LANRIVEX.Common.Bus;
+using NY.Common.Bus;
 
 namespace WELMEREL.AppContract.Commands.CenterForms
 {
     /// <summary>
     /// Opens the random fill view for the current cell.
     /// </summary>
-    public class ShowCellRandomCommand : LANRIVEX.Common.Bus.Command
+    public class ShowCellRandomCommand : NY.Common.Bus.Command
     {
     }
 }

@@ -1,12 +1,12 @@
-using LANRIVEX.Common.Bus;
-using LANRIVEX.Common.Delegates;
+using NY.Common.Bus;
+using NY.Common.Delegates;
 
 namespace WELMEREL.AppContract.Commands.CenterForms
 {
     /// <summary>
     /// 显示模板不可查看提示页
     /// </summary>
-    public class ShowMbCannotViewTipsPageCommand : LANRIVEX.Common.Bus.Command
+    public class ShowMbCannotViewTipsPageCommand : NY.Common.Bus.Command
     {
         /// <summary>
         /// Called after the page is shown and before it is hidden, so callers can set up and tear

@@ -5,7 +5,7 @@ namespace WELMEREL.AppContract.Commands.Common
     /// <summary>
     /// 清除临时文件夹或文件
     /// </summary>
-    public class ClearTempFileOrFolderCommand : LANRIVEX.Common.Bus.Command
+    public class ClearTempFileOrFolderCommand : NY.Common.Bus.Command
     {
         /// <summary>
         /// Temp items older than this date are candidates for clearing.

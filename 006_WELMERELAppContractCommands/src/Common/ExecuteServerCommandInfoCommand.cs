@@ -4,7 +4,7 @@ namespace WELMEREL.AppContract.Commands.Common
     /// 执行服务端命令信息命令
     /// 用于在GM界面执行时，重新选择模板或项目
     /// </summary>
-    public class ExecuteServerCommandInfoCommand : LANRIVEX.Common.Bus.Command
+    public class ExecuteServerCommandInfoCommand : NY.Common.Bus.Command
     {
         /// <summary>
         /// Code and parameter come as sent by the service and are run again locally.

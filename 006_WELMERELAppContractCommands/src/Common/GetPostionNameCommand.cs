@@ -1,12 +1,12 @@
 using AxCELL50Lib;
-using LANRIVEX.Cell.Models;
+using NY.Cell.Models;
 
 namespace WELMEREL.AppContract.Commands.Common
 {
     /// <summary>
     /// 根据位置获取其全称命令
     /// </summary>
-    public class GetPostionNameCommand : LANRIVEX.Common.Bus.Command
+    public class GetPostionNameCommand : NY.Common.Bus.Command
     {
         /// <summary>
         /// The position is resolved against this cell control and province.

@@ -3,7 +3,7 @@ namespace WELMEREL.AppContract.Commands.Common
     /// <summary>
     /// 获取标识全名命令
     /// </summary>
-    public class GetTagFullNameCommand : LANRIVEX.Common.Bus.Command
+    public class GetTagFullNameCommand : NY.Common.Bus.Command
     {
         /// <summary>
         /// The note argument is stored as NodeCode.

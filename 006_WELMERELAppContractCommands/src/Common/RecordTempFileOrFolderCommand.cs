@@ -1,4 +1,4 @@
-using LANRIVEX.Common.Bus;
+using NY.Common.Bus;
 using System;
 using System.IO;
 
@@ -7,7 +7,7 @@ namespace WELMEREL.AppContract.Commands.Common
     /// <summary>
     /// 记录临时文件或文件夹命令
     /// </summary>
-    public class RecordTempFileOrFolderCommand : LANRIVEX.Common.Bus.Command
+    public class RecordTempFileOrFolderCommand : NY.Common.Bus.Command
     {
         /// <summary>
         /// Kinds are recorded so the right removal is used later.

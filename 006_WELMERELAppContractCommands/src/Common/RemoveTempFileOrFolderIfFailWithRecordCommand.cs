@@ -1,13 +1,13 @@
 using System;
 using System.IO;
-using LANRIVEX.Common.Delegates;
+using NY.Common.Delegates;
 
 namespace WELMEREL.AppContract.Commands.Common
 {
     /// <summary>
     /// Asks for removal of a temp path; the name says a failed removal is recorded instead.
     /// </summary>
-    public class RemoveTempFileOrFolderIfFailWithRecordCommand : LANRIVEX.Common.Bus.Command
+    public class RemoveTempFileOrFolderIfFailWithRecordCommand : NY.Common.Bus.Command
     {
         public RemoveTempFileOrFolderIfFailWithRecordCommand(InfoType infoType, string path)
         {

@@ -7,7 +7,7 @@ namespace WELMEREL.AppContract.Commands.Common
     /// 显示帮助页命令
     /// 用于某界面中直接调用总线，打开帮助视图，而不引用其控制反转资源，也避免来回重复创建视图
     /// </summary>
-    public class ShowHelpPageCommand:LANRIVEX.Common.Bus.Command
+    public class ShowHelpPageCommand:NY.Common.Bus.Command
     {
         /// <summary>
         /// The form is passed with the page so the help view is opened for that window.

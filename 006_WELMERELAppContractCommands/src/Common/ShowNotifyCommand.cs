@@ -1,11 +1,11 @@
-using LANRIVEX.Common.Delegates;
+using NY.Common.Delegates;
 
 namespace WELMEREL.AppContract.Commands.Common
 {
     /// <summary>
     /// 显示消息命令
     /// </summary>
-    public class ShowNotifyCommand : LANRIVEX.Common.Bus.Command
+    public class ShowNotifyCommand : NY.Common.Bus.Command
     {
         /// <summary>
         /// Without a content argument a fixed completion text is shown.

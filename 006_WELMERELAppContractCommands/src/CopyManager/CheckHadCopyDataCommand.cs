@@ -1,11 +1,11 @@
-using LANRIVEX.Common.Bus;
+using NY.Common.Bus;
 
 namespace WELMEREL.AppContract.Commands.CopyManager
 {
     /// <summary>
     /// 检查是否保存了剪贴板中有数据命令
     /// </summary>
-    public class CheckHadCopyDataCommand : LANRIVEX.Common.Bus.Command
+    public class CheckHadCopyDataCommand : NY.Common.Bus.Command
     {
         /// <summary>
         /// Set by the handler to report whether copied data is held.

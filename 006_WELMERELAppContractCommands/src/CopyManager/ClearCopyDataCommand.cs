@@ -1,11 +1,11 @@
-using LANRIVEX.Common.Bus;
+using NY.Common.Bus;
 
 namespace WELMEREL.AppContract.Commands.CopyManager
 {
     /// <summary>
     /// 清空复制数据命令
     /// </summary>
-    public class ClearCopyDataCommand : LANRIVEX.Common.Bus.Command
+    public class ClearCopyDataCommand : NY.Common.Bus.Command
     {
          
     }

@@ -1,5 +1,5 @@
-using LANRIVEX.Common.Bus;
-using LANRIVEX.Common.Delegates;
+using NY.Common.Bus;
+using NY.Common.Delegates;
 using WELMEREL.AppContract.Commands.CopyManager.Models;
 using System.Collections.Generic;
 
@@ -8,7 +8,7 @@ namespace WELMEREL.AppContract.Commands.CopyManager
     /// <summary>
     /// 复制结点命令（为了解决多窗口场景下复制源不一致问题）
     /// </summary>
-    public class CopyNodeCommand : LANRIVEX.Common.Bus.Command
+    public class CopyNodeCommand : NY.Common.Bus.Command
     {
         /// <summary>
         /// Copied node trees are kept on the bus so every window pastes from the same source.

@@ -1,11 +1,11 @@
-using LANRIVEX.Common.Bus;
+using NY.Common.Bus;
 
 namespace WELMEREL.AppContract.Commands.CopyManager
 {
     /// <summary>
     /// 如果待剪贴则进行
     /// </summary>
-    public class DoCutIfNeedCommand : LANRIVEX.Common.Bus.Command
+    public class DoCutIfNeedCommand : NY.Common.Bus.Command
     {
         
     }

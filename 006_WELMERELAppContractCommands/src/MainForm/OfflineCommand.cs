@@ -1,11 +1,11 @@
-using LANRIVEX.Common.Bus;
+using NY.Common.Bus;
 
 namespace WELMEREL.AppContract.Commands.MainForm
 {
     /// <summary>
     /// 离线命令
     /// </summary>
-    public class OfflineCommand : LANRIVEX.Common.Bus.Command
+    public class OfflineCommand : NY.Common.Bus.Command
     {
         /// <summary>
         /// Text shown when going offline, with the address behind the offline button.

@@ -1,4 +1,4 @@
-using LANRIVEX.Common.Bus;
+using NY.Common.Bus;
 using WELMEREL.Contract.CopyManager.Models;
 
 namespace WELMEREL.AppContract.Commands.MainForm
@@ -6,7 +6,7 @@ namespace WELMEREL.AppContract.Commands.MainForm
     /// <summary>
     /// Asks the main window to open the file at this path.
     /// </summary>
-    public class OpenFileCommand : LANRIVEX.Common.Bus.Command
+    public class OpenFileCommand : NY.Common.Bus.Command
     {
         public string FileName { get; set; }
     }

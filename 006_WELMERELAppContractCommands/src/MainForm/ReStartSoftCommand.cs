@@ -1,11 +1,11 @@
-using LANRIVEX.Common.Bus;
+using NY.Common.Bus;
 
 namespace WELMEREL.AppContract.Commands.MainForm
 {
     /// <summary>
     /// 重启软件命令
     /// </summary>
-    public class ReStartSoftCommand : LANRIVEX.Common.Bus.Command
+    public class ReStartSoftCommand : NY.Common.Bus.Command
     {
     }
 }

@@ -1,5 +1,5 @@
-using LANRIVEX.Common.Bus;
-using LANRIVEX.Common.Delegates;
+using NY.Common.Bus;
+using NY.Common.Delegates;
 using System;
 using System.Windows.Forms;
 
@@ -8,7 +8,7 @@ namespace WELMEREL.AppContract.Commands.MainForm
     /// <summary>
     /// 登记主窗体快捷键点击事件命令
     /// </summary>
-    public class RegisterKeysActionCommand : LANRIVEX.Common.Bus.Command
+    public class RegisterKeysActionCommand : NY.Common.Bus.Command
     {
         /// <summary>
         /// 快捷键

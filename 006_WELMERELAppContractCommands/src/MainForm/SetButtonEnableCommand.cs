@@ -1,12 +1,12 @@
-using LANRIVEX.Common.Bus;
-using LANRIVEX.Common.Delegates;
+using NY.Common.Bus;
+using NY.Common.Delegates;
 
 namespace WELMEREL.AppContract.Commands.MainForm
 {
     /// <summary>
     /// 设置按钮启用状态命令
     /// </summary>
-    public class SetButtonEnableCommand : LANRIVEX.Common.Bus.Command
+    public class SetButtonEnableCommand : NY.Common.Bus.Command
     {
         /// <summary>
         /// Null leaves that button group unchanged; only groups with a value are updated.

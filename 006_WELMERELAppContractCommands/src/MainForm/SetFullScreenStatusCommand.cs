@@ -1,11 +1,11 @@
-using LANRIVEX.Common.Bus;
+using NY.Common.Bus;
 
 namespace WELMEREL.AppContract.Commands.MainForm
 {
     /// <summary>
     /// 设置全屏状态命令
     /// </summary>
-    public class SetFullScreenStatusCommand : LANRIVEX.Common.Bus.Command
+    public class SetFullScreenStatusCommand : NY.Common.Bus.Command
     {
         /// <summary>
         /// 是否全屏

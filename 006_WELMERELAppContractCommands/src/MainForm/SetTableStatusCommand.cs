@@ -1,14 +1,14 @@
-using LANRIVEX.Common.Bus;
+using NY.Common.Bus;
 using WELMEREL.Contract.CopyManager.Models;
 using System;
-using LANRIVEX.Common.Delegates;
+using NY.Common.Delegates;
 
 namespace WELMEREL.AppContract.Commands.MainForm
 {
     /// <summary>
     /// 设置表格状况命令：用于展示顶层状况信息
     /// </summary>
-    public class SetTableStatusCommand : LANRIVEX.Common.Bus.Command
+    public class SetTableStatusCommand : NY.Common.Bus.Command
     {
         public string Name { get; set; }
 

@@ -1,11 +1,11 @@
-using LANRIVEX.Common.Bus;
+using NY.Common.Bus;
 
 namespace WELMEREL.AppContract.Commands.MainForm
 {
     /// <summary>
     /// 显示热备命令
     /// </summary>
-    public class ShowBackupCommand : LANRIVEX.Common.Bus.Command
+    public class ShowBackupCommand : NY.Common.Bus.Command
     {
     }
 }

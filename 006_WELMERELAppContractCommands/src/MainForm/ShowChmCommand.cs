@@ -1,11 +1,11 @@
-using LANRIVEX.Common.Bus;
+using NY.Common.Bus;
 
 namespace WELMEREL.AppContract.Commands.MainForm
 {
     /// <summary>
     /// 显示CHM命令
     /// </summary>
-    public class ShowChmCommand : LANRIVEX.Common.Bus.Command
+    public class ShowChmCommand : NY.Common.Bus.Command
     {
     }
 }

@@ -1,9 +1,9 @@
-using LANRIVEX.Common.Bus;
+using NY.Common.Bus;
 using WELMEREL.Contract.CopyManager.Models;
 
 namespace WELMEREL.AppContract.Commands.MainForm
 {
-    public class ShowExportDataCommand : LANRIVEX.Common.Bus.Command
+    public class ShowExportDataCommand : NY.Common.Bus.Command
     {
         /// <summary>
         /// Project path offered as the default when the export window opens.

@@ -1,11 +1,11 @@
-using LANRIVEX.Common.Bus;
+using NY.Common.Bus;
 
 namespace WELMEREL.AppContract.Commands.MainForm
 {
     /// <summary>
     /// 显示引导命令
     /// </summary>
-    public class ShowGuideCommand : LANRIVEX.Common.Bus.Command
+    public class ShowGuideCommand : NY.Common.Bus.Command
     {
     }
 }

@@ -1,4 +1,4 @@
-using LANRIVEX.Common.Bus;
+using NY.Common.Bus;
 using System;
 using System.Collections.Generic;
 
@@ -7,7 +7,7 @@ namespace WELMEREL.AppContract.Commands.MainForm
     /// <summary>
     /// 显示导入命令
     /// </summary>
-    public class ShowImportDataCommand : LANRIVEX.Common.Bus.Command
+    public class ShowImportDataCommand : NY.Common.Bus.Command
     {
         /// <summary>
         /// Called after the import completes, with the project files that were added.

@@ -1,11 +1,11 @@
-using LANRIVEX.Common.Bus;
+using NY.Common.Bus;
 
 namespace WELMEREL.AppContract.Commands.MainForm
 {
     /// <summary>
     /// 显示消息提示弹出窗口命令
     /// </summary>
-    public class ShowPopUpMessageCommand : LANRIVEX.Common.Bus.Command
+    public class ShowPopUpMessageCommand : NY.Common.Bus.Command
     {
         /// <summary>
         /// Null width or height leaves the size to the handler.

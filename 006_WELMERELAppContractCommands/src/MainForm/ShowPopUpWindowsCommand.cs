@@ -1,8 +1,8 @@
-using LANRIVEX.Common.Bus;
+using NY.Common.Bus;
 
 namespace WELMEREL.AppContract.Commands.MainForm
 {
-    public class ShowPopUpWindowsCommand : LANRIVEX.Common.Bus.Command
+    public class ShowPopUpWindowsCommand : NY.Common.Bus.Command
     {
         public int Width { get; set; }
 

@@ -1,11 +1,11 @@
-using LANRIVEX.Common.Bus;
+using NY.Common.Bus;
 
 namespace WELMEREL.AppContract.Commands.MainForm
 {
     /// <summary>
     /// 显示查找命令
     /// </summary>
-    public class ShowSearchCommand : LANRIVEX.Common.Bus.Command
+    public class ShowSearchCommand : NY.Common.Bus.Command
     {
     }
 }

@@ -1,11 +1,11 @@
-using LANRIVEX.Common.Bus;
+using NY.Common.Bus;
 
 namespace WELMEREL.AppContract.Commands.MainForm
 {
     /// <summary>
     /// 显示状态命令
     /// </summary>
-    public class ShowStatusTextCommand : LANRIVEX.Common.Bus.Command
+    public class ShowStatusTextCommand : NY.Common.Bus.Command
     {
         /// <summary>
         /// Text is required at construction so each status update carries its message.

@@ -1,11 +1,11 @@
-using LANRIVEX.Common.Bus;
+using NY.Common.Bus;
 
 namespace WELMEREL.AppContract.Commands.MainForm
 {
     /// <summary>
     /// 转向右侧选项卡页命令
     /// </summary>
-    public class TurnRightTabPageCommand : LANRIVEX.Common.Bus.Command
+    public class TurnRightTabPageCommand : NY.Common.Bus.Command
     {
         /// <summary>
         /// Names the right-hand tab to switch to; set through the constructor.

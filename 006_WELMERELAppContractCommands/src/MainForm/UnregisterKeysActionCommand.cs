@@ -1,4 +1,4 @@
-using LANRIVEX.Common.Bus;
+using NY.Common.Bus;
 using System.Windows.Forms;
 
 namespace WELMEREL.AppContract.Commands.MainForm
@@ -6,7 +6,7 @@ namespace WELMEREL.AppContract.Commands.MainForm
     /// <summary>
     /// 登销主窗体快捷键点击事件命令
     /// </summary>
-    public class UnregisterKeysActionCommand : LANRIVEX.Common.Bus.Command
+    public class UnregisterKeysActionCommand : NY.Common.Bus.Command
     {
         /// <summary>
         /// 快捷键

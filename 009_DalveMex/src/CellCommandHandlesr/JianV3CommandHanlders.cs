@@ -1,19 +1,19 @@
-using LANRIVEX.Cell;
+using NY.Cell;
 using System;
 using System.Collections.Generic;
-using LANRIVEX.Common.Models;
+using NY.Common.Models;
 using System.Linq;
 using AxCELL50Lib;
-using LANRIVEX.Cell.Core;
-using LANRIVEX.Cell.Models;
-using LANRIVEX.Common.Bus;
-using LANRIVEX.Common.Utils;
+using NY.Cell.Core;
+using NY.Cell.Models;
+using NY.Common.Bus;
+using NY.Common.Utils;
 using WELMEREL.Cell.Commands;
 using WELMEREL.Cell.Iop;
 using WELMEREL.Cell.JianV3;
 using WELMEREL.Cell.Utils;
 using DalveMex.CellCommandHandlesr.Utils;
-using LANRIVEX.Common.Delegates;
+using NY.Common.Delegates;
 
 namespace DalveMex.CellCommandHandlesr
 {

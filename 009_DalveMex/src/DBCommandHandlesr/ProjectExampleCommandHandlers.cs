@@ -1,8 +1,8 @@
 using System;
 using System.Text;
-using LANRIVEX.Common.Delegates;
-using LANRIVEX.Common.Bus;
-using LANRIVEX.Common.DB;
+using NY.Common.Delegates;
+using NY.Common.Bus;
+using NY.Common.DB;
 using WELMEREL.Contract.Commands.ProjectExamples.Infos;
 using WELMEREL.Contract.Entities.ProjectExamples;
 using static WELMEREL.Contract.Commands.ProjectExamples.Relations.SaveRelationCommand;
@@ -20,7 +20,7 @@ namespace DalveMex.DBCommandHandlesr
 {
     public class ProjectExampleCommandHandlers : ICommandHandler<GetInfoCellContentCommand>, ICommandHandler<QueryExampleInfoRelationsCommand>, ICommandHandler<QueryExampleInfosCommand>, ICommandHandler<QueryInfosByParentCommand>, ICommandHandler<GetInfoPartCommand>, ICommandHandler<QueryExamplesCommand>, ICommandHandler<QueryExampleInfosAndCellContentsAndPartsAndRelationsCommand>, ICommandHandler<BatchAddDataCommand>, ICommandHandler<AddExampleCommand>, ICommandHandler<UpdateExampleCommand>, ICommandHandler<DeleteExampleCommand>, ICommandHandler<SaveRelationCommand>, ICommandHandler<SaveInfoPartCommand>, ICommandHandler<AddInfoCommand>, ICommandHandler<DeleteInfoCommand>, ICommandHandler<UpdateInfoCellContentCommand>, ICommandHandler<UpdateInfoParentCommand>, ICommandHandler<UpdateInfoPropertyCommand>, ICommandHandler<UpdateInfoSortNoCommand>, ICommandHandler<UpdateInfosSortNoCommand>
     {
-        private LANRIVEX.Common.Delegates.Func<string> _dbPathGetFunc;
+        private NY.Common.Delegates.Func<string> _dbPathGetFunc;
 
 
 
@@ -30,7 +30,7 @@ namespace DalveMex.DBCommandHandlesr
         /// </summary>
         private static string _dbPassword;
 
-        public ProjectExampleCommandHandlers(LANRIVEX.Common.Delegates.Func<string> dbPathGetFunc)
+        public ProjectExampleCommandHandlers(NY.Common.Delegates.Func<string> dbPathGetFunc)
         {
             _dbPathGetFunc = dbPathGetFunc;
         }
@@ -64,7 +64,7 @@ namespace DalveMex.DBCommandHandlesr
                 ParentId = reader.GetReaderString("ParentId"),
                 Name = reader.GetReaderString("Name"),
                 FbfxId = reader.GetReaderString("FbfxId"),
-                InfoType = LANRIVEX.Common.Utils.EnumUtils.Parse<WELMEREL.Contract.Entities.ProjectExamples.InfoType>(reader.GetReaderInt2("InfoType")),
+                InfoType = NY.Common.Utils.EnumUtils.Parse<WELMEREL.Contract.Entities.ProjectExamples.InfoType>(reader.GetReaderInt2("InfoType")),
                 MbUri = reader.GetReaderString("MbUri"),
                 SortNo = reader.GetReaderInt2("SortNo"),
                 Deleted = reader.GetBoolean("Deleted"),

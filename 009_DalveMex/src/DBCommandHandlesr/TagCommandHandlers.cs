@@ -1,12 +1,12 @@
 using System;
-using LANRIVEX.Common.Bus;
-using LANRIVEX.Common.Logging;
+using NY.Common.Bus;
+using NY.Common.Logging;
 using WELMEREL.Contract.Commands.Tags.Queries;
 using WELMEREL.Contract.Entities.Tags;
-using LANRIVEX.Common.DB;
+using NY.Common.DB;
 using System.Data.SQLite;
 using System.Data;
-using LANRIVEX.Common.Delegates;
+using NY.Common.Delegates;
 using WELMEREL.Contract.Commands.Tags;
 using WELMEREL.Contract.Events.Tags;
 using DalveMex.DBCommandHandlesr.Utils;
@@ -88,8 +88,8 @@ namespace DalveMex.DBCommandHandlesr
 				ParentId = DbUtils.GetReaderString(reader, "ParentId"),
 				Name = DbUtils.GetReaderString(reader, "Name"),
 				Data = DbUtils.GetReaderString(reader, "Data"),
-				Category = LANRIVEX.Common.Utils.EnumUtils.Parse<TagCategory>(DbUtils.GetReaderInt2(reader, "Category")),
-				Type = LANRIVEX.Common.Utils.EnumUtils.Parse<TagType>(DbUtils.GetReaderInt2(reader, "Type")),
+				Category = NY.Common.Utils.EnumUtils.Parse<TagCategory>(DbUtils.GetReaderInt2(reader, "Category")),
+				Type = NY.Common.Utils.EnumUtils.Parse<TagType>(DbUtils.GetReaderInt2(reader, "Type")),
 			};
 		}
 

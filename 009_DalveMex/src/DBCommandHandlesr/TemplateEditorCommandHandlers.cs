@@ -1,14 +1,14 @@
 using System;
 using System.Linq;
 using System.Data.SQLite;
-using LANRIVEX.Common.Bus;
+using NY.Common.Bus;
 using WELMEREL.Contract.Commands.TemplateEditors;
 using WELMEREL.Contract.Entities.TemplateEditors;
-using LANRIVEX.Common.DB;
+using NY.Common.DB;
 using System.Data;
-using LANRIVEX.Common.Delegates;
-using LANRIVEX.Common.Exceptions;
-using LANRIVEX.Common.Utils;
+using NY.Common.Delegates;
+using NY.Common.Exceptions;
+using NY.Common.Utils;
 using DalveMex.DBCommandHandlesr.Utils;
 
 namespace DalveMex.DBCommandHandlesr

@@ -1,10 +1,10 @@
-using LANRIVEX.Cell.Dialogs;
-using LANRIVEX.Common;
-using LANRIVEX.Common.Exceptions;
-using LANRIVEX.Common.Logging;
-using LANRIVEX.Common.Utils;
-using LANRIVEX.Common.WinForm.Common;
-using LANRIVEX.Common.WinForm.Dialogs;
+using NY.Cell.Dialogs;
+using NY.Common;
+using NY.Common.Exceptions;
+using NY.Common.Logging;
+using NY.Common.Utils;
+using NY.Common.WinForm.Common;
+using NY.Common.WinForm.Dialogs;
 using FENSATRA.App.Business;
 using FENSATRA.App.Control;
 using FENSATRA.App.FileSys;

@@ -1,13 +1,13 @@
 using AxCELL50Lib;
 using log4net;
-using LANRIVEX.Cell;
-using LANRIVEX.Cell.Forms;
-using LANRIVEX.Common;
-using LANRIVEX.Common.Delegates;
-using LANRIVEX.Common.Exceptions;
-using LANRIVEX.Common.Extensions;
-using LANRIVEX.Common.Helpers;
-using LANRIVEX.Common.Utils;
+using NY.Cell;
+using NY.Cell.Forms;
+using NY.Common;
+using NY.Common.Delegates;
+using NY.Common.Exceptions;
+using NY.Common.Extensions;
+using NY.Common.Helpers;
+using NY.Common.Utils;
 using FENSATRA.App.Business;
 using FENSATRA.App.Forms.Dialogs.Project;
 using FENSATRA.App.Forms.Dialogs.Shared;
@@ -640,7 +640,7 @@ namespace FENSATRA.App.Forms.MainForm
             // Invoke runs the creation on the form's UI thread, so this can be called from a
             // worker thread. Invoke blocks until the delegate finishes, so cell is already
             // assigned when it is returned. The form's handle must already exist.
-            this.Invoke(new LANRIVEX.Common.Delegates.Action(() =>
+            this.Invoke(new NY.Common.Delegates.Action(() =>
             {
                 cell = CellUtils.CreateHideCell(cellContent);
             }));

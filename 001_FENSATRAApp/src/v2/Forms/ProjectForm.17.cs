@@ -4,12 +4,12 @@ namespace FENSATRA.App.v2.Forms
     using System.Collections.Generic;
     using System.Windows.Forms;
     using AxCELL50Lib;
-    using LANRIVEX.Cell;
-    using LANRIVEX.Common.Bus;
-    using LANRIVEX.Common.Delegates;
-    using LANRIVEX.Common.Exceptions;
-    using LANRIVEX.Common.Extensions;
-    using LANRIVEX.Common.Utils;
+    using NY.Cell;
+    using NY.Common.Bus;
+    using NY.Common.Delegates;
+    using NY.Common.Exceptions;
+    using NY.Common.Extensions;
+    using NY.Common.Utils;
     using Projects;
     using WELMEREL.AppContract.Commands.AppSetting;
     using WELMEREL.AppContract.Commands.CenterForms;

@@ -42,7 +42,7 @@ namespace FENSATRA.App.v2.Forms
             this.Tool_SelectAll = new System.Windows.Forms.ToolStripButton();
             this.Tool_UnSelectAll = new System.Windows.Forms.ToolStripButton();
             this.Tool_SelectReversion = new System.Windows.Forms.ToolStripButton();
-            this.InfoTreeView = new LANRIVEX.Common.WinForm.UserControls.MyTreeView();
+            this.InfoTreeView = new NY.Common.WinForm.UserControls.MyTreeView();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
             this.Tool.SuspendLayout();
@@ -236,7 +236,7 @@ namespace FENSATRA.App.v2.Forms
 
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
-        private LANRIVEX.Common.WinForm.UserControls.MyTreeView InfoTreeView;
+        private NY.Common.WinForm.UserControls.MyTreeView InfoTreeView;
         private System.Windows.Forms.ImageList TreeViewNodeImageList;
         private System.Windows.Forms.LinkLabel ReLoadLinkLabel;
         private System.Windows.Forms.Label EmptyLabel;

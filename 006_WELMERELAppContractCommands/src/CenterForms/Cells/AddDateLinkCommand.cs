@@ -3,7 +3,7 @@ namespace WELMEREL.AppContract.Commands.CenterForms.Cells
     /// <summary>
     /// 新增时间类型链接命令
     /// </summary>
-    public class AddDateLinkCommand : LANRIVEX.Common.Bus.Command
+    public class AddDateLinkCommand : NY.Common.Bus.Command
     {
     }
 }

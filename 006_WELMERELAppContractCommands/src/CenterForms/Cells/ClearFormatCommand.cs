@@ -3,7 +3,7 @@ namespace WELMEREL.AppContract.Commands.CenterForms.Cells
     /// <summary>
     /// 清除格式命令
     /// </summary>
-    public class ClearFormatCommand : LANRIVEX.Common.Bus.Command
+    public class ClearFormatCommand : NY.Common.Bus.Command
     {
     }
 }

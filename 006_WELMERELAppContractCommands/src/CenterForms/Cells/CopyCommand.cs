@@ -3,7 +3,7 @@ namespace WELMEREL.AppContract.Commands.CenterForms.Cells
     /// <summary>
     /// 复制命令
     /// </summary>
-    public class CopyCommand : LANRIVEX.Common.Bus.Command
+    public class CopyCommand : NY.Common.Bus.Command
     {
     }
 }

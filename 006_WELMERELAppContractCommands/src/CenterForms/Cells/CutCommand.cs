@@ -3,7 +3,7 @@ namespace WELMEREL.AppContract.Commands.CenterForms.Cells
     /// <summary>
     /// 剪切命令
     /// </summary>
-    public class CutCommand : LANRIVEX.Common.Bus.Command
+    public class CutCommand : NY.Common.Bus.Command
     {
     }
 }

@@ -3,7 +3,7 @@ namespace WELMEREL.AppContract.Commands.CenterForms.Cells
     /// <summary>
     /// 删除EXCEL公式命令
     /// </summary>
-    public class DeleteExcelFormulaCommand : LANRIVEX.Common.Bus.Command
+    public class DeleteExcelFormulaCommand : NY.Common.Bus.Command
     {
     }
 }

@@ -3,7 +3,7 @@ namespace WELMEREL.AppContract.Commands.CenterForms.Cells
     /// <summary>
     /// 删除图片命令
     /// </summary>
-    public class DeleteImageCommand : LANRIVEX.Common.Bus.Command
+    public class DeleteImageCommand : NY.Common.Bus.Command
     {
     }
 }

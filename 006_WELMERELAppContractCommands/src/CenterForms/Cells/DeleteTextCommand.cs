@@ -3,7 +3,7 @@ namespace WELMEREL.AppContract.Commands.CenterForms.Cells
     /// <summary>
     /// 删除文本命令
     /// </summary>
-    public class DeleteTextCommand : LANRIVEX.Common.Bus.Command
+    public class DeleteTextCommand : NY.Common.Bus.Command
     {
     }
 }

@@ -3,7 +3,7 @@ namespace WELMEREL.AppContract.Commands.CenterForms.Cells
     /// <summary>
     /// Opens property editing for the selected cell.
     /// </summary>
-    public class EditCellPropertyCommand : LANRIVEX.Common.Bus.Command
+    public class EditCellPropertyCommand : NY.Common.Bus.Command
     {
     }
 }

@@ -3,7 +3,7 @@ namespace WELMEREL.AppContract.Commands.CenterForms.Cells
     /// <summary>
     /// 编辑Cell备注
     /// </summary>
-    public class EditCellRemarkCommand : LANRIVEX.Common.Bus.Command
+    public class EditCellRemarkCommand : NY.Common.Bus.Command
     {
     }
 }

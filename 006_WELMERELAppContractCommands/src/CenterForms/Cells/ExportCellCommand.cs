@@ -5,7 +5,7 @@ namespace WELMEREL.AppContract.Commands.CenterForms.Cells
     /// <summary>
     /// 导出Cell命令
     /// </summary>
-    public class ExportCellCommand : LANRIVEX.Common.Bus.Command
+    public class ExportCellCommand : NY.Common.Bus.Command
     {
         public string Name { get; set; }
 

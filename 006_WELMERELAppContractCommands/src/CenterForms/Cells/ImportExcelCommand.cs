@@ -3,7 +3,7 @@ namespace WELMEREL.AppContract.Commands.CenterForms.Cells
     /// <summary>
     /// 导入EXCEL命令
     /// </summary>
-    public class ImportExcelCommand : LANRIVEX.Common.Bus.Command
+    public class ImportExcelCommand : NY.Common.Bus.Command
     {
         /// <summary>
         /// Excel file path to import.

@@ -3,7 +3,7 @@ namespace WELMEREL.AppContract.Commands.CenterForms.Cells
     /// <summary>
     /// 插入默认图片命令
     /// </summary>
-    public class InsertDefaultImageCommand : LANRIVEX.Common.Bus.Command
+    public class InsertDefaultImageCommand : NY.Common.Bus.Command
     {
         /// <summary>
         /// Which built-in picture to insert.

@@ -3,7 +3,7 @@ namespace WELMEREL.AppContract.Commands.CenterForms.Cells
     /// <summary>
     /// 从截图插入图片命令
     /// </summary>
-    public class InsertImageFromCutScreenCommand : LANRIVEX.Common.Bus.Command
+    public class InsertImageFromCutScreenCommand : NY.Common.Bus.Command
     {
     }
 }

@@ -3,7 +3,7 @@ namespace WELMEREL.AppContract.Commands.CenterForms.Cells
     /// <summary>
     /// 粘贴命令
     /// </summary>
-    public class PasteCommand : LANRIVEX.Common.Bus.Command
+    public class PasteCommand : NY.Common.Bus.Command
     {
     }
 }

@@ -3,7 +3,7 @@ namespace WELMEREL.AppContract.Commands.CenterForms.Cells
     /// <summary>
     /// Carries no data.
     /// </summary>
-    public class PasteWhatCommand : LANRIVEX.Common.Bus.Command
+    public class PasteWhatCommand : NY.Common.Bus.Command
     {
 
     }

@@ -3,7 +3,7 @@ namespace WELMEREL.AppContract.Commands.CenterForms.Cells
     /// <summary>
     /// 打印页面设置命令
     /// </summary>
-    public class PrintPageSetupCommand : LANRIVEX.Common.Bus.Command
+    public class PrintPageSetupCommand : NY.Common.Bus.Command
     {
     }
 }

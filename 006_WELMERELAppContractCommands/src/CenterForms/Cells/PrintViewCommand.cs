@@ -3,7 +3,7 @@ namespace WELMEREL.AppContract.Commands.CenterForms.Cells
     /// <summary>
     /// 打印预览命令
     /// </summary>
-    public class PrintViewCommand : LANRIVEX.Common.Bus.Command
+    public class PrintViewCommand : NY.Common.Bus.Command
     {
     }
 }

@@ -3,7 +3,7 @@ namespace WELMEREL.AppContract.Commands.CenterForms.Cells
     /// <summary>
     /// 重做命令
     /// </summary>
-    public class ReDoCommand : LANRIVEX.Common.Bus.Command
+    public class ReDoCommand : NY.Common.Bus.Command
     {
     }
 }

@@ -3,7 +3,7 @@ namespace WELMEREL.AppContract.Commands.CenterForms.Cells
     /// <summary>
     /// 移除复选框命令
     /// </summary>
-    public class RemoveCheckboxCommand : LANRIVEX.Common.Bus.Command
+    public class RemoveCheckboxCommand : NY.Common.Bus.Command
     {
     }
 }

@@ -3,7 +3,7 @@ namespace WELMEREL.AppContract.Commands.CenterForms.Cells
     /// <summary>
     /// 选择全部命令
     /// </summary>
-    public class SelectAllCommand : LANRIVEX.Common.Bus.Command
+    public class SelectAllCommand : NY.Common.Bus.Command
     {
     }
 }

@@ -3,7 +3,7 @@ namespace WELMEREL.AppContract.Commands.CenterForms.Cells
     /// <summary>
     /// 设置锁定或解锁命令
     /// </summary>
-    public class SetLockOrUnlockCommand : LANRIVEX.Common.Bus.Command
+    public class SetLockOrUnlockCommand : NY.Common.Bus.Command
     {
     }
 }

@@ -3,7 +3,7 @@ namespace WELMEREL.AppContract.Commands.CenterForms.Cells
     /// <summary>
     /// 撤销命令
     /// </summary>
-    public class UnDoCommand : LANRIVEX.Common.Bus.Command
+    public class UnDoCommand : NY.Common.Bus.Command
     {
     }
 }

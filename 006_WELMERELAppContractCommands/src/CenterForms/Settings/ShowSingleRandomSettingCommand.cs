@@ -3,7 +3,7 @@ namespace WELMEREL.AppContract.Commands.CenterForms.Settings
     /// <summary>
     /// 显示单个随机设置命令
     /// </summary>
-    public class ShowSingleRandomSettingCommand : LANRIVEX.Common.Bus.Command
+    public class ShowSingleRandomSettingCommand : NY.Common.Bus.Command
     {
     }
 }

@@ -1,11 +1,11 @@
-using LANRIVEX.Common.Models;
+using NY.Common.Models;
 
 namespace WELMEREL.AppContract.Commands.DratebexApi.Actions
 {
     /// <summary>
     /// The handler returns a command info for opening the cloud page.
     /// </summary>
-    public class OpenGcYunCommand : LANRIVEX.Common.Bus.Command
+    public class OpenGcYunCommand : NY.Common.Bus.Command
     {
         public CommandInfo ReturnCommandInfo { get; set; }
     }

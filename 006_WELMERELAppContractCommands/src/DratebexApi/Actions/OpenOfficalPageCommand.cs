@@ -1,11 +1,11 @@
-using LANRIVEX.Common.Models;
+using NY.Common.Models;
 
 namespace WELMEREL.AppContract.Commands.DratebexApi.Actions
 {
     /// <summary>
     /// The handler returns a command info for opening the official page.
     /// </summary>
-    public class OpenOfficalPageCommand : LANRIVEX.Common.Bus.Command
+    public class OpenOfficalPageCommand : NY.Common.Bus.Command
     {
         public CommandInfo ReturnCommandInfo { get; set; }
     }

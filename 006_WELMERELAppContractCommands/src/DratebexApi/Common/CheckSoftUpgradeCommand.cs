@@ -3,7 +3,7 @@ namespace WELMEREL.AppContract.Commands.DratebexApi.Common
     /// <summary>
     /// 检查软件是否升级
     /// </summary>
-    public class CheckSoftUpgradeCommand : LANRIVEX.Common.Bus.Command
+    public class CheckSoftUpgradeCommand : NY.Common.Bus.Command
     {
         /// <summary>
         /// Null until the check has run.

@@ -4,7 +4,7 @@ namespace WELMEREL.AppContract.Commands.DratebexApi.Common
     /// Gets the address of the page shown when a template cannot be viewed for this province and
     /// profession.
     /// </summary>
-    public class GetCanNotViewMbTipsUrlCommand : LANRIVEX.Common.Bus.Command
+    public class GetCanNotViewMbTipsUrlCommand : NY.Common.Bus.Command
     {
         public int ProvinceId { get; set; }
 

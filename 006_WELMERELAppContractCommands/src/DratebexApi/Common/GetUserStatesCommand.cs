@@ -5,7 +5,7 @@ namespace WELMEREL.AppContract.Commands.DratebexApi.Common
     /// <summary>
     /// 用户状态列表获取命令
     /// </summary>
-    public class GetUserStatesCommand : LANRIVEX.Common.Bus.Command
+    public class GetUserStatesCommand : NY.Common.Bus.Command
     {
         /// <summary>
         /// State values keyed by name; null until a handler fills it.

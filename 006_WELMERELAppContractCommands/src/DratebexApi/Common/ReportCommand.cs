@@ -1,12 +1,12 @@
 using System.Collections.Generic;
-using LANRIVEX.Common.Models;
+using NY.Common.Models;
 
 namespace WELMEREL.AppContract.Commands.DratebexApi.Common
 {
     /// <summary>
     /// The client request index is sent with the report; commands may come back in reply.
     /// </summary>
-    public class ReportCommand : LANRIVEX.Common.Bus.Command
+    public class ReportCommand : NY.Common.Bus.Command
     {
         /// <summary>
         /// 客户端请求索引

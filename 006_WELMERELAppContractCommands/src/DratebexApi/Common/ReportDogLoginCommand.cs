@@ -3,7 +3,7 @@ namespace WELMEREL.AppContract.Commands.DratebexApi.Common
     /// <summary>
     /// Carries no data; only the fact of a dongle login is reported.
     /// </summary>
-    public class ReportDogLoginCommand : LANRIVEX.Common.Bus.Command
+    public class ReportDogLoginCommand : NY.Common.Bus.Command
     {
 
     }

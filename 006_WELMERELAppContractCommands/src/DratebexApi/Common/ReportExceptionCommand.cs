@@ -5,7 +5,7 @@ namespace WELMEREL.AppContract.Commands.DratebexApi.Common
     /// <summary>
     /// Sends a batch of captured exceptions to the service.
     /// </summary>
-    public class ReportExceptionCommand : LANRIVEX.Common.Bus.Command
+    public class ReportExceptionCommand : NY.Common.Bus.Command
     {
         public List<ExceptionItem> Exceptions { get; set; }
 

@@ -6,7 +6,7 @@ namespace WELMEREL.AppContract.Commands.DratebexApi.Datas
     /// <summary>
     /// Downloads Fbfx items for the version number it sends.
     /// </summary>
-    public class GetFbfxDataCommand : LANRIVEX.Common.Bus.Command
+    public class GetFbfxDataCommand : NY.Common.Bus.Command
     {
         public int FbfxVersion { get; set; }
         

@@ -5,7 +5,7 @@ namespace WELMEREL.AppContract.Commands.DratebexApi.Datas
     /// <summary>
     /// Asks for the latest version and download addresses of the template with this code.
     /// </summary>
-    public class GetMbRecordUpdateInfoCommand : LANRIVEX.Common.Bus.Command
+    public class GetMbRecordUpdateInfoCommand : NY.Common.Bus.Command
     {
         public string MbCode { get; set; }
 

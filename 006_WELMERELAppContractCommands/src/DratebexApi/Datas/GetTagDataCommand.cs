@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
-using LANRIVEX.Common.Models;
+using NY.Common.Models;
 
 namespace WELMEREL.AppContract.Commands.DratebexApi.Datas
 {
     /// <summary>
     /// Downloads tag items and their per-province aliases for the version number it sends.
     /// </summary>
-    public class GetTagDataCommand : LANRIVEX.Common.Bus.Command
+    public class GetTagDataCommand : NY.Common.Bus.Command
     {
         public int TagVersion { get; set; }
 

@@ -6,7 +6,7 @@ namespace WELMEREL.AppContract.Commands.DratebexApi.Datas
     /// <summary>
     /// Fetches the full list of templates with their codes, versions and sort order.
     /// </summary>
-    public class GetTemplateInfosCommand : LANRIVEX.Common.Bus.Command
+    public class GetTemplateInfosCommand : NY.Common.Bus.Command
     {
         public List<ResultInfo> ReturnInfos { get; set; }
 

@@ -1,12 +1,12 @@
 using System.IO;
-using LANRIVEX.Common.Models;
+using NY.Common.Models;
 
 namespace WELMEREL.AppContract.Commands.DratebexApi.GcYun
 {
     /// <summary>
     /// Asks for upload credentials before a project package goes to cloud storage.
     /// </summary>
-    public class ApplyUploadProjectPackageCommand : LANRIVEX.Common.Bus.Command
+    public class ApplyUploadProjectPackageCommand : NY.Common.Bus.Command
     {
         public string ProjectName { get; set; }
 

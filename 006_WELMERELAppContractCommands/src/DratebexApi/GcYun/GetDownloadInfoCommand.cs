@@ -3,7 +3,7 @@ namespace WELMEREL.AppContract.Commands.DratebexApi.GcYun
     /// <summary>
     /// Looks up the name and download address of a cloud project record by its id.
     /// </summary>
-    public class GetDownloadInfoCommand : LANRIVEX.Common.Bus.Command
+    public class GetDownloadInfoCommand : NY.Common.Bus.Command
     {
         public int ProjectRecordId { get; set; }
 

@@ -1,8 +1,8 @@
-using LANRIVEX.Common.Models;
+using NY.Common.Models;
 
 namespace WELMEREL.AppContract.Commands.DratebexApi.Port
 {
-    public class ApplyDogAccessTokenCommand : LANRIVEX.Common.Bus.Command
+    public class ApplyDogAccessTokenCommand : NY.Common.Bus.Command
     {
         public string Number { get; set; }
 

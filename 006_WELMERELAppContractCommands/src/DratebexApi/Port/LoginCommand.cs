@@ -1,12 +1,12 @@
 using System.Collections.Generic;
-using LANRIVEX.Common.Models;
+using NY.Common.Models;
 
 namespace WELMEREL.AppContract.Commands.DratebexApi.Port
 {
     /// <summary>
     /// Carries the login name, password and machine details to the service.
     /// </summary>
-    public class LoginCommand : LANRIVEX.Common.Bus.Command
+    public class LoginCommand : NY.Common.Bus.Command
     {
         public string LoginName { get; set; }
 

@@ -1,12 +1,12 @@
 using System.Collections.Generic;
-using LANRIVEX.Common.Models;
+using NY.Common.Models;
 
 namespace WELMEREL.AppContract.Commands.DratebexApi.Port
 {
     /// <summary>
     /// Report sent with a token and sign key; the reply may carry commands for the client.
     /// </summary>
-    public class Report2Command : LANRIVEX.Common.Bus.Command
+    public class Report2Command : NY.Common.Bus.Command
     {
         public string Token { get; set; }
 

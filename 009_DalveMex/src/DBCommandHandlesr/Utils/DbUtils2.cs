@@ -1,4 +1,4 @@
-using LANRIVEX.Common.Delegates;
+using NY.Common.Delegates;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Data.SQLite;

@@ -2,8 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using LANRIVEX.Common.Utils;
-using LANRIVEX.Common.WinForm.Dialogs;
+using NY.Common.Utils;
+using NY.Common.WinForm.Dialogs;
 
 namespace FENSATRA.App.Forms.Dialogs.Shared
 {

@@ -1,17 +1,17 @@
 using WELMEREL.AppContract.Commands.AppSetting;
 using WELMEREL.AppContract.Commands.Common;
-using LANRIVEX.Common.Delegates;
+using NY.Common.Delegates;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Text;
 using System.Windows.Forms;
-using LANRIVEX.Common.Models;
-using LANRIVEX.Common.Utils;
-using LANRIVEX.Common.WinForm.Dialogs;
-using LANRIVEX.Common.Bus;
-using LANRIVEX.Common.Logging;
+using NY.Common.Models;
+using NY.Common.Utils;
+using NY.Common.WinForm.Dialogs;
+using NY.Common.Bus;
+using NY.Common.Logging;
 
 namespace FENSATRA.App.v2.Forms.Common
 {
