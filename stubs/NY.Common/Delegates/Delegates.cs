@@ -1,0 +1,27 @@
+// Stand-in for NY.Common.Delegates (in-house framework): the return type comes first.
+namespace NY.Common.Delegates
+{
+    public delegate void XAction();
+
+    public delegate void XAction<T1>(T1 arg1);
+
+    public delegate void XAction<T1, T2>(T1 arg1, T2 arg2);
+
+    public delegate void XAction<T1, T2, T3>(T1 arg1, T2 arg2, T3 arg3);
+
+    public delegate TResult XFunc<TResult>();
+
+    public delegate TResult XFunc<TResult, T1>(T1 arg1);
+
+    public delegate TResult XFunc<TResult, T1, T2>(T1 arg1, T2 arg2);
+
+    public delegate TResult XFunc<TResult, T1, T2, T3>(T1 arg1, T2 arg2, T3 arg3);
+
+    public delegate void Action();
+
+    public delegate TResult Func<TResult>();
+
+    public delegate TResult Func<TResult, T1>(T1 arg1);
+
+    public delegate TResult Func<TResult, T1, T2>(T1 arg1, T2 arg2);
+}
