@@ -4,11 +4,9 @@ using NY.Common.Bus;
 using FENSATRA.Contract.Commands.Template;
 using System.Data.SQLite;
 using FENSATRA.Contract.Entites.Template;
-using FENSATRA.Contract.Attributes;
 using NY.Common.Utils;
 using NY.Common.Exceptions;
 using FENSATRA.ContractImpl.Utils;
-using FENSATRA.Contract.Enums;
 using NY.Common.Utils.Security;
 
 namespace FENSATRA.ContractImpl.CommandHandlers

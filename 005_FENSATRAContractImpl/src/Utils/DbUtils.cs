@@ -15,7 +15,7 @@ namespace FENSATRA.ContractImpl.Utils
     /// Static helpers for opening password-protected SQLite files and reading typed column values,
     /// where database NULL becomes null, 0 or false instead of an error.
     /// </summary>
-    class DbUtils
+    static class DbUtils
     {
         public static SQLiteConnection OpenConn(string dbPath, string dbPassword)
         {
@@ -36,7 +36,7 @@ namespace FENSATRA.ContractImpl.Utils
         /// The caller owns the command and its connection; only the reader is disposed here. An
         /// empty result gives an empty list, never null.
         /// </summary>
-        public static IList<T> GetList<T>(SQLiteCommand cmd, NY.Common.Delegates.Func<T, IDataReader> readerMapping)
+        public static IList<T> GetList<T>(this SQLiteCommand cmd, NY.Common.Delegates.Func<T, IDataReader> readerMapping)
         {
             using (SQLiteDataReader reader = cmd.ExecuteReader())
             {
@@ -55,7 +55,7 @@ namespace FENSATRA.ContractImpl.Utils
         /// Only the first row is mapped and any further rows are ignored. With no rows the result
         /// is default(T), which is null for the entity types used here.
         /// </summary>
-        public static T GetSigle<T>(SQLiteCommand cmd, NY.Common.Delegates.Func<T, IDataReader> readerMapping)
+        public static T GetSigle<T>(this SQLiteCommand cmd, NY.Common.Delegates.Func<T, IDataReader> readerMapping)
         {
             using (SQLiteDataReader reader = cmd.ExecuteReader())
             {

@@ -12,13 +12,13 @@ namespace FENSATRA.ContractImpl.Utils
     /// Row-to-entity mappers, one per table shape. Every column named here must be in the result
     /// set, except FenXiangId in TemplateInfoMapping.
     /// </summary>
-    class Mappings
+    static class Mappings
     {
         /// <summary>
         /// Builds the internal ProjectInfo2 row, not ProjectInfo, because the No column is turned
         /// into SortNo only later in ToProjectInfo.
         /// </summary>
-        public static ProjectInfo2 ProjectInfo2Mapping(IDataReader reader)
+        public static ProjectInfo2 ProjectInfo2Mapping(this IDataReader reader)
         {
             return new ProjectInfo2
             {
@@ -132,7 +132,7 @@ namespace FENSATRA.ContractImpl.Utils
         /// FenXiangId goes through the if-exists reader so this mapper also accepts tables that
         /// lack that column.
         /// </summary>
-        public static TemplateInfo TemplateInfoMapping(IDataReader reader)
+        public static TemplateInfo TemplateInfoMapping(this IDataReader reader)
         {
             return new TemplateInfo
             {
@@ -148,7 +148,7 @@ namespace FENSATRA.ContractImpl.Utils
             };
         }
 
-        public static TemplateBaseInfo TemplateBaseInfoMapping(IDataReader reader)
+        public static TemplateBaseInfo TemplateBaseInfoMapping(this IDataReader reader)
         {
             return new TemplateBaseInfo
             {
@@ -161,7 +161,7 @@ namespace FENSATRA.ContractImpl.Utils
         /// Every field is read as a string, including numeric-looking ones such as Coefficient and
         /// RandomNum, so callers convert them as needed.
         /// </summary>
-        public static Standard StandardMapping(IDataReader reader)
+        public static Standard StandardMapping(this IDataReader reader)
         {
             return new Standard
             {

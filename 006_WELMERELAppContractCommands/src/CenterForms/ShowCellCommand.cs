@@ -50,6 +50,25 @@ namespace WELMEREL.AppContract.Commands.CenterForms
 
         public XFunc<byte[]> ReturnContentGetFunc { get; set; }
 
+        /// <summary>
+        /// 打开后按文号和表格名称精确定位；为 null 时不定位
+        /// </summary>
+        public LocationInfo ExactlyLocationInfo { get; set; }
+
+        public class LocationInfo
+        {
+            /// <summary>
+            /// 文号
+            /// </summary>
+            public int ByDocBh { get; set; }
+
+            public string ByCode { get; set; }
+
+            public string ByInnerId { get; set; }
+
+            public string InfoName { get; set; }
+        }
+
         public class EditCommand
         {
             /// <summary>
@@ -65,6 +84,15 @@ namespace WELMEREL.AppContract.Commands.CenterForms
 
         public class AllowChangeResult
         {
+            public AllowChangeResult()
+            {
+            }
+
+            public AllowChangeResult(bool allowChange)
+            {
+                this.AllowChange = allowChange;
+            }
+
             /// <summary>
             /// 允许修改
             /// </summary>

@@ -19,7 +19,9 @@ namespace WELMEREL.AppContract.Commands.Common
         public enum InfoType
         {
             File,
-            Folder
+            Folder,
+            Directory,
+            FilePath
         }
     }
 }

@@ -46,7 +46,15 @@ namespace WELMEREL.AppContract.Commands.Common
             MutipleRandomSetting,//成组随机
             SpecialChar,//插入特殊字符
             ProjectExampleCreate,//创建工程示例模板页
-            ProjectExampleTablesEdit//工程示例表格编辑
+            ProjectExampleTablesEdit,//工程示例表格编辑
+            Page108,
+            CellArrangeSetting,
+            Random2SettingForm,
+            示例数,
+            ReportCoverUsingAdvice,
+            ExportDialog,
+            编制报验单,
+            界面_生成原始记录界面
         }
     }
 }

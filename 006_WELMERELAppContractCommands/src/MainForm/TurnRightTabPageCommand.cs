@@ -16,6 +16,13 @@ namespace WELMEREL.AppContract.Commands.MainForm
             CellVar,
             SystemTemplate,
             UserTemplate,
+            Analysis,
+            CellProperty,
+            Example,
+            TreeView,
+            Variable,
+            mbInfos,
+            myInfos,
         }
 
         public TurnRightTabPageCommand(TabPageType tabPage)

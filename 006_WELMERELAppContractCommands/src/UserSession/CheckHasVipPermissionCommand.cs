@@ -5,5 +5,13 @@ namespace WELMEREL.AppContract.Commands.UserSession
     /// </summary>
     public class CheckHasVipPermissionCommand : NY.Common.Bus.Command
     {
+        public CheckHasVipPermissionCommand(int provinceId)
+        {
+            this.ProvinceId = provinceId;
+        }
+
+        public int ProvinceId { get; set; }
+
+        public bool ReturnHasPermission { get; set; }
     }
 }

@@ -22,5 +22,21 @@ namespace FENSATRA.Contract.Entites.Project
         public string JianBu { get; set; }
         public string JianNo { get; set; }
         public string FilePath { get; set; }
+
+        /// <summary>
+        /// [path] 表的列名
+        /// </summary>
+        public static class FieldNames
+        {
+            public const string Id = "Id";
+            public const string Content = "Content";
+            public const string Name = "Name";
+            public const string Type = "Type";
+            public const string No = "No";
+            public const string ParentId = "ParentId";
+            public const string JianBu = "JianBu";
+            public const string JianNo = "JianNo";
+            public const string FilePath = "FilePath";
+        }
     }
 }

@@ -11,7 +11,8 @@ namespace FENSATRA.Contract.Entites.Project
         d,
         e,
         f,
-        g
+        g,
+        BaseInfo
     }
 
     public class ProjectSetting

@@ -33,5 +33,19 @@ namespace FENSATRA.Contract.Entites.Template
         public string Coefficient { get; set; }
 
         public string RandomNum { get; set; }
+
+        public const string EpIdFieldName = "Id";
+        public const string EpVarNameFieldName = "VarName";
+        public const string EpTableNameFieldName = "TableName";
+        public const string EpItemTypeFieldName = "ItemType";
+        public const string EpItemNameFieldName = "ItemName";
+        public const string EpItemNoFieldName = "ItemNo";
+        public const string EpItemContentFieldName = "ItemContent";
+        public const string EpMinColFieldName = "MinCol";
+        public const string EpRealColFieldName = "RealCol";
+        public const string EpSaveColFieldName = "SaveCol";
+        public const string EpResultColFieldName = "ResultCol";
+        public const string EpCoefficientFieldName = "Coefficient";
+        public const string EpRandomNumFieldName = "RandomNum";
     }
 }

@@ -27,5 +27,15 @@ namespace FENSATRA.Contract.Entites.Template
         /// 项目的 JianKFenXiang 列的值
         /// </summary>
         public string FenXiangId { get; set; }
+
+        public const string EpIdFieldName = "Id";
+        public const string EpContentFieldName = "Content";
+        public const string EpNameFieldName = "Name";
+        public const string EpTypeFieldName = "Type";
+        public const string EpNoFieldName = "No";
+        public const string EpParentIdFieldName = "ParentId";
+        public const string EpJianBuFieldName = "JianBu";
+        public const string EpJianNoFieldName = "JianNo";
+        public const string EpFenXiangIdFieldName = "FenXiangId";
     }
 }

@@ -17,7 +17,9 @@ namespace WELMEREL.AppContract.Commands.CenterForms.Cells
         public enum FileType
         {
             Pdf,
-            Excel
+            Excel,
+            Execl,
+            PDF
         }
     }
 }

@@ -14,7 +14,13 @@ namespace WELMEREL.AppContract.Commands.CenterForms.Cells
         {
             Sjx,
             Yx,
-            Fx
+            Fx,
+            Sign1,
+            Sign2,
+            Sign3,
+            箭头,
+            一箭射日,
+            铁道部公章
         }
     }
 }

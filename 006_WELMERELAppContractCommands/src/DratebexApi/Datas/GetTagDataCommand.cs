@@ -57,7 +57,13 @@ namespace WELMEREL.AppContract.Commands.DratebexApi.Datas
             Cell = 2,
             Area = 3,
             Formula = 4,
-            LinkAndCell = 5
+            LinkAndCell = 5,
+            UNDECIDED = 6,
+            INT = 7,
+            TXT = 8,
+            XML = 9,
+            LIST = 10,
+            NUMBER = 11
         }
     }
 }

@@ -20,9 +20,9 @@ namespace WELMEREL.Contract.Commands.UserTables.Specials
     public class QueryInfosAndLiesAndContentsCommand : Command
     {
         /// <summary>返回的对象</summary>
-        public List<NY.Common.Models.Tuple<Info, byte[]>> ReturnInfoDatas { get; set; }
+        public List<NY.Common.Models.XTuple<Info, byte[]>> ReturnInfoDatas { get; set; }
 
         /// <summary>返回的对象</summary>
-        public List<NY.Common.Models.Tuple<Li, byte[]>> ReturnLiDatas { get; set; }
+        public List<NY.Common.Models.XTuple<Li, byte[]>> ReturnLiDatas { get; set; }
     }
 }

@@ -1,0 +1,12 @@
+using NY.Common.Bus;
+
+namespace WELMEREL.AppContract.Commands.DratebexApi.Table
+{
+    /// <summary>
+    /// 注销在线表格事件的处理者
+    /// </summary>
+    public class UnregisterEventHandlerCommand : NY.Common.Bus.Command
+    {
+        public IEventHandler EventHandler { get; set; }
+    }
+}

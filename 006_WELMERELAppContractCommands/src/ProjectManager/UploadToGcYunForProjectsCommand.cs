@@ -1,0 +1,9 @@
+namespace WELMEREL.AppContract.Commands.ProjectManager
+{
+    /// <summary>
+    /// 上传工程到云端备份
+    /// </summary>
+    public class UploadToGcYunForProjectsCommand : NY.Common.Bus.Command
+    {
+    }
+}

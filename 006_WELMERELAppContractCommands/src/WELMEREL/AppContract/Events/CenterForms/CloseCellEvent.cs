@@ -1,0 +1,9 @@
+namespace WELMEREL.AppContract.Events.CenterForms
+{
+    /// <summary>
+    /// 表格已关闭
+    /// </summary>
+    public class CloseCellEvent : NY.Common.Bus.Event
+    {
+    }
+}

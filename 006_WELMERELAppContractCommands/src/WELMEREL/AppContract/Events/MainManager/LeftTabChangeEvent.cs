@@ -1,0 +1,25 @@
+namespace WELMEREL.AppContract.Events.MainManager
+{
+    /// <summary>
+    /// 左侧页签改变
+    /// </summary>
+    public class LeftTabChangeEvent : NY.Common.Bus.Event
+    {
+        public LeftTabChangeEvent(Page visiblePage)
+        {
+            this.VisiblePage = visiblePage;
+        }
+
+        public enum Page
+        {
+            Left1,
+            Left2,
+            Left3,
+            Tree,
+            ProjectTrashForm,
+            UserManual
+        }
+
+        public Page VisiblePage { get; set; }
+    }
+}

@@ -1,0 +1,66 @@
+// Stand-in for the namespaces of NY.Common (in-house framework) that the code only names in `using` lines.
+// One internal placeholder class each, so those lines resolve. WinForm.Dialogs/Forms/UserControls/
+// Forms.ToastNotifications get their real types later, beside the placeholder.
+// Note: NY.Common.System and NY.Common.EventArgs shadow System/EventArgs inside NY.Common.* code (write global::System).
+
+namespace NY.Common.WinForm { internal class NamespacePlaceholder { } }
+namespace NY.Common.WinForm.Extensions { internal class NamespacePlaceholder { } }
+namespace NY.Common.Helpers { internal class NamespacePlaceholder { } }
+namespace NY.Common.WinForm.Utils { internal class NamespacePlaceholder { } }
+namespace NY.Common.WinForm.Models { internal class NamespacePlaceholder { } }
+namespace NY.Common.WinForm.Entities { internal class NamespacePlaceholder { } }
+namespace NY.Common.WinForm.Controls { internal class NamespacePlaceholder { } }
+namespace NY.Common.WinForm.Common { internal class NamespacePlaceholder { } }
+namespace NY.Common.IO { internal class NamespacePlaceholder { } }
+namespace NY.Common.Events { internal class NamespacePlaceholder { } }
+namespace NY.Common.Bus.Events { internal class NamespacePlaceholder { } }
+namespace NY.Common.WinForm.WaitDialogs { internal class NamespacePlaceholder { } }
+namespace NY.Common.WinForm.Tools { internal class NamespacePlaceholder { } }
+namespace NY.Common.WinForm.TaskDialogs { internal class NamespacePlaceholder { } }
+namespace NY.Common.WinForm.Menus { internal class NamespacePlaceholder { } }
+namespace NY.Common.WinForm.Loggers { internal class NamespacePlaceholder { } }
+namespace NY.Common.WinForm.Helpers { internal class NamespacePlaceholder { } }
+namespace NY.Common.WinForm.Forms.Tasks { internal class NamespacePlaceholder { } }
+namespace NY.Common.WinForm.Forms.Messages { internal class NamespacePlaceholder { } }
+namespace NY.Common.WinForm.Forms.Dsp { internal class NamespacePlaceholder { } }
+namespace NY.Common.WinForm.Dialogs.EnterPropertyMessageDialog { internal class NamespacePlaceholder { } }
+namespace NY.Common.WinForm.Converters { internal class NamespacePlaceholder { } }
+namespace NY.Common.WinForm.Config { internal class NamespacePlaceholder { } }
+namespace NY.Common.WinForm.Basic { internal class NamespacePlaceholder { } }
+namespace NY.Common.Win32 { internal class NamespacePlaceholder { } }
+namespace NY.Common.Web.DTO { internal class NamespacePlaceholder { } }
+namespace NY.Common.Utils.Security { internal class NamespacePlaceholder { } }
+namespace NY.Common.Transmission { internal class NamespacePlaceholder { } }
+namespace NY.Common.Templates.Templating { internal class NamespacePlaceholder { } }
+namespace NY.Common.Tasks { internal class NamespacePlaceholder { } }
+namespace NY.Common.System { internal class NamespacePlaceholder { } }
+namespace NY.Common.Storages { internal class NamespacePlaceholder { } }
+namespace NY.Common.Storage { internal class NamespacePlaceholder { } }
+namespace NY.Common.Services.Config { internal class NamespacePlaceholder { } }
+namespace NY.Common.Remoting { internal class NamespacePlaceholder { } }
+namespace NY.Common.RabbitMq.Utils { internal class NamespacePlaceholder { } }
+namespace NY.Common.Progress { internal class NamespacePlaceholder { } }
+namespace NY.Common.Patterns { internal class NamespacePlaceholder { } }
+namespace NY.Common.Paging { internal class NamespacePlaceholder { } }
+namespace NY.Common.Mapping { internal class NamespacePlaceholder { } }
+namespace NY.Common.LogUtil { internal class NamespacePlaceholder { } }
+namespace NY.Common.Ioc { internal class NamespacePlaceholder { } }
+namespace NY.Common.Helper { internal class NamespacePlaceholder { } }
+namespace NY.Common.Extensions.Object { internal class NamespacePlaceholder { } }
+namespace NY.Common.EventArgs { internal class NamespacePlaceholder { } }
+namespace NY.Common.Diagnostics.Logging { internal class NamespacePlaceholder { } }
+namespace NY.Common.Diagnostics { internal class NamespacePlaceholder { } }
+namespace NY.Common.Determines { internal class NamespacePlaceholder { } }
+namespace NY.Common.Database { internal class NamespacePlaceholder { } }
+namespace NY.Common.DataSecurity { internal class NamespacePlaceholder { } }
+namespace NY.Common.Converters { internal class NamespacePlaceholder { } }
+namespace NY.Common.Configuration { internal class NamespacePlaceholder { } }
+namespace NY.Common.Components { internal class NamespacePlaceholder { } }
+namespace NY.Common.Commands { internal class NamespacePlaceholder { } }
+namespace NY.Common.CellHelpers.Helpers { internal class NamespacePlaceholder { } }
+namespace NY.Common.Caching { internal class NamespacePlaceholder { } }
+namespace NY.Common.Bus.Extensions { internal class NamespacePlaceholder { } }
+namespace NY.Common.WinForm.Dialogs { internal class NamespacePlaceholder { } }
+namespace NY.Common.WinForm.Forms { internal class NamespacePlaceholder { } }
+namespace NY.Common.WinForm.UserControls { internal class NamespacePlaceholder { } }
+namespace NY.Common.WinForm.Forms.ToastNotifications { internal class NamespacePlaceholder { } }
