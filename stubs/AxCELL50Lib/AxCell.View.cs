@@ -107,7 +107,7 @@ namespace AxCELL50Lib
                     {
                         using (var brush = new SolidBrush(PaletteColor(data.BackColor, Color.White))) g.FillRectangle(brush, rect);
                     }
-                    g.DrawRectangle(Pens.LightGray, rect);
+                    g.DrawRectangle(Pens.Silver, rect);
                     if (data == null)
                     {
                         continue;

@@ -242,21 +242,23 @@ namespace NY.Cell
         }
 
         /// <summary>
-        /// 定义单元格变量；同名变量和该单元格原有的变量都被替换
+        /// 定义单元格变量；同名变量原位替换，该单元格原有的其他变量被删除
         /// </summary>
         public static void DefineCellVar(AxCell cell, string varName, CellPosition position)
         {
-            cell.DeleteVar(cell.GetIndex(varName));
-            DeleteCellVar(cell, position);
+            var oldName = cell.FindCellVar(position.Col, position.Row, position.Sheet);
+            if (oldName != varName)
+            {
+                cell.DeleteVar(cell.GetIndex(oldName));
+            }
             cell.DefineCellVar(varName, position.Col, position.Row, position.Sheet);
         }
 
         /// <summary>
-        /// 定义区域变量；同名变量被替换
+        /// 定义区域变量；同名变量原位替换
         /// </summary>
         public static void DefineAreaVar(AxCell cell, string varName, CellArea area)
         {
-            cell.DeleteVar(cell.GetIndex(varName));
             cell.DefineAreaVar(varName, area.StartCol, area.StartRow, area.EndCol, area.EndRow, area.Sheet);
         }
 
@@ -357,17 +359,7 @@ namespace NY.Cell
         public static CellArea GetAreaOnPostion(AxCell cell, CellPosition position)
         {
             int startCol = 0, startRow = 0, endCol = 0, endRow = 0;
-            // 原始控件只查当前工作表的合并区域，所以临时切换
-            var curSheet = cell.GetCurSheet();
-            if (curSheet != position.Sheet)
-            {
-                cell.SetCurSheet(position.Sheet);
-            }
-            cell.GetMergeRange(position.Col, position.Row, ref startCol, ref startRow, ref endCol, ref endRow);
-            if (curSheet != position.Sheet)
-            {
-                cell.SetCurSheet(curSheet);
-            }
+            cell.GetMergeRange(position.Col, position.Row, position.Sheet, ref startCol, ref startRow, ref endCol, ref endRow);
             return new CellArea { Sheet = position.Sheet, StartCol = startCol, StartRow = startRow, EndCol = endCol, EndRow = endRow };
         }
 
@@ -402,6 +394,7 @@ namespace NY.Cell
         public static List<CellPosition> UnMergeOneCellAndGetPosition(AxCell cell, CellPosition position)
         {
             var area = GetAreaOnPostion(cell, position);
+            // 拆分只作用于当前工作表
             var curSheet = cell.GetCurSheet();
             cell.SetCurSheet(area.Sheet);
             cell.UnmergeCells(area.StartCol, area.StartRow, area.EndCol, area.EndRow);

@@ -1,5 +1,4 @@
 using NY.Common.Bus;
-using WELMEREL.Contract.CopyManager.Models;
 using System;
 using NY.Common.Delegates;
 

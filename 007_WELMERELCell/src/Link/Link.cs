@@ -35,7 +35,7 @@ namespace WELMEREL.Cell.Link
     /// <summary>
     /// 链接工具
     /// </summary>
-    public class LinkUtils
+    public static class LinkUtils
     {
         /// <summary>
         /// 获取单元格链接变量名
@@ -117,7 +117,7 @@ namespace WELMEREL.Cell.Link
         /// </summary>
         /// <param name="cell"></param>
         /// <param name="sheet"></param>
-        public static void ClearSheetLink(AxCELL50Lib.AxCell cell, int sheet)
+        public static void ClearSheetLink(this AxCELL50Lib.AxCell cell, int sheet)
         {
             var varLinks = GetCellLinkVarInfos(cell);
             if (CollectionUtils.HasLength(varLinks))
@@ -136,7 +136,7 @@ namespace WELMEREL.Cell.Link
         /// </summary>
         /// <param name="cell"></param>
         /// <returns></returns>
-        public static List<LinkVarInfo> GetCellLinkVarInfos(AxCELL50Lib.AxCell cell)
+        public static List<LinkVarInfo> GetCellLinkVarInfos(this AxCELL50Lib.AxCell cell)
         {
             List<LinkVarInfo> linkVarInfos = new List<LinkVarInfo>();
             var varCount = cell.GetVarCount();
@@ -158,7 +158,7 @@ namespace WELMEREL.Cell.Link
         /// <param name="row"></param>
         /// <param name="sheet"></param>
         /// <returns></returns>
-        public static LinkModel GetCellLinkModel(AxCELL50Lib.AxCell cell, int col, int row, int sheet)
+        public static LinkModel GetCellLinkModel(this AxCELL50Lib.AxCell cell, int col, int row, int sheet)
         {
             var linkModel = Ver1.CellLinkModel.Get(cell, new CellPosition
             {
@@ -182,7 +182,7 @@ namespace WELMEREL.Cell.Link
         /// <param name="cell"></param>
         /// <param name="position"></param>
         /// <returns></returns>
-        public static LinkModel GetCellLinkModel(AxCELL50Lib.AxCell cell, CellPosition position)
+        public static LinkModel GetCellLinkModel(this AxCELL50Lib.AxCell cell, CellPosition position)
         {
             return GetCellLinkModel(cell, position.Col, position.Row, position.Sheet);
         }
@@ -254,7 +254,7 @@ namespace WELMEREL.Cell.Link
         /// <param name="cell"></param>
         /// <param name="startSheetIndex"></param>
         /// <param name="endSheetIndex"></param>
-        public static void MoveSheetLinkVarForward(AxCELL50Lib.AxCell cell, int startSheetIndex, int endSheetIndex)
+        public static void MoveSheetLinkVarForward(this AxCELL50Lib.AxCell cell, int startSheetIndex, int endSheetIndex)
         {
             // Moves links from each sheet to the one before it, lowest sheet first, so a moved
             // link never lands on a sheet that has not yet been processed.

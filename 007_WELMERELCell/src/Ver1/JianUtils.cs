@@ -11,7 +11,7 @@ using WELMEREL.Cell.Utils;
 
 namespace WELMEREL.Cell.Ver1
 {
-    public class JianUtils
+    public static class JianUtils
     {
         /// <summary>
         /// This parses the first-format AChangeAddB formula: a cell position plus an optional unit.
@@ -374,7 +374,7 @@ namespace WELMEREL.Cell.Ver1
         /// Moves the first-format data to the second format in place. It returns false when the
         /// cell is not an inspection form or is already in the second format.
         /// </summary>
-        public static bool FormatToV2IfV1(AxCell cell)
+        public static bool FormatToV2IfV1(this AxCell cell)
         {
             if (!JianModel.IsJian(cell))
             {

@@ -124,9 +124,17 @@ namespace NY.Cell.Forms
             }
         }
 
+        /// <summary>
+        /// 不弹对话框，逐页打印全部工作表；color 为 false 时单色
+        /// </summary>
         public void Print(bool color)
         {
-            CellUtils.Print(Cell, color);
+            var para = Cell.GetPrintPara();
+            Cell.PrintPara(para & 1, color ? 0 : 1, para & 4, para & 8);
+            for (var sheet = 0; sheet < Cell.GetTotalSheets(); sheet++)
+            {
+                Cell.PrintSheet(0, sheet);
+            }
         }
 
         public void PrintView(bool color, bool allSheets)

@@ -201,10 +201,9 @@ namespace NY.Cell.Forms
 
         public void ClearCellFormat()
         {
-            var black = Cell.FindColorIndex(0, 1);
             ForEachSelectedCell((col, row, sheet) =>
             {
-                Cell.SetCellTextColor(col, row, sheet, black);
+                Cell.SetCellTextColor(col, row, sheet, -1);
                 Cell.SetCellBackColor(col, row, sheet, -1);
                 Cell.SetCellNumType(col, row, sheet, 0);
                 Cell.SetCellDateStyle(col, row, sheet, 0);
@@ -259,7 +258,7 @@ namespace NY.Cell.Forms
         public void CellAddSjx()
         {
             CellUtils.SetDefaultImage(Cell);
-            SetCurrentCellImage(CellUtils.ArrowImageIndex);
+            SetCurrentCellImage(Cell.AddImageBuffer(CellUtils.DefaultImages[1]));
         }
 
         /// <summary>
@@ -268,7 +267,7 @@ namespace NY.Cell.Forms
         public void CellAddYx()
         {
             CellUtils.SetDefaultImage(Cell);
-            SetCurrentCellImage(CellUtils.ArrowSunImageIndex);
+            SetCurrentCellImage(Cell.AddImageBuffer(CellUtils.DefaultImages[2]));
         }
 
         /// <summary>
@@ -277,7 +276,7 @@ namespace NY.Cell.Forms
         public void CellAddFx()
         {
             CellUtils.SetDefaultImage(Cell);
-            SetCurrentCellImage(CellUtils.SealImageIndex);
+            SetCurrentCellImage(Cell.AddImageBuffer(CellUtils.DefaultImages[3]));
         }
 
         #endregion

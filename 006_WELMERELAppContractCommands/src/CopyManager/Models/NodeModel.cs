@@ -1,4 +1,3 @@
-using WELMEREL.Contract.CopyManager.Models;
 using System.Collections.Generic;
 
 namespace WELMEREL.AppContract.Commands.CopyManager.Models

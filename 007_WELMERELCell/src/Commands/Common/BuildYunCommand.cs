@@ -35,17 +35,17 @@ namespace WELMEREL.Cell.Commands.Common
         /// <summary>
         /// 获取工程信息里的分部分项名称
         /// </summary>
-        public Func<string> GetProjectInfoFbfxName { get; set; }
+        public System.Func<string> GetProjectInfoFbfxName { get; set; }
 
         /// <summary>
         /// 获取工程信息里的分部分项编号
         /// </summary>
-        public Func<string> GetProjectInfoFbfxNumber { get; set; }
+        public System.Func<string> GetProjectInfoFbfxNumber { get; set; }
 
         /// <summary>
         /// 获取工程信息里的分部分项部（子）位
         /// </summary>
-        public Func<string> GetProjectInfoFbfxBuZiName { get; set; }
+        public System.Func<string> GetProjectInfoFbfxBuZiName { get; set; }
 
         /// <summary>
         /// 分工区表格名
