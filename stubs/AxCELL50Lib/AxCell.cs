@@ -214,26 +214,6 @@ namespace AxCELL50Lib
         /// <summary>行数，含第 0 行标题</summary>
         public int GetRows(int sheet) => GetSheet(sheet)?.Rows ?? 0;
 
-        public void SetCols(int cols, int sheet) => Resize(GetSheet(sheet), cols, GetRows(sheet));
-
-        public void SetRows(int rows, int sheet) => Resize(GetSheet(sheet), GetCols(sheet), rows);
-
-        private void Resize(Sheet s, int cols, int rows)
-        {
-            if (s == null || cols < 1 || rows < 1)
-            {
-                return;
-            }
-            s.Cols = cols;
-            s.Rows = rows;
-            foreach (var key in s.Cells.Keys.Where(k => (int)k >= cols || (int)(k >> 32) >= rows).ToList())
-            {
-                s.Cells.Remove(key);
-            }
-            s.Merges.RemoveAll(m => m.Col2 >= cols || m.Row2 >= rows);
-            Changed();
-        }
-
         public void ShowTopLabel(int show, int sheet)
         {
             var s = GetSheet(sheet);
@@ -360,8 +340,6 @@ namespace AxCELL50Lib
 
         public void SetCellBackColor(int col, int row, int sheet, int colorIndex) { var d = PutData(col, row, sheet); if (d != null) d.BackColor = colorIndex; }
 
-        public int GetCellBackColor(int col, int row, int sheet) => GetData(col, row, sheet)?.BackColor ?? -1;
-
         public int GetCellDateStyle(int col, int row, int sheet) => GetData(col, row, sheet)?.DateStyle ?? 0;
 
         public void SetCellDateStyle(int col, int row, int sheet, int style) { var d = PutData(col, row, sheet); if (d != null) d.DateStyle = style; }
@@ -421,8 +399,6 @@ namespace AxCELL50Lib
             }
             return index;
         }
-
-        public int GetImageCount() => _book.Images.Count;
 
         public void SetCellFloatImage(int col, int row, int sheet, string name, int imageIndex)
         {
