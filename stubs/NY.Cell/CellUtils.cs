@@ -148,14 +148,20 @@ namespace NY.Cell
         /// <summary>
         /// 检查框是否勾选
         /// </summary>
+        /// <summary>
+        /// 格值是否为勾选值 1（不看格类型：多组评定在普通格中读取）
+        /// </summary>
         public static bool GetCheckStatus(AxCell cell, int col, int row, int sheet)
         {
-            return GetCellType(cell, col, row, sheet) == CellType.Judge && cell.GetCellDouble(col, row, sheet) == 1;
+            return cell.GetCellDouble(col, row, sheet) == 1;
         }
 
+        /// <summary>
+        /// 检查框是否勾选
+        /// </summary>
         public static bool GetCheckStatus2(AxCell cell, int col, int row, int sheet)
         {
-            return GetCheckStatus(cell, col, row, sheet);
+            return GetCellType(cell, col, row, sheet) == CellType.Judge && GetCheckStatus(cell, col, row, sheet);
         }
 
         /// <summary>
