@@ -16,6 +16,10 @@ namespace WELMEREL.Cell.Formula
         /// <summary>
         /// 带值的单元格
         /// </summary>
-        HasValueCells
+        HasValueCells,
+        // 处理者使用的名称
+        Full = All,
+        Selected = SelectedCells,
+        HasContext = HasValueCells
     }
 }

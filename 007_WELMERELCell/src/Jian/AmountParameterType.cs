@@ -16,6 +16,9 @@ namespace WELMEREL.Cell.Jian
         /// <summary>
         /// 数量
         /// </summary>
-        Amount = 2
+        Amount = 2,
+        // 处理者使用的名称
+        All = Full,
+        Constant = Amount
     }
 }

@@ -72,7 +72,11 @@ namespace WELMEREL.Cell.JianV3
         /// 一般项目
         /// </summary>
         [System.ComponentModel.Description("一般项目")]
-        Common = 2
+        Common = 2,
+        /// <summary>
+        /// 特征项目：检查记录全部合格
+        /// </summary>
+        Characteristic = 3
     }
     /// <summary>
     /// 数量类型
@@ -90,6 +94,9 @@ namespace WELMEREL.Cell.JianV3
         /// <summary>
         /// 具体值
         /// </summary>
-        Amount = 2
+        Amount = 2,
+        // 处理者使用的名称
+        Fixed = Full,
+        Count = Amount
     }
 }

@@ -16,6 +16,9 @@ namespace WELMEREL.Cell.JianV4
         /// <summary>
         /// 具体值
         /// </summary>
-        Amount = 2
+        Amount = 2,
+        // 处理者使用的名称
+        All = Full,
+        FixAmount = Amount
     }
 }

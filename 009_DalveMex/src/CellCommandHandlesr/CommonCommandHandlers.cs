@@ -12,7 +12,7 @@ namespace DalveMex.CellCommandHandlesr {
     using NY.Common.Utils;
     using WELMEREL.Cell;
     using WELMEREL.Cell.BaoYan;
-    using WELMEREL.Cell.CellVars;
+    using static WELMEREL.Cell.CellVars;
     using WELMEREL.Cell.Commands;
     using WELMEREL.Cell.Commands.Common;
     using WELMEREL.Cell.Commands.JianV2;

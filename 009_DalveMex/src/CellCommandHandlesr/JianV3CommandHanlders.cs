@@ -9,10 +9,10 @@ using NY.Cell.Models;
 using NY.Common.Bus;
 using NY.Common.Utils;
 using WELMEREL.Cell.Commands;
-using WELMEREL.Cell.Iop;
 using WELMEREL.Cell.JianV3;
 using WELMEREL.Cell.Utils;
 using DalveMex.CellCommandHandlesr.Utils;
+using CommonUtils = WELMEREL.Cell.Utils.CommonUtils;
 using NY.Common.Delegates;
 
 namespace DalveMex.CellCommandHandlesr

@@ -9,6 +9,7 @@ using WELMEREL.Cell.Commands;
 using WELMEREL.Cell.JianV4;
 using WELMEREL.Cell.Utils;
 using DalveMex.CellCommandHandlesr.Utils;
+using CommonUtils = WELMEREL.Cell.Utils.CommonUtils;
 using System;
 using System.Collections.Generic;
 using System.Linq;

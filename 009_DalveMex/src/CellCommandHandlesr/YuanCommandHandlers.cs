@@ -18,6 +18,7 @@ using WELMEREL.Cell.Utils;
 using WELMEREL.Cell.Ver1;
 using DalveMex.CellCommandHandlesr.Utils;
 using CellUtils = NY.Cell.CellUtils;
+using CommonUtils = WELMEREL.Cell.Utils.CommonUtils;
 
 namespace DalveMex.CellCommandHandlesr {
 	/// <summary>

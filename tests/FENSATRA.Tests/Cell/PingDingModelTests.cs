@@ -86,6 +86,30 @@ namespace FENSATRA.Tests.Cell
         }
 
         [Fact]
+        public void MultiplePingDing_fills_only_when_its_column_holds_a_ticked_cell()
+        {
+            using (var cell = CellUtils.CreateCell())
+            {
+                DefineStatVars(cell, 3, 5);
+                var model = Analyzer.AnalyzeModel("MultiplePingDing{1;3;5;3;0;0;10;90;2;True;False}");
+
+                // 别的列有 1 不算：区域不填
+                cell.SetCellString(6, 3, 0, "1");
+                model.Execute(CreateParameter(cell, 100));
+                Assert.Equal("", cell.GetCellString(1, 3, 0));
+
+                // 本列（第 7 列）为 1：按单组判定填满区域
+                cell.SetCellString(7, 3, 0, "1");
+                model.Execute(CreateParameter(cell, 100));
+                for (int col = 1; col <= 5; col++)
+                {
+                    Assert.InRange(double.Parse(cell.GetCellString(col, 3, 0)), 0, 10);
+                }
+                Assert.Equal("100%", cell.GetCellString(10, 3, 0));
+            }
+        }
+
+        [Fact]
         public void UpdateStatInfo_counts_numbers_in_range_and_rounds_the_rate()
         {
             using (var cell = CellUtils.CreateCell())

@@ -16,6 +16,10 @@ namespace WELMEREL.Contract.Commands.TemplateUserLies
         public int ProvinceId { get; set; }
         public int ProfessionId { get; set; }
         public string MbUri { get; set; }
+        /// <summary>
+        /// Set when the entry comes from an online template entry; null for the user's own.
+        /// </summary>
+        public int? DrateBexLiId { get; set; }
         public string Name { get; set; }
         public int SortNo { get; set; }
         /// <summary>
@@ -68,6 +72,11 @@ namespace WELMEREL.Contract.Commands.TemplateUserLies
         public string Id { get; set; }
         public int SortNo { get; set; }
     }
+
+    /// <summary>升级底栏表：把旧的[Li]表移到liv2表</summary>
+    public class CheckUpgradeTable1Command : Command
+    {
+    }
     #endregion
 
     namespace Queries
@@ -92,7 +101,7 @@ namespace WELMEREL.Contract.Commands.TemplateUserLies
             public string MbUri { get; set; }
 
             /// <summary>返回的记录</summary>
-            public List<Li> ReturnList { get; set; }
+            public List<LiV2> ReturnList { get; set; }
         }
 
         /// <summary>读取底栏内容</summary>
@@ -114,6 +123,16 @@ namespace WELMEREL.Contract.Commands.TemplateUserLies
             /// <summary>返回的底栏项</summary>
             public Li ReturnInfo { get; set; }
         }
+
+        /// <summary>检查在线底栏是否已下载</summary>
+        public class CheckDrateBexLiExistsCommand : Command
+        {
+            /// <summary>在线底栏的Id</summary>
+            public int DrateBexLiId { get; set; }
+
+            /// <summary>返回是否存在</summary>
+            public bool ReturnStatus { get; set; }
+        }
     }
 
     namespace Specials
@@ -122,14 +141,14 @@ namespace WELMEREL.Contract.Commands.TemplateUserLies
         public class QueryLiesCommand : Command
         {
             /// <summary>返回的对象</summary>
-            public List<Li> ReturnList { get; set; }
+            public List<LiV2> ReturnList { get; set; }
         }
 
         /// <summary>读取底栏及其Cell内容</summary>
         public class QueryLiesAndContentsCommand : Command
         {
             /// <summary>返回的对象</summary>
-            public List<NY.Common.Models.Tuple<Li, byte[]>> ReturnList { get; set; }
+            public List<XTuple<LiV2, byte[]>> ReturnList { get; set; }
         }
     }
 }

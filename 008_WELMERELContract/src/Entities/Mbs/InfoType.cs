@@ -29,6 +29,11 @@ namespace WELMEREL.Contract.Entities.Mbs
         BidInfo,
         WinBidInfo,
         ChgInfo,
-        规格书
+        规格书,
+
+        /// <summary>
+        /// Used by the forms; numbered on from the members above, so not the same value as Folder.
+        /// </summary>
+        目录
     }
 }

@@ -14,6 +14,14 @@ namespace WELMEREL.Contract.Entities.Mbs
         public InfoType InfoType { get; set; }
         public string InfoUri { get; set; }
         public int SortNo { get; set; }
+
+        /// <summary>
+        /// The template code: the part of InfoUri before the first colon, e.g. "SYSTEM_TEMPLATE".
+        /// </summary>
+        public string GetMbCodeFromUri()
+        {
+            return InfoUri?.Split(':')[0];
+        }
     }
 
     /// <summary>

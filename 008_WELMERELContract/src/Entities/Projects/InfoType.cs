@@ -33,6 +33,36 @@ namespace WELMEREL.Contract.Entities.Projects
         Aqgn = 8,
 
         [Description("观感")]
-        Ggys = 9
+        Ggys = 9,
+
+        /// <summary>
+        /// Members the forms use, numbered on from 10. TABLE and XIANG are other spellings of Table and Xiang (image keys ignore case).
+        /// </summary>
+        WholeProject = 10,
+        Table,
+        Stat1,
+        Stat2,
+        JianV3,
+        JianV4,
+        Dir,
+        RelationTable,
+        Info,
+        Text,
+        TableHeaderInfo,
+        BackupInfo,
+        TjbInfo,
+        OrdinaryInfo,
+        CoverInfo,
+        JszagInfo,
+        JszagTableInfo,
+        SpecialTableInfo,
+        XiangInfo,
+        XiangMu,
+        JianMu,
+        FenBu,
+        BuWei,
+        检验批,
+        TABLE = Table,
+        XIANG = Xiang
     }
 }

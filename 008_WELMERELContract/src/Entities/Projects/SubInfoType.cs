@@ -17,6 +17,27 @@ namespace WELMEREL.Contract.Entities.Projects
         Yuan,
 
         [Description("文件")]
-        File
+        File,
+
+        /// <summary>
+        /// Members the handlers and forms use, numbered on from 5.
+        /// </summary>
+        MultimediaFile,
+        YuanBiao,
+        BeiZhu,
+        BYD,
+        BydOriginal,
+        Inspect,
+        Record,
+        OriginalRecord,
+        AttachFile,
+        OtherFile,
+        TuFx,
+        YuanXhfsys,
+        Waij,
+        报验单,
+        原始记录,
+        附件,
+        附图文件
     }
 }

@@ -17,6 +17,21 @@ namespace WELMEREL.Contract.Entities.Tags
         D,
 
         [Description("其他设置")]
-        E
+        E,
+
+        /// <summary>
+        /// Members the forms use, numbered on from 5.
+        /// </summary>
+        ProvinceCustom,
+        SystemCustom,
+        BuiltInAdmin,
+        BuiltInAgency,
+        ProjectOverview,
+        AcceptConclusion,
+        PartInfo,
+        Other,
+        LingTi,
+        LieBiao,
+        项目
     }
 }

@@ -33,6 +33,21 @@ namespace WELMEREL.Contract.Entities.UserTables
         Aqgn = 8,
 
         [Description("观感")]
-        Ggys = 9
+        Ggys = 9,
+
+        /// <summary>
+        /// Members the handlers and forms use, numbered on from 10.
+        /// </summary>
+        Zzllmx = 10,
+        Xzll,
+        Home,
+        Table,
+        Table_Device,
+        Table_Test,
+        Table_Other,
+        Table_Inspection,
+        Table_Material,
+        Table_Record,
+        目录
     }
 }

@@ -6,7 +6,7 @@ namespace DalveMex.DBCommandHandlesr.Utils
     /// <summary>
     /// 公共工具
     /// </summary>
-    class CommonUtils
+    static class CommonUtils
     {
         /// <summary>
         /// 检查字符串
@@ -41,7 +41,7 @@ namespace DalveMex.DBCommandHandlesr.Utils
         /// </summary>
         /// <param name="text"></param>
         /// <returns></returns>
-        public static string NodeNameClear(string text)
+        public static string NodeNameClear(this string text)
         {
             // Null input returns null. Example: "\tA B\r\n " becomes "A B"; inner spaces stay.
             return text?.Replace("\t", string.Empty)?.Replace("\r", string.Empty)?.Replace("\n", string.Empty)?.Trim();

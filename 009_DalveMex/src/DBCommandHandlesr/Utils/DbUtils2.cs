@@ -6,7 +6,7 @@ using System.IO;
 
 namespace DalveMex.DBCommandHandlesr.Utils
 {
-    class DbUtils2
+    static class DbUtils2
     {
         /// <summary>
         /// Throws if the file is missing, so it never creates a new database; an empty password
@@ -32,7 +32,7 @@ namespace DalveMex.DBCommandHandlesr.Utils
         /// Calls the mapping once per row in order; an empty result gives an empty list, never
         /// null.
         /// </summary>
-        public static List<T> GetList<T>(SQLiteCommand cmd, XFunc<T, System.Data.IDataReader> readerMapping)
+        public static List<T> GetList<T>(this SQLiteCommand cmd, XFunc<T, System.Data.IDataReader> readerMapping)
         {
             using (var dr = cmd.ExecuteReader())
             {
@@ -50,7 +50,7 @@ namespace DalveMex.DBCommandHandlesr.Utils
         /// Maps only the first row and ignores the rest; with no rows returns default(T). The
         /// reader is disposed either way.
         /// </summary>
-        public static T GetSigle<T>(SQLiteCommand cmd, XFunc<T, System.Data.IDataReader> readerMapping)
+        public static T GetSigle<T>(this SQLiteCommand cmd, XFunc<T, System.Data.IDataReader> readerMapping)
         {
             using (var dr = cmd.ExecuteReader())
             {

@@ -74,5 +74,25 @@ namespace WELMEREL.Contract.Commands.UserSettings.Queries
         /// <summary>返回的目标项</summary>
         public List<RelationSubInfo> ReturnList { get; set; }
     }
+
+    /// <summary>根据模板Uri读取资料关联的目标项列表</summary>
+    public class QueryRelationInfosByUriCommand : Command
+    {
+        /// <summary>主表的模板Uri</summary>
+        public string InfoUri { get; set; }
+
+        /// <summary>
+        /// 返回的目标项，按排序号排列；没有资料关联时不赋值
+        /// </summary>
+        public List<RelationItemModel> ReturnList { get; set; }
+
+        /// <summary>目标项</summary>
+        public class RelationItemModel
+        {
+            public string InfoUri { get; set; }
+            public string FolderName { get; set; }
+            public int? DateDiffer { get; set; }
+        }
+    }
     #endregion
 }

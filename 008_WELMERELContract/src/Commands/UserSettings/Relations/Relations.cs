@@ -29,6 +29,28 @@ namespace WELMEREL.Contract.Commands.UserSettings.Relations
         public string ReturnId { get; set; }
     }
 
+    /// <summary>添加或替换模板的资料关联</summary>
+    public class AddOrSaveRelationCommand : Command
+    {
+        /// <summary>
+        /// Every relation of MainInfoUri is replaced by one new relation; an empty or null
+        /// RelationItems only removes them.
+        /// </summary>
+        public string MainInfoUri { get; set; }
+        public string MainInfoName { get; set; }
+        public int ProvinceId { get; set; }
+        public int ProfessionId { get; set; }
+        public List<RelationItemModel> RelationItems { get; set; }
+
+        /// <summary>目标项</summary>
+        public class RelationItemModel
+        {
+            public string InfoUri { get; set; }
+            public string FolderName { get; set; }
+            public int? DateDiffer { get; set; }
+        }
+    }
+
     /// <summary>删除资料关联</summary>
     public class DeleteRelationCommand : Command
     {
