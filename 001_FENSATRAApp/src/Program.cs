@@ -111,7 +111,7 @@ namespace FENSATRA.App
 
         private static bool CheckNetWorkWithNullProxyStatus()
         {
-            string url = "https://www.records-service.example";
+            string url = Configs.ApiBaseUrl.TrimEnd('/');
             try
             {
                 var req = (HttpWebRequest)WebRequest.Create(url);
@@ -217,7 +217,7 @@ namespace FENSATRA.App
                 new AppSettingCommandHandlers(commandBus, eventBus, logFactory),
                 new AppOldDataCommandHandlers(logFactory),
                 new CopyManagerCommandHandlers(),
-                new DratebexApiCommandHandlers("https://www.records-service.example/", commandBus, eventBus, logFactory),
+                new DratebexApiCommandHandlers(Configs.ApiBaseUrl, commandBus, eventBus, logFactory),
                 new UserSessionCommandHandlers(commandBus, eventBus, logFactory),
                 new AccessTokenHandlers(commandBus, eventBus, logFactory),
 
@@ -525,6 +525,18 @@ namespace FENSATRA.App
                             File.WriteAllBytes(Configs.FbfxDBFileName, Properties.Resources.db_blank_Fbfx);
                         }
                     }
+
+                    //个人数据库（个人表格、模板用户例、个人设置）
+                    var userTableDBFileName = IOUtils.PathCombine(Configs.UserUnityDataFolder, @"Data\userTable.nydb");
+                    var mbUserLiDBFileName = IOUtils.PathCombine(Configs.UserUnityDataFolder, @"Data\mbUserLi.nydb");
+                    var userSettingDBFileName = IOUtils.PathCombine(Configs.UserUnityDataFolder, @"Data\userSetting.nydb");
+                    IOUtils.CreateDirectoryForFileIfNot(userTableDBFileName);
+                    if (!File.Exists(userTableDBFileName))
+                        File.WriteAllBytes(userTableDBFileName, Properties.Resources.db_blank_UserTable);
+                    if (!File.Exists(mbUserLiDBFileName))
+                        File.WriteAllBytes(mbUserLiDBFileName, Properties.Resources.db_blank_MbUserLi);
+                    if (!File.Exists(userSettingDBFileName))
+                        File.WriteAllBytes(userSettingDBFileName, Properties.Resources.db_blank_UserSetting);
 
                     progressReport.Invoke(-1, "正在注册OCX组件");
                     var sObjName = IOUtils.PathCombine(Application.StartupPath, "ZuJian", "Cell");

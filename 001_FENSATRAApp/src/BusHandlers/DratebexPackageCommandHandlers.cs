@@ -37,6 +37,10 @@ using WELMEREL.Contract.Entities.Fbfxs;
 using WELMEREL.Contract.Entities.TemplateUserLies;
 using WELMEREL.Contract.Entities.Tags;
 using WELMEREL.Contract.Entities.UserSettings;
+using ExportCommand = WELMEREL.AppContract.Commands.DratebexPackages.ExportCommand;
+using Li = WELMEREL.Contract.Entities.UserTables.Li;
+using TagValue = WELMEREL.Contract.Entities.Tags.TagValue;
+using QueryTagValuesCommand = WELMEREL.Contract.Commands.Tags.Queries.QueryTagValuesCommand;
 
 namespace FENSATRA.App.BusHandlers
 {
@@ -771,7 +775,7 @@ namespace FENSATRA.App.BusHandlers
 
                 if (importInfos?.Count > 0)
                 {
-                    List<Info> localInfos = _commandSender.SendAndGetResult<List<Info>, WELMEREL.Contract.Commands.UserTables.Queries.QueryLiesCommand>(new WELMEREL.Contract.Commands.UserTables.Queries.QueryInfosCommand(), m => m.ReturnList);
+                    List<Info> localInfos = _commandSender.SendAndGetResult<List<Info>, WELMEREL.Contract.Commands.UserTables.Queries.QueryInfosCommand>(new WELMEREL.Contract.Commands.UserTables.Queries.QueryInfosCommand(), m => m.ReturnList);
                     List<Li> localLies = _commandSender.SendAndGetResult<List<Li>, WELMEREL.Contract.Commands.UserTables.Queries.QueryLiesCommand>(new WELMEREL.Contract.Commands.UserTables.Queries.QueryLiesCommand(), m => m.ReturnList);
 
                     XAction<List<TableDb.Info>, List<Info>, string> handlerAction = null;

@@ -52,6 +52,19 @@ namespace NY.Common.Bus
         void Publish<TEvent>(TEvent evt) where TEvent : Event;
     }
 
+    public interface IEventSubscriber
+    {
+        /// <summary>
+        /// 订阅该对象实现的每个 IEventHandler&lt;T&gt;
+        /// </summary>
+        void Subscribe(IEventHandler eventHandler);
+    }
+
+    public interface IEventUnsubscriber
+    {
+        void Unsubscribe(IEventHandler eventHandler);
+    }
+
     public static class CommandSenderExtensions
     {
         /// <summary>

@@ -8,7 +8,7 @@ using NY.Common.Logging;
 
 namespace NY.Common.Bus.Impl
 {
-    public class EventBus : IEventPublisher
+    public class EventBus : IEventPublisher, IEventSubscriber, IEventUnsubscriber
     {
         private readonly XFunc<ILogFactory> _logFactoryGetter;
         private readonly Dictionary<Type, List<object>> _handlers = new Dictionary<Type, List<object>>();
@@ -38,6 +38,20 @@ namespace NY.Common.Bus.Impl
                     _handlers[eventType] = list = new List<object>();
                 if (!list.Contains(handler))
                     list.Add(handler);
+            }
+        }
+
+        public void Subscribe(IEventHandler eventHandler)
+        {
+            BusUtils.EventHandlersSubscriber(this, eventHandler);
+        }
+
+        public void Unsubscribe(IEventHandler eventHandler)
+        {
+            lock (_lock)
+            {
+                foreach (var list in _handlers.Values)
+                    list.Remove(eventHandler);
             }
         }
 
