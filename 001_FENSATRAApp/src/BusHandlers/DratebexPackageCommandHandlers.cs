@@ -1522,10 +1522,10 @@ CREATE TABLE [Fbfx] (
 
             using (ZipOutputStream zip = new ZipOutputStream(File.Create(command.OutputPakcageFileName)))
             {
-                string targetFolder = tempFolder.Replace("/", "\\");
-                if (!targetFolder.EndsWith("\\"))
+                string targetFolder = tempFolder.Replace(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
+                if (!targetFolder.EndsWith(Path.DirectorySeparatorChar.ToString()))
                 {
-                    targetFolder += "\\";
+                    targetFolder += Path.DirectorySeparatorChar;
                 }
 
                 zip.SetLevel(4);

@@ -20,8 +20,9 @@ namespace WELMEREL.AppContract.Commands.Common
         {
             File,
             Folder,
-            Directory,
-            FilePath
+            // 发送者使用的名称
+            Directory = Folder,
+            FilePath = File
         }
     }
 }
