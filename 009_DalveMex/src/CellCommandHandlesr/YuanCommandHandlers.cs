@@ -821,6 +821,7 @@ namespace DalveMex.CellCommandHandlesr {
 							} else {
 								yi.Result.Add("合格");
 							}
+							yi.ShowImage.Add(false);
 							yuanItems.Add(yi);
 							break;
 						}
@@ -1183,7 +1184,7 @@ namespace DalveMex.CellCommandHandlesr {
 							Name = project.Name,
 							Number = project.Number,
 							ProjectIndex = projectIndex,
-							Part = project.Records[recordRowIndex].Part,
+							Part = project.Records[recordRowIndex * perRegionMaxAmount].Part,
 							Records = new List<YuanShanXiRowRecord>(),
 						};
 						for (int j = recordRowIndex * perRegionMaxAmount; j < Math.Min(project.Records.Count, (recordRowIndex + 1) * perRegionMaxAmount); j++) {
