@@ -31,8 +31,7 @@ namespace WELMEREL.Cell.Formula.SZ
         public int EndRow { get; set; }
 
         /// <summary>
-        /// Sheet has no summary, unlike the unused bounds above; the model carries only this and
-        /// the bounds, so any use of it lies outside this file.
+        /// 执行公式的表页
         /// </summary>
         public int Sheet { get; set; }
 
