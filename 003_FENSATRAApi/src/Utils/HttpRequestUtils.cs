@@ -149,6 +149,7 @@ namespace FENSATRA.Api.Utils
 
             if (IsSuccessCode(response.StatusCode))
             {
+                response.Close();
             }
             else
             {
