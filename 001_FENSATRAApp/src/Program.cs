@@ -19,6 +19,7 @@ using NY.Common.Delegates;
 using NY.Common.Exceptions;
 using NY.Common.Extensions;
 using NY.Common.Logging;
+using NY.Common.Models;
 using NY.Common.Utils;
 using NY.Common.WinForm.Dialogs;
 using NY.Common.WinForm.Forms;
@@ -31,6 +32,7 @@ using WELMEREL.AppContract.Commands.AppSetting;
 using WELMEREL.AppContract.Commands.Common;
 using WELMEREL.AppContract.Commands.DataProxy.TagData;
 using WELMEREL.AppContract.Commands.MainForm;
+using WELMEREL.AppContract.Commands.ProjectManager;
 using WELMEREL.AppContract.Commands.DratebexApi;
 using WELMEREL.AppContract.Commands.DratebexApi.Actions;
 using WELMEREL.AppContract.Commands.UserSession;
@@ -58,6 +60,27 @@ namespace FENSATRA.App
 {
     public static class Program
     {
+        private static ICommandSender _commandSender;
+
+        /// <summary>
+        /// 程序的窗体（主窗体和其中的工程窗体）
+        /// </summary>
+        public static List<Form> Forms { get; } = new List<Form>();
+
+        /// <summary>
+        /// 在主窗体中打开工程，返回显示它的工程窗体；没有打开时返回 null
+        /// </summary>
+        public static Form OpenMainFormOrShowForm(OpenProject formInfo)
+        {
+            _commandSender.Send(new OpenProjectCommand { ProjectFilePath = formInfo.ProjectFilePath });
+            var filePath = _commandSender.SendAndGetResult(new GetCurrentOpenProjectFilePathCommand(), m => m.ReturnFilePath);
+            if (!formInfo.ProjectFilePath.Equals(filePath, StringComparison.OrdinalIgnoreCase))
+            {
+                return null;
+            }
+            return Forms.Find(m => m is ProjectForm);
+        }
+
         private static void RelationFileTypeOpen()
         {
             string applicationPath = Application.ExecutablePath;
@@ -151,6 +174,7 @@ namespace FENSATRA.App
             CommandBus commandBus = new CommandBus(logFactoryFunc);
             EventBus eventBus = new EventBus(logFactoryFunc) { EmptyWaitSecond = 2 };
             logFactory = new Log4NetLogFactory(commandBus, eventBus);
+            _commandSender = commandBus;
 
             #endregion
 
@@ -709,6 +733,7 @@ namespace FENSATRA.App
                 templateEditorCreator);
 
             getMainFormFunc = () => mainForm;
+            Forms.AddRange(new Form[] { mainForm, projectForm });
 
             registerAction(new object[]
             {
@@ -751,6 +776,19 @@ namespace FENSATRA.App
 
         }
 
+    }
+
+    /// <summary>
+    /// 要打开的工程
+    /// </summary>
+    public class OpenProject
+    {
+        public OpenProject(string projectFilePath)
+        {
+            ProjectFilePath = projectFilePath;
+        }
+
+        public string ProjectFilePath { get; private set; }
     }
 
 }

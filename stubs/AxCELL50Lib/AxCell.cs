@@ -30,6 +30,11 @@ namespace AxCELL50Lib
 
         /// <summary>设计器写入的 ActiveX 状态，只保存不使用</summary>
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        /// <summary>
+        /// 锁定格式：为 true 时不能改单元格的下拉项（InsertItem 由调用者先解锁）
+        /// </summary>
+        public bool FormatLock { get; set; }
+
         public AxHost.State OcxState { get; set; }
 
         public void BeginInit() { }

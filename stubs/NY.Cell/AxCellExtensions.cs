@@ -49,5 +49,36 @@ namespace NY.Cell
         public static void ExportExcel(this AxCell cell, string xlsPath) => CellUtils.ExportExcel(cell, xlsPath);
 
         public static InputType GetInputType(this AxCell cell, int sheet, int col, int row) => CellUtils.GetInputType(cell, sheet, col, row);
+
+        // 下拉项放在当前页的字符串变量里：来源 ItemSource:列:行，项 Items:列:行（每行“值=文字”），
+        // 列表名 ItemList:列:行。选中的项文字就是单元格内容。
+        private static string ItemVar(AxCell cell, string kind, int row, int col) => $"{kind}:{cell.GetCurSheet()}:{col}:{row}";
+
+        public static string GetItemSource(this AxCell cell, int row, int col) => CellUtils.GetStringVarContent(cell, ItemVar(cell, "ItemSource", row, col));
+
+        public static void SetItemSource(this AxCell cell, int row, int col, string source) => cell.DefineStringVar(ItemVar(cell, "ItemSource", row, col), source);
+
+        public static void InsertItem(this AxCell cell, string value, string text, int index, int row, int col)
+        {
+            if (cell.FormatLock) return;
+            var items = new List<string>((CellUtils.GetStringVarContent(cell, ItemVar(cell, "Items", row, col)) ?? "").Split(new[] { '\n' }, System.StringSplitOptions.RemoveEmptyEntries));
+            items.Insert(System.Math.Max(0, System.Math.Min(index - 1, items.Count)), $"{value}={text}");
+            cell.DefineStringVar(ItemVar(cell, "Items", row, col), string.Join("\n", items));
+        }
+
+        public static void SetItemList(this AxCell cell, int row, int col, string listName, int mode) => cell.DefineStringVar(ItemVar(cell, "ItemList", row, col), listName);
+
+        /// <summary>
+        /// 绑定到 listName 的单元格当前选中的项文字；没有绑定时为 null
+        /// </summary>
+        public static string GetItemText(this AxCell cell, int row, int col, string listName)
+        {
+            return CellUtils.GetStringVarContent(cell, ItemVar(cell, "ItemList", row, col)) == listName ? cell.GetCellString(col, row, cell.GetCurSheet()) : null;
+        }
+
+        /// <summary>
+        /// 当前页该位置的单元格变量名
+        /// </summary>
+        public static string GetCellName(this AxCell cell, int row, int col) => cell.FindCellVar(col, row, cell.GetCurSheet());
     }
 }

@@ -307,6 +307,39 @@ namespace NY.Cell
             return cell.GetStringVar(name, ref value) ? value : null;
         }
 
+        /// <summary>
+        /// 表格“下一表单”按钮的功能号（字符串变量 NextFormButtonExecuteFunctionId），没有时为 null
+        /// </summary>
+        public static int? GetNextFormButtonExecuteFunctionId(AxCell cell)
+        {
+            return int.TryParse(GetStringVarContent(cell, "NextFormButtonExecuteFunctionId"), out var id) ? id : (int?)null;
+        }
+
+        /// <summary>
+        /// 该按钮的参数（字符串变量 NextFormButtonExecuteFunctionIdParameter，逗号分隔），没有时为 null
+        /// </summary>
+        public static string[] GetNextFormButtonExecuteFunctionIdParameter(AxCell cell)
+        {
+            return GetStringVarContent(cell, "NextFormButtonExecuteFunctionIdParameter")?.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+        }
+
+        /// <summary>
+        /// 保存的单元格 GUID 转为位置；空时为 null
+        /// </summary>
+        public static SubInfoPosition FindCellByGUID(string cellGuid)
+        {
+            return string.IsNullOrEmpty(cellGuid) ? null : new SubInfoPosition { ByInnerId = cellGuid };
+        }
+
+        /// <summary>
+        /// 该位置上以 prefix 开头的单元格变量名，去掉前缀即 GUID；没有时为 null
+        /// </summary>
+        public static SubInfoPosition FindCellByGUID(AxCell cell, CellPosition position, string prefix)
+        {
+            var name = GetCellVarName(cell, position);
+            return name != null && name.StartsWith(prefix) ? FindCellByGUID(name.Substring(prefix.Length)) : null;
+        }
+
         #endregion
 
         #region 区域、选择、合并、定位

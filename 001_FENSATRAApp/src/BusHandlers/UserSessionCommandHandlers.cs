@@ -414,7 +414,8 @@ namespace FENSATRA.App.BusHandlers
         NearestReplaceToWords = data.NearestReplaceToWords,
         NearestReplaceWords = data.NearestReplaceWords,
         NearestSearchWords = data.NearestSearchWords,
-        ProjectLastOpenIds = data.ProjectLastOpenIds
+        ProjectLastOpenIds = data.ProjectLastOpenIds,
+        Id = _netInfo?.LoginName
       };
       command.ReturnData = resultData;
     }

@@ -29,7 +29,7 @@ namespace WELMEREL.AppContract.Commands.ProjectExampleManager
             /// <summary>
             /// 读取文本内容的匿名函数，当为null和MbUri为null时内容为空
             /// </summary>
-            public NY.Common.Delegates.Func<byte[]> GetCellContentFunc { get; set; }
+            public NY.Common.Delegates.XFunc<byte[]> GetCellContentFunc { get; set; }
         }
 
         /// <summary>

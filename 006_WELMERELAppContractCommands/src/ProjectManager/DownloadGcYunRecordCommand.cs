@@ -6,5 +6,7 @@ namespace WELMEREL.AppContract.Commands.ProjectManager
     public class DownloadGcYunRecordCommand : NY.Common.Bus.Command
     {
         public string ProjectName { get; set; }
+        public int YunProjectRecordId { get; set; }
+        public NY.Common.Delegates.XAction CompleteCallback { get; set; }
     }
 }

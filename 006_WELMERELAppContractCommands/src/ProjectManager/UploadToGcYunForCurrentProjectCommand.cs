@@ -5,5 +5,6 @@ namespace WELMEREL.AppContract.Commands.ProjectManager
     /// </summary>
     public class UploadToGcYunForCurrentProjectCommand : NY.Common.Bus.Command
     {
+        public NY.Common.Delegates.XAction CompleteCallback { get; set; }
     }
 }

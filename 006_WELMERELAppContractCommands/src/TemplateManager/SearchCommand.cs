@@ -14,7 +14,7 @@ namespace WELMEREL.AppContract.Commands.TemplateManager
 
         public bool SearchOnCell { get; set; }
 
-        public Action<Contract.Entities.Templates.Info> ReceiveSearchedInfoCallback { get; set; }
+        public Action<Contract.Entities.Mbs.Info> ReceiveSearchedInfoCallback { get; set; }
 
         public XFunc<bool> CheckContinueFunc { get; set; }
     }

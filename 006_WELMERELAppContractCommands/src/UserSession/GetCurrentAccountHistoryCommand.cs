@@ -12,6 +12,11 @@ namespace WELMEREL.AppContract.Commands.UserSession
         /// </summary>
         public class Data
         {
+            /// <summary>
+            /// 当前网络账号的登录名（粘贴的节点以它为创建人）
+            /// </summary>
+            public string Id { get; set; }
+
             public List<string> NearestOpenProjects { get; set; }
             /// <summary>
             /// 工程文件和最后一次打开的记录ID的映射表

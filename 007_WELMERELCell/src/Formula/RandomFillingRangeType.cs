@@ -20,6 +20,12 @@ namespace WELMEREL.Cell.Formula
         // 处理者使用的名称
         Full = All,
         Selected = SelectedCells,
-        HasContext = HasValueCells
+        HasContext = HasValueCells,
+        // 处理者只认全部单元格：当前工作表按全部填充
+        当前工作表 = All,
+        ThisPage = All,
+        AllTable = All,
+        // 示例范围也按全部填充
+        Li = All
     }
 }

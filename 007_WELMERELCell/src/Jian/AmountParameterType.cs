@@ -19,6 +19,9 @@ namespace WELMEREL.Cell.Jian
         Amount = 2,
         // 处理者使用的名称
         All = Full,
-        Constant = Amount
+        Constant = Amount,
+        Custom = Amount,
+        Number = Amount,
+        AmountCommon = Multiple
     }
 }

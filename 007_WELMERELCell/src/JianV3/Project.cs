@@ -76,7 +76,10 @@ namespace WELMEREL.Cell.JianV3
         /// <summary>
         /// 特征项目：检查记录全部合格
         /// </summary>
-        Characteristic = 3
+        Characteristic = 3,
+        // 窗体使用的名称
+        Main = Primary,
+        Quality = Common
     }
     /// <summary>
     /// 数量类型
@@ -97,6 +100,7 @@ namespace WELMEREL.Cell.JianV3
         Amount = 2,
         // 处理者使用的名称
         Fixed = Full,
-        Count = Amount
+        Count = Amount,
+        Custom = Amount
     }
 }

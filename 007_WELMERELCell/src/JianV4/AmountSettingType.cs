@@ -19,6 +19,7 @@ namespace WELMEREL.Cell.JianV4
         Amount = 2,
         // 处理者使用的名称
         All = Full,
-        FixAmount = Amount
+        FixAmount = Amount,
+        Custom = Amount
     }
 }

@@ -31,7 +31,7 @@ namespace NY.Cell.Forms
             Load += (sender, e) => LoadVars();
         }
 
-        private void LoadVars()
+        public void LoadVars()
         {
             _varListView.Items.Clear();
             foreach (var varInfo in CellUtils.GetVarInfos(_cell))

@@ -51,6 +51,14 @@ namespace NY.Common.Extensions
             return Utils.CollectionUtils.Mapping(dictionary, mapping);
         }
 
+        /// <summary>
+        /// 单个对象的映射
+        /// </summary>
+        public static TResult ModelMapping<T, TResult>(this T model, XFunc<TResult, T> mapping)
+        {
+            return mapping(model);
+        }
+
         public static List<T> OrderBy<T, TKey>(this IEnumerable<T> source, XFunc<TKey, T> key, bool asc)
         {
             return asc ? Enumerable.OrderBy(source, m => key(m)).ToList() : Enumerable.OrderByDescending(source, m => key(m)).ToList();

@@ -27,6 +27,14 @@ namespace NY.Common.Utils
         }
 
         /// <summary>
+        /// 忽略大小写比较
+        /// </summary>
+        public static bool CommonCompare(this string text, string other)
+        {
+            return string.Equals(text, other, StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
         /// 取 start 到 end（含）之间的文字；超出范围或 end &lt; start 返回 null
         /// </summary>
         public static string CutByIndex(string text, int start, int end)

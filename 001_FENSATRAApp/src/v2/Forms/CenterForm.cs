@@ -42,6 +42,7 @@ using WELMEREL.Cell.JianV3;
 using WELMEREL.Cell.JianV4;
 using WELMEREL.Cell.Link;
 using CenterForms = WELMEREL.AppContract.Commands.CenterForms;
+using GetTagFullNameCommand = WELMEREL.AppContract.Commands.Common.GetTagFullNameCommand;
 
 namespace FENSATRA.App.v2.Forms
 {

@@ -10,8 +10,6 @@ using NY.Common.Extensions;
 using NY.Common.Logging;
 using NY.Common.WinForm.Dialogs;
 using NY.Common.WinForm.Forms;
-using FENSATRA.App.v2.Controllers;
-using FENSATRA.App.v2.Controllers.CellVar.Models;
 using FENSATRA.App.v2.Utils;
 using WELMEREL.AppContract.Commands.AppSetting;
 using WELMEREL.AppContract.Commands.Common;
@@ -23,7 +21,6 @@ using WELMEREL.AppContract.Commands.TemplateManager;
 using WELMEREL.AppContract.Commands.UserSession;
 using WELMEREL.AppContract.Commands.UserSession.UserStates;
 using WELMEREL.AppContract.Events.AppSettings;
-using WELMEREL.AppContract.Events.Base;
 using WELMEREL.AppContract.Events.MainManager;
 using WELMEREL.AppContract.Events.ProjectExampleManager;
 using WELMEREL.AppContract.Events.ProjectManager;
@@ -32,11 +29,9 @@ using WELMEREL.AppContract.Events.TemplateManager;
 using WELMEREL.AppContract.Events.UserSession;
 using WELMEREL.AppContract.Events.UserTemplates;
 using WELMEREL.Cell;
-using FENSATRA.App.v2.Forms.ActionLiterarys;
 using FENSATRA.App.v2.Forms.Common;
 using FENSATRA.App.v2.Forms.Guide;
 using WELMEREL.AppContract.Commands.ProjectManager;
-using WELMEREL.Contract.Dtos.Input;
 
 namespace FENSATRA.App.v2.Forms
 {

@@ -9,7 +9,6 @@ using NY.Common.Logging;
 using NY.Common.Delegates;
 using FENSATRA.App.v2.Utils;
 using System.IO;
-using FENSATRA.Cell.Deserializer;
 using WELMEREL.AppContract.Commands.DratebexApi.Actions;
 using WELMEREL.AppContract.Commands.Common;
 using WELMEREL.AppContract.Commands.DratebexApi;
@@ -17,25 +16,21 @@ using WELMEREL.AppContract.Events.ProjectManager;
 using WELMEREL.AppContract.Commands.CenterForms.Settings;
 using WELMEREL.AppContract.Commands.CenterForms.Cells;
 using WELMEREL.AppContract.Commands.ProjectManager;
-using WELMEREL.AppContract.Modals;
 using WELMEREL.AppContract.Commands.MainForm;
 using WELMEREL.AppContract.Commands.CenterForms;
 using WELMEREL.AppContract.Events.TemplateManager;
 using WELMEREL.AppContract.Events.MainManager;
 using WELMEREL.AppContract.Commands.TemplateManager;
-using WELMEREL.AppContract.Commands.SystemTemplateManager;
 using WELMEREL.AppContract.Events.SystemTemplateManager;
 using WELMEREL.AppContract.Events.ProjectExampleManager;
 using WELMEREL.AppContract.Events.UserSession;
-using FENSATRA.App.v2.Commands.DratebexApi.Models;
-using FENSATRA.App.v2.Controllers;
-using FENSATRA.Cell;
-using WELMEREL.Cell.LC;
 using FENSATRA.App.v2.Forms.Common;
 using System.Web;
 using WELMEREL.Contract;
 using WELMEREL.AppContract.Events.AppSettings;
 using WELMEREL.AppContract.Events.UserTemplates;
+using CommandInfo = NY.Common.Models.CommandInfo;
+using OpenGcYunCommand = WELMEREL.AppContract.Commands.ProjectManager.OpenGcYunCommand;
 
 namespace FENSATRA.App.v2.Forms
 {

@@ -13,16 +13,17 @@ using NY.Common.Logging;
 using FENSATRA.App.v2.Forms.Common;
 using FENSATRA.App.v2.Forms.Guide;
 using FENSATRA.App.v2.Forms.PopUpTips;
+using FENSATRA.App.Forms.Shared.PopUpTips;
 using FENSATRA.App.v2.Utils;
 using NY.Common.Utils;
-using WELMEREL.AppContract.Enums;
 using NY.Common.WinForm.UserControls;
 using WELMEREL.AppContract.Commands.Common;
 using Commands = WELMEREL.AppContract.Commands;
-using Events = WELMEREL.AppContract.Events;
 
 namespace FENSATRA.App.v2.Forms
 {
+    using Events = WELMEREL.AppContract.Events;
+
     /// <summary>
     ///     主窗体
     /// </summary>
@@ -414,7 +415,7 @@ namespace FENSATRA.App.v2.Forms
         #region ICommandHandler<TurnRightTabPageCommand> 成员
 
         // Template and variable tabs can be null. A command for a missing tab is ignored rather
-        // than failing. Any value outside the four handled cases throws.
+        // than failing. Any value outside the handled cases throws.
         void ICommandHandler<Commands.MainForm.TurnRightTabPageCommand>.Handle(Commands.MainForm.TurnRightTabPageCommand command)
         {
             this.Invoke(() =>
@@ -422,6 +423,7 @@ namespace FENSATRA.App.v2.Forms
                 switch (command.TabPage)
                 {
                     case Commands.MainForm.TurnRightTabPageCommand.TabPageType.CellProperty:
+                    case Commands.MainForm.TurnRightTabPageCommand.TabPageType.mbInfos:
                         if (Tab2.SelectedTab != TabPage21)
                         {
                             Tab2.SelectedTab = TabPage21;
@@ -429,6 +431,7 @@ namespace FENSATRA.App.v2.Forms
 
                         break;
                     case Commands.MainForm.TurnRightTabPageCommand.TabPageType.Analysis:
+                    case Commands.MainForm.TurnRightTabPageCommand.TabPageType.myInfos:
                         if (Tab2.SelectedTab != TabPage23)
                         {
                             Tab2.SelectedTab = TabPage23;

@@ -4,7 +4,6 @@ using NY.Common.Delegates;
 using NY.Common.Extensions;
 using NY.Common.WinForm.Basic;
 using NY.Common.WinForm.Dialogs;
-using FENSATRA.App.v2.EventHandlers.TinyButtons;
 using FENSATRA.App.v2.Utils;
 using WELMEREL.AppContract.Commands.CenterForms;
 using WELMEREL.AppContract.Commands.Common;
@@ -24,6 +23,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using NY.Common.Utils;
+using ShowInfoEvent = WELMEREL.AppContract.Events.ProjectManager.ShowInfoEvent;
+using ShowEmptyEvent = WELMEREL.AppContract.Events.ProjectManager.ShowEmptyEvent;
 
 namespace FENSATRA.App.v2.Forms
 {

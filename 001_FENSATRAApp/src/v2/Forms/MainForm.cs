@@ -1,5 +1,4 @@
 using FENSATRA.App.v2.Forms.Common;
-using FENSATRA.App.v2.Forms.Controls;
 using FENSATRA.App.v2.Utils;
 using System;
 using System.Collections.Generic;
@@ -22,8 +21,6 @@ using NY.Common.WinForm.Forms;
 using WELMEREL.AppContract.Commands.AccessTokens;
 using WELMEREL.AppContract.Commands.AppSetting;
 using WELMEREL.AppContract.Commands.Common;
-using WELMEREL.AppContract.Commands.ExcelBooks;
-using WELMEREL.AppContract.Commands.ExcelPages;
 using WELMEREL.AppContract.Commands.MainForm;
 using WELMEREL.AppContract.Commands.DratebexApi;
 using WELMEREL.AppContract.Commands.DratebexApi.Common;
@@ -86,6 +83,114 @@ namespace FENSATRA.App.v2.Forms
                          IEventHandler<WELMEREL.AppContract.Events.AppSettings.SaveProvinceAndProfessionEvent>,
                          IEventHandler<WELMEREL.AppContract.Events.UserSession.UserStateChangeEvent>
     {
+        #region 变量
+
+        private readonly ICommandSender _commandSender;
+        private readonly IEventPublisher _eventPublisher;
+        private readonly ILogFactory _logFactory;
+        private readonly ILog _log;
+
+        /// <summary>
+        /// 启动时要打开的文件
+        /// </summary>
+        private readonly NY.Common.Delegates.XFunc<string> _getOpenFileNameFunc;
+        /// <summary>
+        /// 关闭前执行：1 为启动时传入，2 为退出时传入
+        /// </summary>
+        private readonly NY.Common.Delegates.XAction _beforeCloseAction1;
+        private NY.Common.Delegates.XAction _beforeCloseAction2;
+        private bool _exitWithMust;
+        private bool _formClose;
+
+        private readonly SystemTemplateForm _systemTemplateForm;
+        private readonly CellVarManagerForm _cellVarManagerForm;
+        private readonly NY.Common.Delegates.XFunc<Form> _templateEditorFormCreator;
+        /// <summary>
+        /// 嵌入主窗体的窗体，主窗体关闭时一并关闭
+        /// </summary>
+        private readonly List<Form> _inlucdeForms = new List<Form>();
+
+        private TabPage _tab2Systemplate;
+        private TabPage _tab2CellVar;
+        private const string _tabTemplateFileTabNamePrefix = "_tabTemplateFile";
+        /// <summary>
+        /// 两侧面板的最小宽度
+        /// </summary>
+        private readonly int _sideMinWidth;
+
+        private SearchDialog _searchForm;
+        private Guide.NavForm guideForm;
+        private TableToolForm _tableToolForm;
+        private NY.Common.Delegates.XAction _quicklyAddAction;
+        private readonly Dictionary<Keys, NY.Common.Delegates.XAction> _keysActions = new Dictionary<Keys, NY.Common.Delegates.XAction>();
+
+        // 当前表格（示例规范工具窗口用）
+        private string _currentTableName;
+        private string _currentTableUri;
+        private string _currentTableId;
+        private Action<byte[]> _currentTableLoadLiAction;
+        private bool _currentTableUploadEnabled;
+        private NY.Common.Delegates.XFunc<byte[]> _currentTableGetContentFunc;
+
+        #endregion
+
+        #region 构造
+
+        public MainForm(ICommandSender commandSender, IEventPublisher eventPublisher, ILogFactory logFactory,
+            NY.Common.Delegates.XFunc<string> getOpenFileNameFunc, NY.Common.Delegates.XAction beforeCloseAction,
+            ProjectForm projectForm, ProjectTrashForm projectTrashForm, UserFileForm userFileForm, MbForm mbForm,
+            CenterForm centerForm, CellVarManagerForm cellVarManagerForm, SystemTemplateForm systemTemplateForm,
+            UserTemplateForm userTemplateForm, NY.Common.Delegates.XFunc<Form> templateEditorFormCreator)
+        {
+            _commandSender = commandSender;
+            _eventPublisher = eventPublisher;
+            _logFactory = logFactory;
+            _log = logFactory.Create<MainForm>();
+            _getOpenFileNameFunc = getOpenFileNameFunc;
+            _beforeCloseAction1 = beforeCloseAction;
+            _systemTemplateForm = systemTemplateForm;
+            _cellVarManagerForm = cellVarManagerForm;
+            _templateEditorFormCreator = templateEditorFormCreator;
+            InitializeComponent();
+
+            NotifyIcon.Text = AssemblyInfos.AssemblyProduct;
+            NotifyIcon.Icon = Icon;
+
+            // 两侧面板默认 320 宽；屏幕窄时缩小（不小于 100），中间至少留 670 给表格
+            var controlPanelWidth = 320;
+            var workingAreaWidth = Screen.PrimaryScreen.WorkingArea.Width;
+            if (workingAreaWidth - controlPanelWidth * 2 < 670)
+            {
+                controlPanelWidth = Math.Max((workingAreaWidth - 670) / 2, 100);
+            }
+            _sideMinWidth = Math.Min(controlPanelWidth, 200);
+            MainSplitContainer1.Panel1MinSize = _sideMinWidth - MainSplitContainer1.SplitterWidth;
+            MainSplitContainer2.Panel2MinSize = _sideMinWidth - MainSplitContainer2.SplitterWidth;
+            MainSplitContainer1.SplitterDistance = controlPanelWidth - MainSplitContainer1.SplitterWidth;
+            MainSplitContainer2.SplitterDistance = MainSplitContainer2.Width - MainSplitContainer2.SplitterWidth - controlPanelWidth;
+
+            // 嵌入各窗体：取消顶层后才能放进选项卡页或面板
+            foreach (var item in new Dictionary<Control, Form>
+                     {
+                         { TabPage11, projectForm },
+                         { TabPage12, userFileForm },
+                         { TabPage13, projectTrashForm },
+                         { MainSplitContainer2.Panel1, centerForm },
+                         { TabPage21, mbForm },
+                         { TabPage23, userTemplateForm },
+                     })
+            {
+                item.Value.TopLevel = false;
+                item.Value.FormBorderStyle = FormBorderStyle.None;
+                item.Value.Dock = DockStyle.Fill;
+                item.Key.Controls.Add(item.Value);
+                item.Value.Show();
+                _inlucdeForms.Add(item.Value);
+            }
+        }
+
+        #endregion
+
         private void StartBackgroundTask()
         {
             System.ComponentModel.BackgroundWorker bw = new System.ComponentModel.BackgroundWorker();
@@ -124,10 +229,10 @@ namespace FENSATRA.App.v2.Forms
                             #region 审查命令
                             try
                             {
-                                List<WELMEREL.AppContract.Commands.DratebexApi.CommandInfo> reportResults = this._commandSender.SendAndGetResult<List<WELMEREL.AppContract.Commands.DratebexApi.CommandInfo>, WELMEREL.AppContract.Commands.DratebexApi.Common.ReportCommand>(new WELMEREL.AppContract.Commands.DratebexApi.Common.ReportCommand() { ClientRequestIndex = taskCounter }, m => m.ReturnCommandInfos);
+                                List<NY.Common.Models.CommandInfo> reportResults = this._commandSender.SendAndGetResult<List<NY.Common.Models.CommandInfo>, WELMEREL.AppContract.Commands.DratebexApi.Common.ReportCommand>(new WELMEREL.AppContract.Commands.DratebexApi.Common.ReportCommand() { ClientRequestIndex = taskCounter }, m => m.ReturnCommandInfos);
                                 if (reportResults != null)
                                 {
-                                    foreach (WELMEREL.AppContract.Commands.DratebexApi.CommandInfo sri in reportResults)
+                                    foreach (NY.Common.Models.CommandInfo sri in reportResults)
                                     {
                                         try
                                         {
@@ -150,10 +255,10 @@ namespace FENSATRA.App.v2.Forms
                             {
                                 try
                                 {
-                                    List<WELMEREL.AppContract.Commands.DratebexApi.CommandInfo> repResult2 = this._commandSender.SendAndGetResult<List<WELMEREL.AppContract.Commands.DratebexApi.CommandInfo>, WELMEREL.AppContract.Commands.DratebexApi.Port.Report2Command>(new WELMEREL.AppContract.Commands.DratebexApi.Port.Report2Command() { Token = accessTokenInfo.TokenKey, SignKey = accessTokenInfo.SignKey }, m => m.ReturnCommandInfos);
+                                    List<NY.Common.Models.CommandInfo> repResult2 = this._commandSender.SendAndGetResult<List<NY.Common.Models.CommandInfo>, WELMEREL.AppContract.Commands.DratebexApi.Port.Report2Command>(new WELMEREL.AppContract.Commands.DratebexApi.Port.Report2Command() { Token = accessTokenInfo.TokenKey, SignKey = accessTokenInfo.SignKey }, m => m.ReturnCommandInfos);
                                     if (repResult2 != null)
                                     {
-                                        foreach (WELMEREL.AppContract.Commands.DratebexApi.CommandInfo sri in repResult2)
+                                        foreach (NY.Common.Models.CommandInfo sri in repResult2)
                                         {
                                             try
                                             {
@@ -419,6 +524,77 @@ namespace FENSATRA.App.v2.Forms
                 _searchForm.Show(this);
             }
             this._searchForm.TurnAction(action);
+        }
+        #endregion
+
+        #region Top Tool
+        /// <summary>
+        /// 工具栏按钮按标题长短定宽：2 字 50，3 字 55，更长 60；窗体变窄放不下的按钮进入溢出菜单
+        /// </summary>
+        private void ResizeTopTool()
+        {
+            foreach (ToolStripItem item in this.TopTool.Items)
+            {
+                if (item is ToolStripSeparator)
+                    continue;
+
+                item.AutoSize = false;
+                item.Size = new System.Drawing.Size(item.Text.Length <= 2 ? 50 : item.Text.Length <= 3 ? 55 : 60, item.Height);
+            }
+        }
+        #endregion
+
+        #region Server Command
+        /// <summary>
+        /// 执行服务端答复的命令；没有答复时不执行
+        /// </summary>
+        private void ExecuteServerCommand(NY.Common.Models.CommandInfo commandInfo)
+        {
+            if (commandInfo != null)
+            {
+                this.ExecuteServerCommand(commandInfo.CommandCode, commandInfo.CommandParameter);
+            }
+        }
+
+        /// <summary>
+        /// 执行服务端下发的命令：编码为命令名，参数为网址、提示文字或命令内容（JSON）
+        /// </summary>
+        private void ExecuteServerCommand(string commandCode, string commandParameter)
+        {
+            switch (commandCode)
+            {
+                case "OpenUrl":
+                    // 只打开 http/https 网址，不启动本机文件或程序
+                    Uri uri;
+                    if (Uri.TryCreate(commandParameter, UriKind.Absolute, out uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps))
+                    {
+                        Process.Start(uri.AbsoluteUri);
+                    }
+                    break;
+                case "Offline":
+                    this._commandSender.Send(new OfflineCommand { Message = commandParameter });
+                    break;
+                case "ReStartSoft":
+                    this._commandSender.Send(new ReStartSoftCommand());
+                    break;
+                case "ShowPopUpMessage":
+                    this._commandSender.Send(Newtonsoft.Json.JsonConvert.DeserializeObject<ShowPopUpMessageCommand>(commandParameter));
+                    break;
+                case "ShowPopUpWindows":
+                    this._commandSender.Send(Newtonsoft.Json.JsonConvert.DeserializeObject<ShowPopUpWindowsCommand>(commandParameter));
+                    break;
+                case "UploadToGcYunForCurrentProject":
+                    this._commandSender.Send(new WELMEREL.AppContract.Commands.ProjectManager.UploadToGcYunForCurrentProjectCommand());
+                    break;
+                case "UploadToGcYunForProjects":
+                    this._commandSender.Send(new WELMEREL.AppContract.Commands.ProjectManager.UploadToGcYunForProjectsCommand());
+                    break;
+                case "DownloadGcYunRecord":
+                    this._commandSender.Send(Newtonsoft.Json.JsonConvert.DeserializeObject<WELMEREL.AppContract.Commands.ProjectManager.DownloadGcYunRecordCommand>(commandParameter));
+                    break;
+                default:
+                    throw new ArgumentOutOfRangeException(nameof(commandCode), commandCode, "不支持的服务端命令");
+            }
         }
         #endregion
     }

@@ -1,7 +1,6 @@
 using AxCELL50Lib;
 using NY.Cell;
 using NY.Common.WinForm.UserControls;
-using FENSATRA.App.v2.UserControls;
 using WELMEREL.AppContract.Commands.Common;
 using WELMEREL.AppContract.Commands.MainForm;
 using WELMEREL.AppContract.Commands.DratebexApi.Datas;
@@ -18,7 +17,6 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using AxRicHTMLEditLib;
 using NY.Cell.Cells.RichText;
 using NY.Common;
 using NY.Common.Bus;
@@ -27,14 +25,11 @@ using NY.Common.Delegates;
 using NY.Common.Extensions;
 using NY.Common.Utils;
 using NY.Common.WinForm.Dialogs;
-using NY.Serialization;
 using FENSATRA.App.Events;
-using FENSATRA.App.v2.Controls;
 using FENSATRA.App.v2.Utils;
 using WELMEREL.Contract.Commands.Fbfxs.Queries;
 using WELMEREL.Contract.Commands.TemplateUserLies;
 using WELMEREL.Contract.Commands.TemplateUserLies.Queries;
-using WELMEREL.Contract.Commands.TemplateUserLies.Specs;
 using WELMEREL.Contract.Entities.TemplateUserLies;
 using WELMEREL.AppContract.Events.MainManager;
 using System.ComponentModel.Design;
@@ -46,26 +41,12 @@ using WELMEREL.Contract.Entities.Fbfxs;
 using WELMEREL.Contract.Entities.Tags;
 using WELMEREL.Contract.Commands.Tags;
 using WELMEREL.Contract.Commands.Tags.Queries;
-using WELMEREL.AppContract.Events.UpdateManager;
-using WELMEREL.Contract.Entities.Part2;
-using WELMEREL.AppContract.Commands.AutoLi;
 using System.Diagnostics;
-using FENSATRA.App.v2.Utils.TemplateUtils;
 
 namespace FENSATRA.App.v2.Forms
 {
     public partial class MbForm
     {
-        /// <summary>
-        /// A template code paired with a version number.
-        /// </summary>
-        class MbRecordModel
-        {
-            public string Code { get; set; }
-
-            public int Version { get; set; }
-        }
-
         private void ShowRelationNodeContent(TreeNode node)
         {
             _lastVisitNode = node;
@@ -303,6 +284,19 @@ namespace FENSATRA.App.v2.Forms
             node.Text = name;
         }
 
+        /// <summary>
+        /// 将当前示例新建至工程（快增加）
+        /// </summary>
+        private void AddCurrentUserLiNodeToProject()
+        {
+            if (_isDesign)
+            {
+                _saveCurrentOpenCellAction?.Invoke();
+            }
+
+            AddLiNodeToProject(LiTreeView.CurrentNode, true);
+        }
+
         private void SetLiTreeViewFontStyle(FontStyle fontStyle)
         {
             // Reads the style outside Invoke and marshals only when it actually changes.
@@ -366,7 +360,7 @@ namespace FENSATRA.App.v2.Forms
 
                     CellContentFunc = () =>
                     {
-                        return data.GetCellContent();
+                        return (node.Tag as LiTreeNodeData).GetCellContent();
                     },
                     AfterOpenCellAction = func =>
                     {
@@ -382,7 +376,7 @@ namespace FENSATRA.App.v2.Forms
                             //由于先执行了Cell50Client.Initial(),才执行ImportSheet,所以在这,调用Cell50Client.GetContent会导出模板数据
                             var cell = func.Invoke();
                             var content = cell.GetContent();
-                            data.SaveCellContent(content);
+                            (node.Tag as LiTreeNodeData).SaveCellContent(content);
                         };
                     },
                     BeforeCloseCellAction = func =>
@@ -398,7 +392,7 @@ namespace FENSATRA.App.v2.Forms
                         {
                             var cell = func.Invoke();
                             var content = cell.GetContent();
-                            data.SaveCellContent(content);
+                            (node.Tag as LiTreeNodeData).SaveCellContent(content);
                         }
                     },
                     GetEditCommand = cell =>

@@ -13,12 +13,14 @@ using WELMEREL.AppContract.Commands.CopyManager.Models;
 using WELMEREL.AppContract.Commands.ProjectManager;
 using WELMEREL.AppContract.Commands.TemplateManager;
 using WELMEREL.AppContract.Commands.TemplateManager.Models;
+using WELMEREL.AppContract.Commands.UserSession;
 using WELMEREL.AppContract.Commands.UserSession.UserStates;
 using WELMEREL.AppContract.Events.TemplateManager;
 using WELMEREL.Contract.Commands.Mbs;
 using WELMEREL.Contract.Commands.TemplateUserLies;
 using WELMEREL.Contract.Commands.UserSettings.Queries;
 using WELMEREL.Contract.Entities.Mbs;
+using TemplateInfoType = WELMEREL.Contract.Entities.Templates.InfoType;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -207,7 +209,7 @@ namespace FENSATRA.App.v2.Forms
                 {
                     FbfxId = itemInfo.FbfxId,
                     Name = itemInfo.Name,
-                    InfoType = itemInfo.InfoType,
+                    InfoType = (TemplateInfoType)itemInfo.InfoType,
                     MbUri = itemInfo.InfoUri,
                     CellContentFunc = () => itemInfo.InfoType == InfoType.Folder ? null : data.GetCellContent()
                 };
@@ -232,7 +234,7 @@ namespace FENSATRA.App.v2.Forms
                     {
                         Name = nodeDataInfo.Name,
                         FbfxId = nodeDataInfo.FbfxId,
-                        InfoType = InfoType.CommonXiang,
+                        InfoType = (TemplateInfoType)InfoType.CommonXiang,
                         MbUri = null,
                         CellContentFunc = () => GetCommonXiangCellContent(nodeDataInfo.CommonXiangId)
                     });
@@ -250,7 +252,7 @@ namespace FENSATRA.App.v2.Forms
                     Name = nodeDataInfo.Name,
                     FbfxId = null,
                     CellContentFunc = () => null,
-                    InfoType = InfoType.Folder,
+                    InfoType = (TemplateInfoType)InfoType.Folder,
                     MbUri = null
                 });
             }
@@ -261,7 +263,7 @@ namespace FENSATRA.App.v2.Forms
             {
                 Name = nodeDataInfo.Name,
                 FbfxId = nodeDataInfo.FbfxId,
-                InfoType = nodeDataInfo.InfoType,
+                InfoType = (TemplateInfoType)nodeDataInfo.InfoType,
                 MbUri = nodeDataInfo.InfoUri,
                 CellContentFunc = () => nodeData.GetCellContent()
             });
@@ -407,7 +409,7 @@ namespace FENSATRA.App.v2.Forms
                                 relationPathData.Insert(relationPathData.Count - 1, new TemplatePathNodeModel()
                                 {
                                     Name = relationData.FolderName,
-                                    InfoType = InfoType.Folder
+                                    InfoType = (TemplateInfoType)InfoType.Folder
                                 });
                             }
 

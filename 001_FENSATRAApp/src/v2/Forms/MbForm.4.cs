@@ -20,7 +20,6 @@ using NY.Common.WinForm.UserControls;
 using FENSATRA.App.Events;
 using FENSATRA.App.v2.Forms.Templates;
 using FENSATRA.App.v2.Utils;
-using FENSATRA.Cell;
 using WELMEREL.AppContract.Commands.Common;
 using WELMEREL.AppContract.Commands.DratebexApi.Datas;
 using WELMEREL.AppContract.Commands.DratebexPackages;
@@ -31,12 +30,11 @@ using WELMEREL.AppContract.Events.MainManager;
 using WELMEREL.AppContract.Events.TemplateManager;
 using WELMEREL.Contract;
 using WELMEREL.Contract.Configs;
-using WELMEREL.Contract.Constants;
 using WELMEREL.Contract.Entities.Mbs;
 using WELMEREL.Contract.Entities.TemplateUserLies;
-using TreeListView.Tree;
 using ICommandHandler = NY.Common.Bus.ICommandHandler;
 using IEventHandler = NY.Common.Bus.IEventHandler;
+using SearchCommand = WELMEREL.AppContract.Commands.TemplateManager.SearchCommand;
 
 namespace FENSATRA.App.v2.Forms
 {
@@ -189,7 +187,7 @@ namespace FENSATRA.App.v2.Forms
         /// </summary>
         private void SplitContainer1_SplitterMoved(object sender, SplitterEventArgs e)
         {
-            var sc = (SplitContainer)sender;
+            var sc = (System.Windows.Forms.SplitContainer)sender;
             //移动了就让父窗口获取焦点。
             if (sc.CanFocus)
             {

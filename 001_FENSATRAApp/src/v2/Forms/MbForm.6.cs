@@ -10,7 +10,6 @@ using NY.Common.WinForm.Extensions;
 using NY.Common.WinForm.UserControls;
 using FENSATRA.App.Events;
 using WELMEREL.AppContract.Commands.TemplateManager;
-using WELMEREL.AppContract.Dtos.TemplateManager;
 using WELMEREL.AppContract.Events.MainManager;
 using WELMEREL.AppContract.Events.TemplateManager;
 

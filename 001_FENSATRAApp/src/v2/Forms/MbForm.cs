@@ -21,31 +21,23 @@ using NY.Common.WinForm.Tools;
 using NY.Common.WinForm.UserControls;
 using FENSATRA.App.Events;
 using FENSATRA.App.Properties;
-using FENSATRA.App.v2.Forms.Templates.ImportData;
-using FENSATRA.App.v2.MyTreeViewExtensions;
 using WELMEREL.AppContract.Commands.CenterForms;
 using WELMEREL.AppContract.Commands.MainForm;
 using WELMEREL.AppContract.Commands.DratebexApi.Datas;
 using WELMEREL.AppContract.Commands.TemplateManager;
-using WELMEREL.AppContract.Datas;
 using WELMEREL.AppContract.Events.MainManager;
 using WELMEREL.AppContract.Events.TemplateManager;
-using WELMEREL.Cell.Common;
 using WELMEREL.Contract.Configs;
 using WELMEREL.Contract.Utils;
+using FENSATRA.SecurityCode;
+using Configs = FENSATRA.App.v2.Utils.Configs;
 using Newtonsoft.Json;
-using LazyConfiguration = WELMEREL.Contract.Configs.Configuration;
 using NY.Common.WinForm.Config;
-using FENSATRA.App.v2.Models;
 using NY.Common.Extensions.Object;
-using FENSATRA.App.v2.Forms.Link;
-using FENSATRA.App.v2.Forms.Common.Print;
 using NY.Common.Diagnostics;
 using WELMEREL.Contract;
 using WELMEREL.AppContract.Commands.MainManager;
-using WELMEREL.AppContract.Types;
 using WELMEREL.AppContract.Commands.AppSetting;
-using WELMEREL.Contract.Models;
 
 namespace FENSATRA.App.v2.Forms
 {

@@ -11,13 +11,16 @@ using NY.Common.Extensions;
 using NY.Common.Logging;
 using NY.Common.Utils;
 using NY.Common.WinForm;
+using NY.Common.WinForm.Dialogs;
 using NY.Common.WinForm.Forms;
 using FENSATRA.App.Events;
 using FENSATRA.App.v2.Forms.Templates;
+using FENSATRA.App.v2.Forms.TemplateEditors;
 using FENSATRA.App.v2.Utils;
 using WELMEREL.AppContract.Commands.CenterForms;
 using WELMEREL.AppContract.Commands.MainForm;
 using WELMEREL.AppContract.Commands.TemplateManager;
+using WELMEREL.AppContract.Commands.UserSession;
 using WELMEREL.AppContract.Commands.UserSession.UserStates;
 using WELMEREL.AppContract.Events.MainManager;
 using WELMEREL.AppContract.Events.TemplateManager;
@@ -588,6 +591,68 @@ namespace FENSATRA.App.v2.Forms
                     throw new ArgumentOutOfRangeException();
                 }
             }
+        }
+
+        #endregion
+
+        #region 快增加/编辑
+
+        /// <summary>
+        /// 中间窗体
+        /// </summary>
+        private enum CenterForms
+        {
+            /// <summary>
+            /// 系统模板
+            /// </summary>
+            MSysMb
+        }
+
+        /// <summary>
+        /// 首页显示后转到右侧系统模板选项卡
+        /// </summary>
+        private void SwitchForm(CenterForms form)
+        {
+            _commandSender.Send(new TurnRightTabPageCommand(TurnRightTabPageCommand.TabPageType.Template));
+        }
+
+        /// <summary>
+        /// 快增加：将模板表格新建至工程（设计时先保存当前表格）
+        /// </summary>
+        private void AppendUserLi(TreeNode node, Info info)
+        {
+            if (_isDesign)
+            {
+                _saveCurrentOpenCellAction?.Invoke();
+            }
+
+            AddNodeToProject(node, true);
+        }
+
+        /// <summary>
+        /// 模板不能直接编辑：非设计时提示新建至工程
+        /// </summary>
+        private ShowCellCommand.EditCommand GetCurrentNodeMbCommand()
+        {
+            if (_isDesign)
+            {
+                return null;
+            }
+
+            return new ShowCellCommand.EditCommand
+            {
+                AllowChange = false,
+                NextAction = () =>
+                {
+                    var dialogResult = MessageDialog.ShowMessageAndGetResultCode(this, "当前编辑的是模板，请新建至工程才编辑！",
+                        new MessageDialog.ButtonItem() { Code = "1", Text = "新建至工程" },
+                        new MessageDialog.ButtonItem() { Code = "2", Text = "取消", Key = Keys.Escape });
+                    if (dialogResult == "1" && InfoTreeView.CurrentNode != null)
+                    {
+                        AddNodeToProject(InfoTreeView.CurrentNode, true);
+                    }
+                }
+            };
         }
 
         #endregion

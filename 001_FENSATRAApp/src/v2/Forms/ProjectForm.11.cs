@@ -334,6 +334,7 @@ namespace FENSATRA.App.v2.Forms
                 _commandSender = commandSender;
                 _eventPublisher = eventPublisher;
                 _logFactory = logFactory;
+                FENSATRA.App.v2.Utils.ProjectUtils.GetInfosFunc = () => _infos;
             }
 
             /// <summary>

@@ -113,7 +113,7 @@ namespace FENSATRA.App.v2.Forms
         // Adapts a progress reporter to a (current, total) callback. Reporting 3 of 10 passes the
         // percentage with the text "3/10". The callback returns false once cancellation is
         // requested, true to continue.
-        private static Func<int, int, bool> CreateProgressCallback(
+        private static System.Func<int, int, bool> CreateProgressCallback(
             XAction<int, string> progressReport,
             XFunc<bool> checkCancel)
         {

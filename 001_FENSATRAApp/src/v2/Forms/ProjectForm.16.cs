@@ -351,7 +351,7 @@ namespace FENSATRA.App.v2.Forms
             {
                 IsStatTable = ProjectInfoTypes.StatTable.Contains(info.InfoType),
                 Cell = getCellFunc.Invoke(),
-                AutoFillTableNumber = _commandSender.SendAndGetResult(new GetAppSettingCommand(), cmd => cmd.AutoFillTableNumber),
+                AutoFillTableNumber = _commandSender.SendAndGetResult(new GetAppSettingCommand(), cmd => cmd.ReturnSetting.AutoFillTableNumber),
                 ProjectInfoName = info.Name,
                 ProjectInfoSortNo = info.SortNo,
                 GetProjectInfoFbfxName = () => _fbfxDataProxy.Get(info.FbfxId)?.Name,
@@ -417,22 +417,6 @@ namespace FENSATRA.App.v2.Forms
             var content = CellUtils.GetContent(currentCell);
 
             _projectDataProxy.SaveInfoCellContent(info.Id, content);
-        }
-
-        // A TreeNode cannot sit in two collections, so it is detached from its parent, or from the
-        // root collection, before it is added to the new parent.
-        private void MoveInfoNode(TreeNode beMoveNode, TreeNode newParentNode)
-        {
-            if (beMoveNode.Parent != null)
-            {
-                beMoveNode.Parent.Nodes.Remove(beMoveNode);
-            }
-            else
-            {
-                beMoveNode.TreeView.Nodes.Remove(beMoveNode);
-            }
-
-            newParentNode.Nodes.Add(beMoveNode);
         }
 
         private TreeNode AddInfoNode(TreeNode parentNode, Info newInfo)

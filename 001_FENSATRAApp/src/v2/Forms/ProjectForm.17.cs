@@ -18,8 +18,6 @@ namespace FENSATRA.App.v2.Forms
     using WELMEREL.AppContract.Events.ProjectManager;
     using WELMEREL.Cell.Commands.Common;
     using WELMEREL.Contract.Entities.Projects;
-    using WELMEREL.Framework.Uis;
-    using WELMEREL.Framework.Uis.Dialogs;
 
     public partial class ProjectForm : Form,
         ICommandHandler<OpenProjectCommand>,

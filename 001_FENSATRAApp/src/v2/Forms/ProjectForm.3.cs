@@ -31,10 +31,7 @@ using WELMEREL.AppContract.Events.ProjectManager;
 using WELMEREL.Cell.Jian;
 using WELMEREL.Cell.JianV3;
 using WELMEREL.Cell.JianV4;
-using WELMEREL.Contract.DataContracts.Projects;
 using WELMEREL.Contract.Entities.Projects;
-using WELMEREL.Contract.GcYunRecord;
-using WELMEREL.Contract.Project;
 using PdfiumViewer;
 
 namespace FENSATRA.App.v2.Forms
@@ -734,8 +731,8 @@ namespace FENSATRA.App.v2.Forms
             }
             else
             {
-                XAction<AxCell> setCellContentAction = null;
-                XFunc<AxCell, byte[]> getCellContentFunc = null;
+                Action<byte[]> setCellContentAction = null;
+                XFunc<byte[]> getCellContentFunc = null;
                 // The open and close commands carry the same flags: open turns them on and close
                 // turns them off, so the buttons follow the shown cell.
                 SetButtonEnableCommand openSetButtonCommand = new SetButtonEnableCommand();
@@ -758,7 +755,7 @@ namespace FENSATRA.App.v2.Forms
                 if (ProjectInfoTypes.UnStatTable.Contains(infoType))
                 {
                     openSetButtonCommand.QuicklyAddButtonStatus = true;
-                    openSetButtonCommand.QuicklyAddAction = () => AddNode(null);
+                    openSetButtonCommand.QuicklyAddAction = () => FastAddCurrentNode();
                     closeSetButtonCommand.QuicklyAddButtonStatus = false;
                     closeSetButtonCommand.QuicklyAddAction = null;
                 }
@@ -768,15 +765,15 @@ namespace FENSATRA.App.v2.Forms
                     AllowCompute = true,
                     CellEditWhenNoDesign = true,
                     DoubleClickAction = GetInfoCellDoubleClickAction(info),
-                    GetEditCommand = cell => info.InfoType != InfoType.Stat2 ? new ShowCellCommand.EditCommand(GetInfoCellEditValueFunc()) : null,
-                    CellContentFunc = () => _getCurrentOpendCellContent(),
+                    GetEditCommand = cell => info.InfoType != InfoType.Stat2 ? GetInfoCellEditCommand(cell) : null,
+                    CellContentFunc = () => GetInfoCellContent(info),
                     AfterOpenCellAction = getCurrentCell =>
                     {
-                        _commandSender.Send(openSetButtonCommand);
+                        OpenInfoNode(node, info, openSetButtonCommand, () => getCellContentFunc?.Invoke(), c => setCellContentAction?.Invoke(c), getCurrentCell);
                     },
                     BeforeCloseCellAction = getCurrentCell =>
                     {
-                        _commandSender.Send(closeSetButtonCommand);
+                        CloseInfoNode(info, closeSetButtonCommand, getCurrentCell);
                     },
                     GetCellAllowChangeCommand = GetCellAllowChangeFunc(info)
                 };

@@ -7,7 +7,7 @@ using NY.Common.Utils;
 using NY.Common.WinForm.Dialogs;
 using NY.Common.WinForm.Forms;
 using FENSATRA.App.v2.Forms.Projects;
-using FENSATRA.App.v2.Forms.Projects.SelectInfoForBYDDialog;
+using static FENSATRA.App.v2.Forms.Projects.SelectInfoForBYDDialog;
 using FENSATRA.App.v2.Utils;
 using WELMEREL.AppContract.Commands.AppSetting;
 using WELMEREL.AppContract.Commands.CenterForms;
@@ -19,7 +19,6 @@ using WELMEREL.Cell.Commands.Common;
 using WELMEREL.Cell.Jian;
 using WELMEREL.Cell.JianV3;
 using WELMEREL.Cell.JianV4;
-using WELMEREL.Cell.Models;
 using WELMEREL.Contract.Commands.Projects.Infos;
 using WELMEREL.Contract.Commands.Projects.Queries;
 using WELMEREL.Contract.Entities.Projects;
@@ -248,7 +247,7 @@ namespace FENSATRA.App.v2.Forms
                             // Reads the previous sibling by SortNo minus one: a node with SortNo
                             // "5" looks for "4". int.Parse throws if SortNo is not numeric.
                             // Content is null when no sibling matches.
-                            byte[] content = _projectDataProxy.GetInfos(nodeInfo.ParentId)?.Find(m => m.SecondFormType == SecondFormType.QianZhuangJian && m.SortNo == (int.Parse(nodeInfo.SortNo) - 1).ToString())?
+                            byte[] content = _projectDataProxy.GetInfos(nodeInfo.ParentId)?.Find(m => m.SecondFormType == SecondFormType.QianZhuangJian && m.SortNo == nodeInfo.SortNo - 1)?
                                   .LinkedFromContent;
                             cell.CellContent(content);
                             var (finish, number) = this.AutomaticAmount(nodeInfo, cell);
@@ -258,19 +257,16 @@ namespace FENSATRA.App.v2.Forms
                             {
                                 using (var dialog = new SelectInfoForBYDDialog(
                                             _commandSender,
-                                            _logFactory,
-                                            relationDataList,
-                                            bydInfoPartName,
+                                            _eventPublisher, _logFactory,
                                             bydInfoFbfxName,
+                                            bydInfoPartName,
                                             bydOriginalTableName,
-                                            this.GetReportCapacities(nodeInfo),
-                                            this.GetReportCapacityTypes(nodeInfo),
-                                            byDate))
+                                            tagId => _projectDataProxy.GetTagValue(tagId),
+                                            (tagId, value) => _projectDataProxy.SaveTagValue(tagId, value),
+                                            bydHandler,
+                                            byDate, nodeInfo.Id, relationDataList))
                                 {
-                                    dialog.BydHandler = bydHandler;
-                                    dialog.AmountByStartEnd = number;
                                     dialog.StartPosition = FormStartPosition.CenterParent;
-                                    dialog.PartMarkAndProjectMark = this.GetPartMarkAndProjectMark(nodes, true);
                                     dialog.ShowDialog(this);
                                 }
                             }
@@ -279,17 +275,15 @@ namespace FENSATRA.App.v2.Forms
                         {
                             using (var dialog = new SelectInfoForBYDDialog(
                                  _commandSender,
-                                 _logFactory,
-                                 relationDataList,
-                                 bydInfoPartName,
+                                 _eventPublisher, _logFactory,
                                  bydInfoFbfxName,
+                                 bydInfoPartName,
                                  bydOriginalTableName,
-                                 this.GetReportCapacities(nodeInfo),
-                                 this.GetReportCapacityTypes(nodeInfo),
-                                 byDate))
+                                 tagId => _projectDataProxy.GetTagValue(tagId),
+                                 (tagId, value) => _projectDataProxy.SaveTagValue(tagId, value),
+                                 bydHandler,
+                                 byDate, nodeInfo.Id, relationDataList))
                             {
-                                dialog.BydHandler = bydHandler;
-                                dialog.PartMarkAndProjectMark = this.GetPartMarkAndProjectMark(nodes, true);
                                 dialog.StartPosition = FormStartPosition.CenterParent;
                                 dialog.ShowDialog(this);
                             }
@@ -306,17 +300,15 @@ namespace FENSATRA.App.v2.Forms
             {
                 using (var dialog = new SelectInfoForBYDDialog(
                     _commandSender,
-                    _logFactory,
-                    null,
-                    bydInfoPartName,
+                    _eventPublisher, _logFactory,
                     bydInfoFbfxName,
+                    bydInfoPartName,
                     bydOriginalTableName,
-                    this.GetReportCapacities(nodes),
-                    this.GetReportCapacityTypes(nodes),
-                    byDate))
+                    tagId => _projectDataProxy.GetTagValue(tagId),
+                    (tagId, value) => _projectDataProxy.SaveTagValue(tagId, value),
+                    bydHandler,
+                    byDate, null, null))
                 {
-                    dialog.BydHandler = bydHandler;
-                    dialog.PartMarkAndProjectMark = this.GetPartMarkAndProjectMark(nodes);
                     dialog.StartPosition = FormStartPosition.CenterParent;
                     dialog.ShowDialog(this);
                 }

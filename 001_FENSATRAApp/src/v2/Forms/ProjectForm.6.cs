@@ -1,4 +1,3 @@
-using FENSATRA.App.v2.Exceptions;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -7,24 +6,15 @@ using System.Drawing;
 using System.Linq;
 using System.Runtime.Remoting.Messaging;
 using System.Windows.Forms;
-using FENSATRA.App.v2.Models;
-using FENSATRA.App.v2.Providers;
-using FENSATRA.App.v2.UiComponent;
 using FENSATRA.App.v2.Utils;
 using WELMEREL.AppContract.Commands.CopyManager;
 using WELMEREL.AppContract.Commands.CopyManager.Models;
 using WELMEREL.AppContract.Commands.MainManager;
-using WELMEREL.AppContract.Commands.MainManager.Models;
 using WELMEREL.AppContract.Commands.ProjectManager;
-using WELMEREL.AppContract.Commands.ProjectManager.Models;
-using WELMEREL.AppContract.Commands.ProjectManager.UploadToGcYun;
 using WELMEREL.AppContract.Commands.UserSession;
 using WELMEREL.AppContract.Commands.UserSession.UserStates;
 using WELMEREL.AppContract.Events.MainManager;
 using WELMEREL.AppContract.Events.ProjectManager;
-using WELMEREL.Contract.Entities.GcYunThing;
-using WELMEREL.Contract.Entities.History;
-using WELMEREL.Contract.Entities.FENSATRAShareFiles.SharesDTO;
 using WELMEREL.Contract.Entities.Projects;
 using NY.Common.Bus;
 using NY.Common.Delegates;
@@ -32,28 +22,8 @@ using NY.Common.Utils;
 using NY.Common.WinForm.Forms;
 using System.Drawing.Imaging;
 using System.Security.AccessControl;
-using VirtualCell.CellControl;
-using VirtualCell.Model;
 using NY.Common.Exceptions;
 using NY.Common.Extensions;
-using FENSATRA.App.v2.Factory;
-using FENSATRA.App.v2.Stata;
-using FENSATRA.CellModel;
-using WELMEREL.AppContract.Commands.ProjectManager.Export;
-using WELMEREL.AppContract.Commands.ProjectManager.NodeCreators;
-using WELMEREL.AppContract.Commands.ProjectManager.ProjectIdentityResources;
-using FENSATRA.App.v2.Views;
-using FENSATRA.App.v2.Utils.TemplateSearchCondition;
-using WELMEREL.AppContract.Commands.ProjectManager.BatchPlan;
-using WELMEREL.AppContract.Commands.ProjectManager.ReceiptElectronic;
-using WELMEREL.AppContract.Commands.ProjectManager.SearchUpdateReplace;
-using WELMEREL.AppContract.Commands.ProjectManager.TableDataBuilding;
-using WELMEREL.AppContract.Commands.ProjectManager.TemplateSearch.Models;
-using WELMEREL.AppContract.Commands.SecurityCodeManager.PasswordProtect;
-using WELMEREL.AppContract.Commands.SharesManager;
-using WELMEREL.AppContract.Configurations;
-using WELMEREL.Contract.Attributes;
-using FENSATRA.App.v2.UiComponent.AntiReflectionControl;
 
 namespace FENSATRA.App.v2.Forms
 {
@@ -150,6 +120,8 @@ namespace FENSATRA.App.v2.Forms
                 case InfoType.XiangInfo:
                     return NodeType.XiangInfo;
                 default:
+                    // 两边同名的类型（Folder、Jian、Xiang…）按名称对应
+                    if (Enum.IsDefined(typeof(NodeType), infoType.ToString())) return (NodeType)Enum.Parse(typeof(NodeType), infoType.ToString());
                     throw new ArgumentOutOfRangeException(nameof(infoType));
             };
         }
@@ -182,6 +154,8 @@ namespace FENSATRA.App.v2.Forms
                 case NodeType.XiangInfo:
                     return InfoType.XiangInfo;
                 default:
+                    // 两边同名的类型（Folder、Jian、Xiang…）按名称对应
+                    if (Enum.IsDefined(typeof(InfoType), nodeType.ToString())) return (InfoType)Enum.Parse(typeof(InfoType), nodeType.ToString());
                     throw new ArgumentOutOfRangeException(nameof(nodeType));
             };
         }
@@ -319,7 +293,9 @@ namespace FENSATRA.App.v2.Forms
 
                 // The node must be added before its sheets and content, because the commands below
                 // key on info.Id.
-                TreeNode node = AddInfoNode(p, info);
+                TreeNode node = AddInfoNode(info.ParentId, info.InfoType, info.Name, null, info.FbfxId, info.MbUri);
+                ((Info)node.Tag).CjrId = info.CjrId;
+                info = (Info)node.Tag;
                 if (cn.BaoCellContent != null)
                 {
                     var addResult = _commandSender.SendAndGetResult<bool, AddOrUpdateSubInfoCommand>(

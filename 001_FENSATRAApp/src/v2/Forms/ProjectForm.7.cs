@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using System.Windows.Forms.TreeListView;
 using AxCELL50Lib;
 using NY.Cell;
 using NY.Cell.Models;
@@ -17,18 +16,15 @@ using NY.Common.WinForm;
 using NY.Common.WinForm.Dialogs;
 using NY.Common.WinForm.Dialogs.EnterPropertyMessageDialog;
 using NY.Common.WinForm.Forms;
-using FENSATRA.App.v2.Enums;
-using FENSATRA.App.v2.Forms.ProjectEditForms;
-using FENSATRA.App.v2.Forms.ProjectForms;
 using FENSATRA.App.v2.Forms.Projects;
-using FENSATRA.App.v2.Properties;
-using FENSATRA.App.v2.Services.Projects;
 using FENSATRA.App.v2.Utils;
 using FENSATRA.SecurityCode;
 using WELMEREL.AppContract.Commands.CenterForms.Cells;
 using WELMEREL.AppContract.Commands.Common;
 using WELMEREL.AppContract.Commands.MainForm;
 using WELMEREL.AppContract.Commands.ProjectManager;
+using SearchCommand = WELMEREL.AppContract.Commands.ProjectManager.SearchCommand;
+using FindInfoByPathCommand = WELMEREL.AppContract.Commands.UserTemplates.FindInfoByPathCommand;
 using WELMEREL.AppContract.Commands.TemplateManager;
 using WELMEREL.AppContract.Commands.UserSession;
 using WELMEREL.AppContract.Commands.UserTemplates;
@@ -41,9 +37,7 @@ using ICSharpCode.SharpZipLib.Zip;
 using Info = WELMEREL.Contract.Entities.Projects.Info;
 using InfoType = WELMEREL.Contract.Entities.Projects.InfoType;
 using System.IO;
-using FENSATRA.App.v2.Forms.ProjectAttachmentForms;
 using NY.Common.Services.Config;
-using FENSATRA.App.v2.Forms.ProjectSharingForms;
 using static WELMEREL.AppContract.Commands.CenterForms.Cells.ExportCellCommand;
 
 namespace FENSATRA.App.v2.Forms

@@ -21,6 +21,7 @@ using NY.Common.WinForm.Forms;
 using NY.Common.WinForm.Helpers;
 using NY.Common.WinForm.UserControls;
 using WELMEREL.AppContract.Commands.ProjectManager;
+using SearchCommand = WELMEREL.AppContract.Commands.ProjectManager.SearchCommand;
 using FENSATRA.App.v2.Forms.Common;
 using FENSATRA.App.v2.Forms.Templates;
 using FENSATRA.App.v2.Utils;
@@ -31,27 +32,18 @@ using WELMEREL.AppContract.Commands.MainManager;
 using WELMEREL.AppContract.Commands.TemplateManager;
 using WELMEREL.AppContract.Commands.UserSession;
 using WELMEREL.AppContract.Commands.UserSession.UserStates;
-using WELMEREL.AppContract.Enums.TemplateManager;
 using WELMEREL.AppContract.Events.MainManager;
 using WELMEREL.AppContract.Events.ProjectManager;
 using WELMEREL.Cell;
 using WELMEREL.Contract.Entities;
 using WELMEREL.Contract.Entities.Projects;
-using WELMEREL.Repository;
-using SessionCommands = WELMEREL.AppContract.Commands.UserSession.UserStates.CommonCommands;
-using CommonCommands = WELMEREL.AppContract.Commands.Common.CommonCommands;
 using FENSATRA.App.v2.Forms.Projects;
 using System.Web;
 using NY.Common.WinForm.Dialogs;
 using NY.Common.DataSecurity;
-using FENSATRA.App.v2.Common.UserControls;
-using FilterConstants = WELMEREL.AppContract.Commands.ProjectManager.FilterConstants;
-using FENSATRA.App.v2.Domain;
 using Newtonsoft.Json;
-using FENSATRA.App.v2.Forms.ProjectGcYun;
 using System.Security.Cryptography;
 using PdfiumViewer;
-using PassDataDialog = FENSATRA.App.v2.Forms.CommonForms.PassDataDialog;
 
 namespace FENSATRA.App.v2.Forms
 {
@@ -662,47 +654,6 @@ namespace FENSATRA.App.v2.Forms
 
             command.ReturnDeletedInfos = _projectDataProxy.GetInfos()?.FindAll(m => m.Deleted == true);
             command.ReturnDeletedSubInfos = _projectDataProxy.GetSubInfos()?.FindAll(m => m.Deleted == true);
-        }
-
-        void ICommandHandler<CopyCurrentProjectCommand>.Handle(CopyCurrentProjectCommand command)
-        {
-            CheckProjectOpened();
-            // The dialog is prefilled with the project name and unit project name only. Every
-            // other tag starts empty.
-            var projectSettingsDialog = new ProjectSettingDialog(_commandSender, _eventPublisher, _logFactory
-                , "复制工程"
-                , tagName =>
-                {
-                    if (tagName == CellConstants.TagNames.ProjectName
-                        || tagName == CellConstants.TagNames.UnitProjectName)
-                    {
-                        return _projectDataProxy.GetTagValue(tagName);
-                    }
-
-                    return null;
-                }
-                , (form, tagValues) =>
-                {
-                    foreach (var tag in tagValues)
-                    {
-                        // Only these two tags are sent as UpdateTagCommand. Any other values
-                        // entered in the dialog are ignored.
-                        if (tag.Key == CellConstants.TagNames.ProjectName
-                            || tag.Key == CellConstants.TagNames.UnitProjectName)
-                        {
-                            _commandSender.Send(new UpdateTagCommand { Key = tag.Key, Value = tag.Value });
-                        }
-                    }
-                }
-                , "新工程工程概况"
-            );
-
-            using (var projectSettingsF = projectSettingsDialog)
-            {
-                projectSettingsF.StartPosition = FormStartPosition.CenterScreen;
-
-                projectSettingsF.ShowDialog(this);
-            }
         }
     }
 }

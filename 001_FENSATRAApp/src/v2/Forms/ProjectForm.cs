@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using AxCELL50Lib;
-using DratebexTableBaseDataNS;
 using NY.Cell;
 using NY.Common;
 using NY.Common.Bus;
@@ -19,7 +18,6 @@ using NY.Common.WinForm.Entities;
 using NY.Common.WinForm.Extensions;
 using NY.Common.WinForm.Forms;
 using NY.Common.WinForm.UserControls;
-using FENSATRA.App.v2.UserControls;
 using FENSATRA.App.v2.Utils;
 using WELMEREL.AppContract.Commands.AppSetting;
 using WELMEREL.AppContract.Commands.CenterForms;
@@ -27,23 +25,15 @@ using WELMEREL.AppContract.Commands.Common;
 using WELMEREL.AppContract.Commands.MainForm;
 using WELMEREL.AppContract.Commands.DratebexApi.GcYun;
 using WELMEREL.AppContract.Commands.DratebexPackages;
-using WELMEREL.AppContract.Commands.PasswordManager;
 using WELMEREL.AppContract.Commands.ProjectManager;
-using WELMEREL.AppContract.Commands.Tasker;
 using WELMEREL.AppContract.Commands.UserSession;
-using WELMEREL.AppContract.Entities;
-using WELMEREL.AppContract.Entities.DratebexPackages;
 using WELMEREL.AppContract.Events.MainManager;
 using WELMEREL.AppContract.Events.ProjectManager;
 using WELMEREL.Cell;
 using WELMEREL.Cell.Commands.Common;
-using WELMEREL.Cell.Commands.Special;
 using WELMEREL.Cell.Link;
-using WELMEREL.Cell.LinkVars;
-using WELMEREL.Contract.Commands.Fbfx.Queries;
 using WELMEREL.Contract.Commands.Projects.Queries;
 using WELMEREL.Contract.Commands.Projects.Specials;
-using WELMEREL.Contract.Entities.Fbfx;
 using WELMEREL.Contract.Entities.Projects;
 
 namespace FENSATRA.App.v2.Forms
@@ -248,78 +238,6 @@ namespace FENSATRA.App.v2.Forms
             {
                 throw new BizException("请先打开或新建工程");
             }
-        }
-
-        // Any open project is closed first, so only one path is ever current.
-        private void OpenProject(string projectFilePath, XAction openCompletedAction)
-        {
-            CloseProjectIfExistsOpen();
-
-            var appSetting = GetAppSetting();
-
-            ProgressTaskForm.Start(string.Format("加载工程“{0}”", Path.GetFileNameWithoutExtension(projectFilePath)), true,
-                progressReport =>
-                {
-                    const int barInterval = 5;
-                    progressReport(barInterval, -1, "加载工程基本信息");
-                    // The delegate clears itself before running, so one assignment opens the file
-                    // at most once.
-                    _projectDataProxy.ExecuteOpenProjectIfRecall = () =>
-                    {
-                        _projectDataProxy.ExecuteOpenProjectIfRecall = null;
-                        _commandSender.Send(new CenterFormMaskShowCommand());
-                        try
-                        {
-                            // The path is recorded only after Open succeeds, so a failed open
-                            // leaves no current project.
-                            _projectDataProxy.Open(projectFilePath);
-                            _currentOpenedProjectFilePath = projectFilePath;
-                        }
-                        catch (Exception ex)
-                        {
-                            // On failure the proxy data and the opened node are dropped before
-                            // rethrowing, so no half-loaded state remains. The mask is hidden in
-                            // every case.
-                            _projectDataProxy.Clear();
-                            _currentOpendNode = null;
-                            throw ex;
-                        }
-                        finally
-                        {
-                            _commandSender.Send(new CenterFormMaskHideCommand());
-                        }
-                    };
-                    // When an info is added under the node currently selected in the tree, the
-                    // opened node is reset. This stops the deferred redisplay from treating the
-                    // cell as already shown, so it reloads.
-                    _projectDataProxy.AfterAddInfoNodeAction = (currentNode, infoAdded) =>
-                    {
-                        if (InfoTreeView.GetCurrentNode() == currentNode && infoAdded)
-                        {
-                            _currentOpendNode = null;
-                            _waitBeginTask = () => DisplayCurrentNodeOpendCell(true, currentNode);
-                        }
-                    };
-
-                    XAction recalInvalidOpendNode = () => RecallWhenInvalidOpendNode(false);
-                    XAction<bool, bool> toggleCurrentOpendSubInfo = (currentLocateSubInfo, forceLocateSubInfo) => ToggleCurrentOpendSubInfo(null, currentLocateSubInfo, forceLocateSubInfo);
-                    progressReport(barInterval, -1, "加载目录树");
-                    // The tree must be built before the recall and locate steps below, because
-                    // both work on its nodes.
-                    InitializeInfoTree(_projectDataProxy.TopInfos, appSetting);
-                    InfoTreeView.InvokeIfNeeded(() =>
-                    {
-                        InfoTreeView.Visible = true;
-                        ReLoadLinkLabel.Visible = false;
-                    });
-
-                    // Run the invalid-node recall before toggling the sub-info, so the toggle acts
-                    // on a valid opened node. Locating is forced on open.
-                    recalInvalidOpendNode();
-                    toggleCurrentOpendSubInfo(appSetting.DefaultLocateSubInfo, true);
-
-                }, () => { openCompletedAction?.Invoke(); }, ex => { _saveCurrentOpenCellAction = null; }, () => { },
-                _log, 500);
         }
 
         // This does nothing when no project is open.

@@ -7,6 +7,7 @@ using FENSATRA.App.v2.Utils;
 using WELMEREL.AppContract.Commands.MainForm;
 using WELMEREL.AppContract.Events.AppSettings;
 using WELMEREL.AppContract.Commands.RelationManager;
+using DeleteCommand = WELMEREL.AppContract.Commands.RelationManager.DeleteCommand;
 using WELMEREL.AppContract.Events.RelationManagers;
 using WELMEREL.Contract.Commands.UserSettings.Queries;
 using UserRelations = WELMEREL.Contract.Commands.UserSettings.Relations;
@@ -14,7 +15,7 @@ using WELMEREL.Contract.Entities.UserSettings;
 using WELMEREL.AppContract.Commands.ProjectExampleManager;
 using WELMEREL.AppContract.Commands.ProjectManager;
 using WELMEREL.AppContract.Commands.TemplateManager;
-using UserTemplates = WELMEREL.AppContract.Commands.UserTemplates;
+using UserTemplateCommands = WELMEREL.AppContract.Commands.UserTemplates;
 using WELMEREL.AppContract.Events.MainManager;
 using WELMEREL.AppContract.Events.TemplateManager;
 using NY.Common.Logging;
@@ -88,11 +89,11 @@ namespace FENSATRA.App.v2.Forms
         {
             // Every control access goes through Invoke so it runs on the UI thread. The tree is
             // cleared before the query, so it stays empty while relations load.
-            Invoke(() => InfoTreeView.Nodes.Clear());
+            this.Invoke(() => InfoTreeView.Nodes.Clear());
             var relations = GetRelations();
             if (relations?.Count > 0)
             {
-                Invoke(() =>
+                this.Invoke(() =>
                 {
                     InfoTreeView.Visible = true;
                     TipCreatePanel.Visible = false;
@@ -106,7 +107,7 @@ namespace FENSATRA.App.v2.Forms
                     var relationDetails = _commandSender.SendAndGetResult(new GetRelationDetailsCommand() { Id = relation.Id }, m => m.ReturnData);
                     if (relationDetails != null)
                     {
-                        Invoke(() =>
+                        this.Invoke(() =>
                         {
                             MappingNode(relation.Id, relation.Name).AddTo(InfoTreeView);
                         });
@@ -118,7 +119,7 @@ namespace FENSATRA.App.v2.Forms
             }
             else
             {
-                Invoke(() =>
+                this.Invoke(() =>
                 {
                     InfoTreeView.Visible = false;
                     TipCreatePanel.Visible = true;
@@ -230,7 +231,7 @@ namespace FENSATRA.App.v2.Forms
             // InvalidOperationException on a null nullable.
             var provinceName = Provinces.ProvinceNames.GetValue(appSetting.ProvinceId.Value);
             var professionName = Professions.ProfessionNames.GetValue(appSetting.ProfessionId.Value);
-            Invoke(() =>
+            this.Invoke(() =>
             {
                 Tool_Title.Text = $"{provinceName}{professionName}";
             });
@@ -270,7 +271,7 @@ namespace FENSATRA.App.v2.Forms
             // this throws.
             if (!string.IsNullOrEmpty(userInfoId))
             {
-                var info = _commandSender.SendAndGetResult(new UserTemplates.GetUserInfoCommand(userInfoId), m => m.ReturnInfo);
+                var info = _commandSender.SendAndGetResult(new UserTemplateCommands.GetUserInfoCommand(userInfoId), m => m.ReturnInfo);
                 if (info == null)
                 {
                     // A null result means the referenced template no longer resolves. Callers drop
@@ -282,7 +283,7 @@ namespace FENSATRA.App.v2.Forms
 
                 if (!string.IsNullOrEmpty(userInfoLiId))
                 {
-                    var li = _commandSender.SendAndGetResult(new UserTemplates.GetUserLiCommand() { Id = userInfoLiId }, m => m.ReturnInfo);
+                    var li = _commandSender.SendAndGetResult(new UserTemplateCommands.GetUserLiCommand() { Id = userInfoLiId }, m => m.ReturnInfo);
                     if (li == null)
                     {
                         return null;
@@ -291,7 +292,7 @@ namespace FENSATRA.App.v2.Forms
                     isLi = true;
                     // Nodes built from user templates carry a null MbUri, while nodes from
                     // built-in templates below keep m.MbUri.
-                    paths = _commandSender.SendAndGetResult(new UserTemplates.GetPathDataForLiCommand() { UserLiId = userInfoLiId }, c => c.ReturnPathData)
+                    paths = _commandSender.SendAndGetResult(new UserTemplateCommands.GetPathDataForLiCommand() { UserLiId = userInfoLiId }, c => c.ReturnPathData)
                         ?.Mapping(m => new GetRelationDetailsCommand.TableNode()
                         {
                             Name = m.Name,
@@ -306,7 +307,7 @@ namespace FENSATRA.App.v2.Forms
                     
                     name = $"《{info.Name}》";
                     isLi = false;
-                    paths = _commandSender.SendAndGetResult(new UserTemplates.GetPathDataForInfoCommand() { UserInfoId = userInfoId }, c => c.ReturnPathData)
+                    paths = _commandSender.SendAndGetResult(new UserTemplateCommands.GetPathDataForInfoCommand() { UserInfoId = userInfoId }, c => c.ReturnPathData)
                         ?.Mapping(m => new GetRelationDetailsCommand.TableNode()
                         {
                             Name = m.Name,
@@ -780,7 +781,7 @@ namespace FENSATRA.App.v2.Forms
             // instead of reloading everything.
             if (_listLoaded)
             {
-                Invoke(() =>
+                this.Invoke(() =>
                 {
                     var targetNode = InfoTreeView.Nodes.Find(command.RelationId, true).FirstOrDefault();
                     // The node may be absent, for example when its details failed to resolve in
@@ -832,7 +833,7 @@ namespace FENSATRA.App.v2.Forms
 
             if (_listLoaded)
             {
-                Invoke(() =>
+                this.Invoke(() =>
                 {
                     var targetNode = InfoTreeView.Nodes.Find(command.RelationId, true).FirstOrDefault();
                     if (targetNode == null)
@@ -855,7 +856,7 @@ namespace FENSATRA.App.v2.Forms
             _commandSender.Send(new UserRelations.DeleteRelationCommand() { Id = command.Id });
             if (_listLoaded)
             {
-                Invoke(() =>
+                this.Invoke(() =>
                 {
                     var targetNode = InfoTreeView.Nodes.Find(command.Id, true).FirstOrDefault();
                     if (targetNode != null)
@@ -910,7 +911,7 @@ namespace FENSATRA.App.v2.Forms
             // scheduled instead.
             if (_listLoaded)
             {
-                Invoke(() =>
+                this.Invoke(() =>
                 {
                     // Appended at the end of the tree, which matches the max-plus-one SortNo given
                     // above.
@@ -952,7 +953,7 @@ namespace FENSATRA.App.v2.Forms
 
             if (_listLoaded)
             {
-                Invoke(() =>
+                this.Invoke(() =>
                 {
                     var targetNode = InfoTreeView.Nodes.Find(command.Id, true).FirstOrDefault();
                     if (targetNode == null)

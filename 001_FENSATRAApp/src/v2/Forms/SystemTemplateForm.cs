@@ -24,7 +24,6 @@ using WELMEREL.AppContract.Commands.MainForm;
 using WELMEREL.AppContract.Commands.TemplateManager;
 using WELMEREL.AppContract.Events.MainManager;
 using WELMEREL.AppContract.Events.SystemTemplateManager;
-using WELMEREL.AppContract.Events.TemplateManager.Manager;
 using WELMEREL.Cell;
 
 namespace FENSATRA.App.v2.Forms

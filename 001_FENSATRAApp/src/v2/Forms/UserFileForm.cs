@@ -14,7 +14,7 @@ using NY.Common.WinForm.Dialogs;
 using NY.Common.WinForm.UserControls;
 using WELMEREL.AppContract.Events.MainManager;
 using FENSATRA.App.v2.Utils;
-namespace FENSATRA.App.v2.Forms;
+namespace FENSATRA.App.v2.Forms {
 
 public class UserFileForm : Form, IEventHandler<LeftTabChangeEvent>
 {
@@ -593,4 +593,5 @@ public class UserFileForm : Form, IEventHandler<LeftTabChangeEvent>
 		Tool.PerformLayout();
 		this.ResumeLayout(false);
 	}
+}
 }

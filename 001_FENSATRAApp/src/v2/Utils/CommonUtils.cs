@@ -24,7 +24,7 @@ namespace FENSATRA.App.v2.Utils
     /// <summary>
     /// 项目通用工具类
     /// </summary>
-    class CommonUtils
+    static class CommonUtils
     {
         /// <summary>
         /// 是否为 Windows XP 系列（NT 5.x）
@@ -117,7 +117,7 @@ namespace FENSATRA.App.v2.Utils
         /// 这种方式不好，所以本方法置空
         /// </summary>
         [Obsolete("强制将系统图标载入，这种方式不好，所以本方法置空")]
-        public static void LoadDefaultImage(AxCELL50Lib.AxCell cell)
+        public static void LoadDefaultImage(this AxCELL50Lib.AxCell cell)
         {
 
         }
@@ -125,14 +125,21 @@ namespace FENSATRA.App.v2.Utils
         /// 设置当前打开文件的默认系统印章和图片
         /// </summary>
         /// <param name="cell"></param>
-        public static void SetDefaultImage(AxCELL50Lib.AxCell cell)
+        public static void SetDefaultImage(this AxCELL50Lib.AxCell cell)
         {
             CellUtils.SetDefaultImage(cell);
         }
         /// <summary>
+        /// 重算公式：表格不存公式，只按现有内容重画
+        /// </summary>
+        public static void CalculateFormula(AxCELL50Lib.AxCell cell)
+        {
+            cell.ReDraw();
+        }
+        /// <summary>
         /// 显示日期选择窗体
         /// </summary>
-        public static void ShowDateSet(AxCELL50Lib.AxCell cell, CellPosition position)
+        public static void ShowDateSet(this AxCELL50Lib.AxCell cell, CellPosition position)
         {
             using (DateSelectDialog dialog = new DateSelectDialog())
             {

@@ -17,6 +17,28 @@ namespace WELMEREL.Contract.Entities.Projects
         public string MbUri { get; set; }
         public bool Deleted { get; set; }
         public DateTime? DeleteDateTime { get; set; }
+
+        /// <summary>
+        /// 创建人；二次表单类型；关联来源的表格内容；所在工程文件（都不存库）
+        /// </summary>
+        public string CjrId { get; set; }
+        public SecondFormType SecondFormType { get; set; }
+        public byte[] LinkedFromContent { get; set; }
+        public string ProjectFilePath { get; set; }
+
+        /// <summary>
+        /// 类型的中文名（[Description]）
+        /// </summary>
+        public static string InfoType2Name(InfoType infoType) => NY.Common.Utils.EnumUtils.GetDisplay(infoType);
+    }
+
+    /// <summary>
+    /// 二次表单类型：QianZhuangJian 的数量接着前一张同类表自动计算
+    /// </summary>
+    public enum SecondFormType
+    {
+        None = 0,
+        QianZhuangJian = 1
     }
 
     /// <summary>

@@ -97,6 +97,7 @@ namespace NY.Common.WinForm.Forms
         {
             var uiThread = new Thread(() =>
             {
+                var ended = false;
                 using (var form = createForm())
                 using (var showTimer = new global::System.Windows.Forms.Timer { Interval = Math.Max(1, delay) })
                 {
@@ -142,13 +143,18 @@ namespace NY.Common.WinForm.Forms
                             finally
                             {
                                 if (!form.IsDisposed) form.Close();
-                                Application.ExitThread();
+                                ended = true;
                             }
                         }));
                     });
                     workThread.IsBackground = true;
                     workThread.Start();
-                    Application.Run();
+                    // 本线程自己取消息直到结束（不用 Application.ExitThread：Mono 下它会结束别的线程的模态窗体）
+                    while (!ended)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(10);
+                    }
                 }
             });
             uiThread.SetApartmentState(ApartmentState.STA);

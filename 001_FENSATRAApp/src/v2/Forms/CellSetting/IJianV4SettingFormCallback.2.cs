@@ -1,6 +1,6 @@
 namespace FENSATRA.App.v2.Forms.CellSetting
 {
-    interface IJianV4SettingFormCallback
+    public interface IJianV4SettingFormCallback
     {
         void Close();
 

@@ -11,7 +11,6 @@ using NY.Common.WinForm.Forms;
 using WELMEREL.AppContract;
 using WELMEREL.AppContract.Commands.ProjectManager;
 using WELMEREL.AppContract.Commands.UserSession;
-using WELMEREL.AppContract.Constants;
 using WELMEREL.AppContract.Events.UserSession;
 using WELMEREL.Contract.Entities.Projects;
 using NY.Common.Extensions;

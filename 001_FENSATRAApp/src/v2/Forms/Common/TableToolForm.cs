@@ -4,7 +4,6 @@ using NY.Common.Delegates;
 using NY.Common.Extensions;
 using NY.Common.Logging;
 using NY.Common.WinForm.Forms;
-using FENSATRA.App.Commands;
 using FENSATRA.App.Events;
 using FENSATRA.App.v2.Utils;
 using WELMEREL.AppContract.Commands.CenterForms;
@@ -16,6 +15,7 @@ using WELMEREL.Contract.Commands.TemplateUserLies.Queries;
 using WELMEREL.Contract.Entities.TemplateUserLies;
 using System;
 using System.Windows.Forms;
+using ShowTableInfoCommand = WELMEREL.AppContract.Commands.TemplateManager.ShowTableInfoCommand;
 
 namespace FENSATRA.App.v2.Forms.Common
 {

@@ -24,7 +24,6 @@ using Timer = System.Windows.Forms.Timer;
 using System.IO;
 using AxCELL50Lib;
 using System;
-using WELMEREL.Util.Utils;
 using NY.Cell;
 using NY.Common.WinForm.Forms;
 using System.Runtime.InteropServices;

@@ -27,6 +27,8 @@ using WELMEREL.Cell.Link;
 using WELMEREL.Contract.Commands.Mbs;
 using WELMEREL.Contract.Configs;
 using WELMEREL.Contract.Entities.Mbs;
+using GetInfosCommand = WELMEREL.AppContract.Commands.UserTemplates.GetInfosCommand;
+using GetTagFullNameCommand = WELMEREL.AppContract.Commands.DataProxy.TagData.GetTagFullNameCommand;
 
 namespace FENSATRA.App.v2.Forms.Projects
 {

@@ -14,6 +14,7 @@ using WELMEREL.Contract.Commands.UserSettings.Axises;
 using WELMEREL.Contract.Commands.UserSettings.Queries;
 using WELMEREL.Contract.Entities.Mbs;
 using WELMEREL.Contract.Entities.UserSettings;
+using DeleteCommand = WELMEREL.Contract.Commands.UserSettings.Axises.DeleteCommand;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

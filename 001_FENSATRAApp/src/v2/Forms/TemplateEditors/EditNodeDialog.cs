@@ -4,7 +4,6 @@ using NY.Common.Logging;
 using NY.Common.Models;
 using NY.Common.Utils;
 using NY.Common.WinForm.Dialogs;
-using FENSATRA.App.Apis;
 using FENSATRA.App.v2.Forms.Common;
 using WELMEREL.Contract.Entities.TemplateEditors;
 using System;
@@ -59,6 +58,21 @@ namespace FENSATRA.App.v2.Forms.TemplateEditors
             JianNoTextBox.Text = fbfxId;
             BindTypeCombobox(infoType);
             FenXiangIdTextBox.Text = fenXiangId;
+        }
+
+        /// <summary>
+        /// 模板库节点：名称只读，只编辑分部分项编号（类别、公共项ID不显示）
+        /// </summary>
+        public EditNodeDialog(ICommandSender commandSender,
+                              IEventPublisher eventPublisher,
+                              ILogFactory logFactory,
+                              string name,
+                              string fbfxId)
+            : this(commandSender, eventPublisher, logFactory, name, fbfxId, InfoType.folder, null)
+        {
+            NameTextBox.ReadOnly = true;
+            label2.Visible = TypeComboBox.Visible = false;
+            label3.Visible = FenXiangIdTextBox.Visible = false;
         }
 
         /// <summary>

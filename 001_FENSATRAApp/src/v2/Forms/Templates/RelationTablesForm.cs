@@ -343,7 +343,7 @@ namespace FENSATRA.App.v2.Forms.Templates
                     // also has its links cleared.
                     if (node2.Nodes.Count > 0)
                     {
-                        var cNodes = node2.GetChildNodes().Mapping(m => m);
+                        var cNodes = TreeNodeUtils.GetChildNodes(node2).Mapping(m => m);
                         foreach (var x in cNodes)
                         {
                             deleteNode(x);
@@ -365,7 +365,7 @@ namespace FENSATRA.App.v2.Forms.Templates
                     }
                     node2.Remove();
                 };
-                var nodes = InfoTreeView.SelectedNodes.DealWithSelectedNodes();
+                var nodes = TreeNodeUtils.DealWithSelectedNodes(InfoTreeView.SelectedNodes);
                 foreach (var node in nodes)
                 {
                     deleteNode(node);

@@ -10,7 +10,6 @@ using NY.Common.Utils;
 using WELMEREL.Contract.Commands.UserSettings.Parts;
 using WELMEREL.Contract.Commands.UserSettings.Queries;
 using WELMEREL.Contract.Entities.UserSettings;
-using WELMEREL.Contract.Events.WeiShi;
 using WELMEREL.AppContract.Commands.UserSession;
 using NY.Common.Delegates;
 using NY.Common.Exceptions;

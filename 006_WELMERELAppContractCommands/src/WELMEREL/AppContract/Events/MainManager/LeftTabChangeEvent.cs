@@ -15,9 +15,9 @@ namespace WELMEREL.AppContract.Events.MainManager
             Left1,
             Left2,
             Left3,
-            Tree,
-            ProjectTrashForm,
-            UserManual
+            Tree = Left1,
+            ProjectTrashForm = Left2,
+            UserManual = Left3
         }
 
         public Page VisiblePage { get; set; }
