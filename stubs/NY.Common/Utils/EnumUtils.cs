@@ -24,11 +24,12 @@ namespace NY.Common.Utils
         }
 
         /// <summary>
-        /// [Description] 的文字，没有时为成员名
+        /// [Description] 的文字，没有时为成员名（同值的别名中取带 [Description] 的那个）
         /// </summary>
         public static string GetDisplay<T>(this T value) where T : struct, Enum
         {
-            var field = typeof(T).GetField(value.ToString());
+            var field = typeof(T).GetFields(global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.Static)
+                .Where(m => value.Equals(m.GetValue(null))).OrderBy(m => Attribute.IsDefined(m, typeof(DescriptionAttribute)) ? 0 : 1).FirstOrDefault();
             var attribute = field == null ? null : (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute));
             return attribute != null ? attribute.Description : value.ToString();
         }

@@ -1,6 +1,7 @@
 // Stand-in for the missing ProjectSettingDialog: written from its callers (ProjectForm.14 工程概况, ProjectForm.18 新建工程/复制工程).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Reflection;
 using System.Windows.Forms;
@@ -46,9 +47,10 @@ namespace FENSATRA.App.v2.Forms.Projects
 
         private void ProjectSettingDialog_Shown(object sender, EventArgs e)
         {
-            // 分类按枚举的 Description 匹配（如 TagCategory.A 为“工程概况”）
+            // 分类按枚举的 Description 匹配（如 TagCategory.A 为“工程概况”；同值的别名没有 Description，按值比较）
+            var category = typeof(TagCategory).GetFields().FirstOrDefault(m => m.GetCustomAttribute<DescriptionAttribute>()?.Description == _tagCategory)?.GetValue(null);
             var tags = _commandSender.SendAndGetResult<List<TagInfo>, GetTagInfosCommand>(new GetTagInfosCommand(), m => m.ReturnList)
-                ?.FindAll(m => typeof(TagCategory).GetField(m.Category.ToString())?.GetCustomAttribute<DescriptionAttribute>()?.Description == _tagCategory) ?? new List<TagInfo>();
+                ?.FindAll(m => Equals(m.Category, category)) ?? new List<TagInfo>();
             // 只列出有值的叶子标识，分组标识不列出
             foreach (var tag in tags)
             {
