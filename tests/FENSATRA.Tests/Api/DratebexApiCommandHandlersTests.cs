@@ -5,8 +5,10 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Windows.Forms;
 using FENSATRA.Api.Exceptions;
 using FENSATRA.App.BusHandlers;
+using FENSATRA.App.v2.Forms;
 using FENSATRA.App.v2.Utils;
 using FENSATRA.Tests.App;
 using Newtonsoft.Json;
@@ -50,6 +52,7 @@ namespace FENSATRA.Tests.Api
         private readonly string _serverFolder = Path.Combine(Path.GetTempPath(), "records-service-" + Guid.NewGuid().ToString("N"));
         private readonly string _prefix;
         private readonly RecordsService.Server _server;
+        private readonly ILogFactory _logFactory;
 
         public DratebexApiCommandHandlersTests()
         {
@@ -61,7 +64,7 @@ namespace FENSATRA.Tests.Api
             _server.Start();
             ServerFile("accounts.json", new[] { new { LoginName = "zhang", Password = "p&w 1", UserName = "张三" } });
 
-            var logFactory = (ILogFactory)Activator.CreateInstance(typeof(AppBus).GetNestedType("QuietLogFactory", BindingFlags.NonPublic));
+            var logFactory = _logFactory = (ILogFactory)Activator.CreateInstance(typeof(AppBus).GetNestedType("QuietLogFactory", BindingFlags.NonPublic));
             var accessTokens = Activator.CreateInstance(typeof(DratebexApiCommandHandlers).Assembly.GetType("FENSATRA.App.BusHandlers.AccessTokenHandlers", true), _app.Data.Bus, _app.Events, logFactory);
             accessTokens.GetType().GetField("_accessTokenFilePath", BindingFlags.Instance | BindingFlags.NonPublic)
                 .SetValue(accessTokens, IOUtils.PathCombine(_app.SettingsFolder, "Data", "accessToken.json"));
@@ -86,13 +89,16 @@ namespace FENSATRA.Tests.Api
             return _app.Send(new LoginCommand { LoginName = loginName, Password = password, Os = "win7", SoftVersion = "2.3.0" }).ReturnResult;
         }
 
-        // 登录窗体的做法：登录、保存令牌、建立会话
+        // 用程序的登录窗体登录：填账号密码、点“登录”（登录、保存令牌、建立会话）
         private void SignIn()
         {
-            var result = Login("zhang", "p&w 1");
-            _app.Send(new StoreAccessTokenCommand { TokenKey = result.TokenKey, SignKey = result.SignKey });
-            _app.Send(new NetAuthenticationCommand { LoginName = "zhang", UserName = result.UserName });
-            _app.Send(new UpdateUserStateCommand { UserStates = result.UserStates });
+            using (var form = new LoginForm(_app.Data.Bus, _app.Events, _logFactory))
+            {
+                ((Control)typeof(LoginForm).GetField("LoginNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Text = "zhang";
+                ((Control)typeof(LoginForm).GetField("PasswordTextBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Text = "p&w 1";
+                typeof(LoginForm).GetMethod("LoginButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
         }
 
         [Fact]
