@@ -22,7 +22,14 @@ namespace FENSATRA.App.v2.Utils
             int disk_num = 0;
             // Init returns the number of USB disks found. The loop asks each one for its serial
             // number.
-            disk_num = Init("licensed-user.example", "YOUR-REGISTRATION-CODE");
+            try
+            {
+                disk_num = Init("licensed-user.example", "YOUR-REGISTRATION-CODE");
+            }
+            catch (DllNotFoundException)
+            {
+                // 没有 U 盘识别库（非 Windows）：视为没有插入 U 盘
+            }
             List<DriveInfo> infos = new List<DriveInfo>();
             for (int i = 0; i < disk_num; i++)
             {

@@ -18,8 +18,9 @@ namespace WELMEREL.AppContract.Commands.CenterForms.Cells
         {
             Pdf,
             Excel,
-            Execl,
-            PDF
+            // 中间区域处理者使用的名称
+            Execl = Excel,
+            PDF = Pdf
         }
     }
 }

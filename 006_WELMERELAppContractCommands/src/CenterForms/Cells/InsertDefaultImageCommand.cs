@@ -15,12 +15,13 @@ namespace WELMEREL.AppContract.Commands.CenterForms.Cells
             Sjx,
             Yx,
             Fx,
-            Sign1,
-            Sign2,
-            Sign3,
-            箭头,
-            一箭射日,
-            铁道部公章
+            // 菜单（△○□）和中间区域处理者对这三个图形的别名
+            Sign1 = Sjx,
+            Sign2 = Yx,
+            Sign3 = Fx,
+            箭头 = Sjx,
+            一箭射日 = Yx,
+            铁道部公章 = Fx
         }
     }
 }

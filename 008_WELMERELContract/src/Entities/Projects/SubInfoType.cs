@@ -20,24 +20,28 @@ namespace WELMEREL.Contract.Entities.Projects
         File,
 
         /// <summary>
+        /// Other names the forms use for Bao, Yuan and File.
+        /// </summary>
+        报验单 = Bao,
+        BYD = Bao,
+        原始记录 = Yuan,
+        OriginalRecord = Yuan,
+        附件 = File,
+        AttachFile = File,
+
+        /// <summary>
         /// Members the handlers and forms use, numbered on from 5.
         /// </summary>
         MultimediaFile,
         YuanBiao,
         BeiZhu,
-        BYD,
         BydOriginal,
         Inspect,
         Record,
-        OriginalRecord,
-        AttachFile,
         OtherFile,
         TuFx,
         YuanXhfsys,
         Waij,
-        报验单,
-        原始记录,
-        附件,
         附图文件
     }
 }

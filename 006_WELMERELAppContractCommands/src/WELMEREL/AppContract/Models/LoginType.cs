@@ -8,9 +8,10 @@ namespace WELMEREL.AppContract.Models
         Network = 0,
         Dog1 = 1,
         Dog2 = 2,
-        NetLogin = 3,
-        Dog1Login = 4,
-        Dog2Login = 5,
+        // 会话处理者使用的名称
+        NetLogin = Network,
+        Dog1Login = Dog1,
+        Dog2Login = Dog2,
         /// <summary>
         /// 匿名（未登录）
         /// </summary>
