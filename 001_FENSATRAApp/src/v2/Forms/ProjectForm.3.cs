@@ -713,8 +713,8 @@ namespace FENSATRA.App.v2.Forms
             var info = (Info)node.Tag;
             var infoType = info.InfoType;
 
-            // Folders open the home page instead of a cell. Showing it requests the project info,
-            // and hiding it sends CloseProjectCommand.
+            // Folders open the home page instead of a cell. Showing it requests the project info.
+            // Hiding it (any table opened next) must not close the project.
             if (info.InfoType == InfoType.Folder)
             {
                 _commandSender.Send(new ShowUserHomePageCommand()
@@ -722,10 +722,6 @@ namespace FENSATRA.App.v2.Forms
                     AfterShowPageAction = () =>
                     {
                         this._commandSender.Send(new GetProjectInfoCommand() { InfoId = info.Id, InfoName = info.Name });
-                    },
-                    BeforeHidePageAction = () =>
-                    {
-                        this._commandSender.Send(new CloseProjectCommand());
                     }
                 });
             }

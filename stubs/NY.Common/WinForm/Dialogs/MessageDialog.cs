@@ -59,13 +59,13 @@ namespace NY.Common.WinForm.Dialogs
         public string ShowMessageDialog()
         {
             this.ShowDialog();
-            return _resultCode;
+            return ResultCode();
         }
 
         public string ShowMessageDialog(IWin32Window owner)
         {
             this.ShowDialog(owner);
-            return _resultCode;
+            return ResultCode();
         }
 
         public static string ShowMessageAndGetResultCode(IWin32Window owner, string message, List<ButtonItem> buttons)
@@ -90,6 +90,12 @@ namespace NY.Common.WinForm.Dialogs
                 return true;
             }
             return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        // 不点按钮关掉窗口与按 Esc 相同（调用者：“关掉提示”按 Esc 那一项处理）
+        private string ResultCode()
+        {
+            return _resultCode ?? _buttons.Find(m => m.Key == Keys.Escape)?.Code;
         }
 
         private void Return(ButtonItem item)
