@@ -33,9 +33,9 @@ CREATE TABLE [InfoCell] ([InfoId] NVARCHAR(50) NOT NULL COLLATE NOCASE, [Content
 CREATE TABLE [baseInfo] ([Name] NVARCHAR COLLATE NOCASE, [Value] NVARCHAR COLLATE NOCASE, PRIMARY KEY ([Name]));
 """)
 db.execute("INSERT INTO [baseInfo] VALUES ('mbCode', ?), ('mbVersion', ?)", (code, str(version)))
-# Mbs.InfoType: Folder = 1, Article = 19 (a table that can be added to a project, MbInfoTypes.UnStatTable)
+# Mbs.InfoType: Folder = 1, Article = 2 (检验批, a table that can be added to a project: MbInfoTypes.UnStatTable)
 db.execute("INSERT INTO [Info] VALUES ('f1', NULL, NULL, '示例分部', NULL, 1, 'sample/f1', 1)")
-db.execute("INSERT INTO [Info] VALUES ('t1', 'f1', NULL, '示例检验批记录表', NULL, 19, 'sample/t1', 1)")
+db.execute("INSERT INTO [Info] VALUES ('t1', 'f1', NULL, '示例检验批记录表', NULL, 2, 'sample/t1', 1)")
 db.execute("INSERT INTO [InfoCell] VALUES ('t1', ?)", (blank_sheet(10, 20),))
 db.commit()
 db.close()

@@ -13,11 +13,12 @@ namespace WELMEREL.AppContract.Commands.ProjectManager
         /// </summary>
         public enum NamingPolicyType
         {
-            AutoRename,
-            AutoAddNameNumber,
             ConflictWithNewGuid,
-            Li,
             MySelfPos,
+            // 加入工程的处理者只认上面两种：重名时加序号、按位置编号（示例）
+            AutoRename = ConflictWithNewGuid,
+            AutoAddNameNumber = ConflictWithNewGuid,
+            Li = MySelfPos,
             TableAfterExistingThemAbout,
             Unique
         }

@@ -220,7 +220,7 @@ namespace FENSATRA.App.v2.Forms
                         ProjectRepeatOverride = true,
                         InputPakcageFileName = tempFileName,
                     });
-                    OpenProject(willBeProjectFileName, null);
+                    LoadProject(willBeProjectFileName, null);
                     progressReport(100, null);
                 },
                 form =>

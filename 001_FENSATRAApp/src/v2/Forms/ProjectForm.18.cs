@@ -208,7 +208,7 @@ namespace FENSATRA.App.v2.Forms
                                 // screen.
                                 f.Close();
                                 f1.Close();
-                                OpenProject(projectFileName, () =>
+                                LoadProject(projectFileName, () =>
                                 {
                                     // CreatedAction runs only after OpenProject finishes, and
                                     // receives the final project file path, not the temporary one.
@@ -325,7 +325,7 @@ namespace FENSATRA.App.v2.Forms
                          {
                              f.Close();
                              f2.Close();
-                             OpenProject(projectFileName, () => {
+                             LoadProject(projectFileName, () => {
                                  ProjectRefreshTipsDialog dlg = new ProjectRefreshTipsDialog("复制工程成功！",true);
                                  dlg.StartPosition = FormStartPosition.CenterParent;
                                  // CreatedAction runs on both branches. When the user confirms, it
