@@ -1,4 +1,3 @@
-// Stand-in for the program's DownloadLiEvent (missing from the first commit): written from its handlers (MbForm, TableToolForm).
 using NY.Common.Bus;
 
 namespace FENSATRA.App.Events

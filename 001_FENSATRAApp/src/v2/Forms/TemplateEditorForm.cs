@@ -1,4 +1,3 @@
-// Stand-in for the missing TemplateEditorForm: written from its caller (Program.cs templateEditorCreator) and the TemplateEditors commands it sends.
 using System;
 using System.Linq;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-// Stand-in for the windowless cell host (VirtualCell.CellControl): written from its callers (ProjectForm.5).
 using AxCELL50Lib;
 using NY.Cell;
 

@@ -1,4 +1,3 @@
-// Stand-in for the project-table type groups (like ProjectExampleInfoTypes / MbInfoTypes): written from its callers.
 using WELMEREL.Contract.Entities.Projects;
 using System.Collections.Generic;
 

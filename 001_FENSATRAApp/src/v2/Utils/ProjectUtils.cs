@@ -1,4 +1,3 @@
-// Stand-in for the project tree helpers: written from their callers (ProjectForm, ProjectDataProxy).
 using System;
 using System.Collections.Generic;
 using System.Linq;

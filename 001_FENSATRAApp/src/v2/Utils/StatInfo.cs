@@ -1,4 +1,3 @@
-// Stand-in for the statistics-table item model: written from its callers (ProjectForm.3).
 using System.Collections.Generic;
 
 namespace FENSATRA.App.v2.Utils

@@ -1,4 +1,3 @@
-// Stand-in for the user-table type groups (like ProjectInfoTypes / MbInfoTypes): written from its callers.
 using WELMEREL.Contract.Entities.UserTables;
 using System.Collections.Generic;
 

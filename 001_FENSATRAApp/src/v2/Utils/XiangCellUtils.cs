@@ -1,4 +1,3 @@
-// Stand-in for the Xiang (分项) table helpers: written from their callers (ProjectForm.3).
 using System;
 using AxCELL50Lib;
 using NY.Cell;

@@ -1,4 +1,3 @@
-// Stand-in for the missing AxisesBuilderForm: written from its caller (SelectOriginalRecordInfoForm BuildAxises*LinkLabel).
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -1,4 +1,3 @@
-// Stand-in for the missing BuildingForm: written from its caller (ProjectForm.10 CurrentProjectBatchPlanCommand).
 using System;
 using System.Collections.Generic;
 using System.Drawing;

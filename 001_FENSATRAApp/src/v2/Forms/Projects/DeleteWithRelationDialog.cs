@@ -1,4 +1,3 @@
-// Stand-in for the missing DeleteWithRelationDialog: written from its caller (ProjectForm.7 InfoMenu_Delete).
 using System;
 using System.Windows.Forms;
 using NY.Common.WinForm.Dialogs;

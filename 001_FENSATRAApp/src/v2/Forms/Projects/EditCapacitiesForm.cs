@@ -1,4 +1,3 @@
-// Stand-in for the missing EditCapacitiesForm: written from its caller (ProjectForm.15 EditCapacities).
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -1,4 +1,3 @@
-// Stand-in for the missing FastAddDialog: written from its caller (ProjectForm.4 FastAdd).
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

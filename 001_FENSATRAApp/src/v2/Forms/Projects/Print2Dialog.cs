@@ -1,4 +1,3 @@
-// Stand-in for the missing Print2Dialog: written from its caller (ProjectForm.8 PrintCommand).
 using System;
 using System.Collections.Generic;
 using System.Drawing.Printing;

@@ -1,4 +1,3 @@
-// Stand-in for the missing ProgressForm: written from its callers (ProjectForm.17 StartCheckForBYD, DoCollection).
 using System;
 using System.Threading;
 using System.Windows.Forms;

@@ -1,4 +1,3 @@
-// Stand-in for the missing ProjectRefreshTipsDialog: written from its caller (ProjectForm.18 CopyCurrentProjectCommand).
 using System;
 using System.Windows.Forms;
 using NY.Common.WinForm.Dialogs;

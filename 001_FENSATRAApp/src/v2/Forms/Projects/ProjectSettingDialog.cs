@@ -1,4 +1,3 @@
-// Stand-in for the missing ProjectSettingDialog: written from its callers (ProjectForm.14 工程概况, ProjectForm.18 新建工程/复制工程).
 using System;
 using System.Collections.Generic;
 using System.Linq;

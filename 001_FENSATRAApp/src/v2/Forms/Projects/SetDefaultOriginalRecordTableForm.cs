@@ -1,4 +1,3 @@
-// Stand-in for the missing SetDefaultOriginalRecordTableForm: written from its caller (SelectOriginalRecordInfoForm ChangeTable).
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

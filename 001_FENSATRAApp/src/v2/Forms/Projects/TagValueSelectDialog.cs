@@ -1,4 +1,3 @@
-// Stand-in for the missing TagValueSelectDialog: written from its callers (ProjectForm.15 ShowCellValueEditor, SelectInfoForBYDDialog).
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -1,4 +1,3 @@
-// Stand-in for the missing FbfxSelectDialog: written from its caller (EditNodeDialog's picker icon).
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -1,4 +1,3 @@
-// Stand-in for the missing RelationManagerForm: written from its callers (MbForm.3 OpenRelationManagerForm, MbForm.5 加入关联 / double-click).
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

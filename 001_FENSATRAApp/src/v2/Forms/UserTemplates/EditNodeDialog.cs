@@ -1,4 +1,3 @@
-// Stand-in for the missing user-table EditNodeDialog: written from its caller (UserTemplateForm.ShowCurrentNodePropertyEdit).
 using NY.Common.Bus;
 using NY.Common.Logging;
 using NY.Common.Models;

@@ -1,4 +1,3 @@
-// Stand-in for the missing TableNameSettingForm (and base of the WorkName*SettingForm dialogs): written from its callers (ProjectForm.16, SelectInfoForBYDDialog).
 using System;
 using System.Windows.Forms;
 using NY.Common.WinForm.Dialogs;

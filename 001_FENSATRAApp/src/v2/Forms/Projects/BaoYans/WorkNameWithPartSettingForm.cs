@@ -1,4 +1,3 @@
-// Stand-in for the missing WorkNameWithPartSettingForm: written from its callers (ProjectForm.16 ShowWorkNameSettingForm, SelectInfoForBYDDialog).
 namespace FENSATRA.App.v2.Forms.Projects.BaoYans
 {
     /// <summary>

@@ -1,4 +1,3 @@
-// Stand-in for the missing SelectBuNumberDialog (and base of the Zi/Xiang/Jian number dialogs): written from its caller (ProjectForm.15 ShowCellValueEditor).
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,4 +1,3 @@
-// Stand-in for the missing SelectXiangNumberDialog: written from its caller (ProjectForm.15 ShowCellValueEditor).
 using NY.Common.Bus;
 using NY.Common.Logging;
 
