@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using WELMEREL.AppContract.Commands.CopyManager;
 using WELMEREL.AppContract.Commands.CopyManager.Models;
+using WELMEREL.Contract.Commands.Projects.Infos;
+using WELMEREL.Contract.Commands.Projects.Queries;
+using WELMEREL.Contract.Entities.Projects;
 using Xunit;
 
 namespace FENSATRA.Tests.App
@@ -56,6 +59,30 @@ namespace FENSATRA.Tests.App
             _app.Send(new DoCutIfNeedCommand());
             Assert.Equal(1, removed);
             Assert.Equal((true, false, "表一>表一子"), State());
+        }
+
+        // 工程树的剪切粘贴：剪切动作把源结点标为删除，粘贴写入副本后按 CheckNeedCut、ClearCopyData、DoCutIfNeed 执行它
+        [Fact]
+        public void CutNodeMovesInTheProjectFileAfterPaste()
+        {
+            var db = _app.Data.ProjectDb;
+            string Tree() => string.Join(",", _app.Send(new QueryInfosCommand { DbPath = db }).ReturnList.Where(m => !m.Deleted).Select(m => m.ParentId + "/" + m.Name).OrderBy(m => m, StringComparer.Ordinal));
+            _app.Send(new AddInfoCommand { DbPath = db, Id = "甲", Name = "甲", InfoType = InfoType.Folder, SortNo = 1 });
+            _app.Send(new AddInfoCommand { DbPath = db, Id = "乙", Name = "乙", InfoType = InfoType.Folder, SortNo = 2 });
+            _app.Send(new AddInfoCommand { DbPath = db, Id = "表", ParentId = "甲", Name = "表一", InfoType = InfoType.Table, SortNo = 1 });
+            _app.Send(new CopyNodeCommand { Nodes = Nodes("表一"), CutAction = () => _app.Send(new UpdateInfoDeleteStatusCommand { DbPath = db, Id = "表", DeleteStatus = true, DeleteDateTime = DateTime.Now }) });
+
+            var copy = _app.Send(new GetCopyNodesCommand()).ReturnNodes.Single();
+            _app.Send(new AddInfoCommand { DbPath = db, Id = "新", ParentId = "乙", Name = copy.Name, InfoType = InfoType.Table, SortNo = 1, CellContent = copy.CellContent });
+            Assert.Equal("/乙,/甲,乙/表一,甲/表一", Tree());
+            if (_app.Send(new CheckNeedCutCommand()).ReturnStatus)
+            {
+                _app.Send(new ClearCopyDataCommand());
+                _app.Send(new DoCutIfNeedCommand());
+            }
+
+            Assert.Equal("/乙,/甲,乙/表一", Tree());
+            Assert.Equal((false, false, ""), State());
         }
 
         [Fact]

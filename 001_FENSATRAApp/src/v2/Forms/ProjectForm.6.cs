@@ -351,6 +351,13 @@ namespace FENSATRA.App.v2.Forms
 
                 // Runs once, after every copied root and its branch is in the tree.
                 ClearSharedInfoIdsInMemory();
+
+                // A cut source is deleted only after the copy is pasted.
+                if (_commandSender.SendAndGetResult<CheckNeedCutCommand, bool>(new CheckNeedCutCommand(), m => m.ReturnStatus))
+                {
+                    _commandSender.Send(new ClearCopyDataCommand());
+                    _commandSender.Send(new DoCutIfNeedCommand());
+                }
             },
                 () =>
                 {
