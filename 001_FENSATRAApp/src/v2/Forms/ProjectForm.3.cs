@@ -798,7 +798,7 @@ namespace FENSATRA.App.v2.Forms
 
             this.Invoke(() =>
             {
-                InfoTreeView.Nodes.Remove(node);
+                node.Remove();
             });
         }
         private void ReSortInfoChildsNode(TreeNode parentNode, XFunc<bool> checkContinue)
