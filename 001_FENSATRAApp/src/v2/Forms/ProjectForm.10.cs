@@ -305,7 +305,9 @@ namespace FENSATRA.App.v2.Forms
                     if (_hadRecover)
                     {
                         this.Invoke(() => { MessageBox.Show(this, "工程表格有还原，需重新加载工程。"); });
-                        OpenProject(_currentOpenedProjectFilePath, null);
+                        var projectFilePath = _currentOpenedProjectFilePath;
+                        CloseProjectIfExistsOpen();
+                        LoadProject(projectFilePath, null);
                     }
                 }
             }
