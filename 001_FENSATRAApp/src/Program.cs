@@ -526,6 +526,9 @@ namespace FENSATRA.App
                     if (!Directory.Exists(mbDataFolder))
                         Directory.CreateDirectory(mbDataFolder);
 
+                    Directory.CreateDirectory(IOUtils.PathCombine(Configs.UserUnityDataFolder, "工程文件", "工程备份"));
+                    Directory.CreateDirectory(IOUtils.PathCombine(Configs.UserUnityDataFolder, "用户文件"));
+
                     if (!File.Exists(Configs.TagDBFileName))
                     {
                         if (Properties.Resources.db_default_Tag.Length > Properties.Resources.db_blank_Tag.Length)
