@@ -346,12 +346,12 @@ namespace AxCELL50Lib
             }
         }
 
-        /// <summary>打开单元格编辑框（AllowEditCell 的 approve 为 0 时不打开）</summary>
+        /// <summary>打开单元格编辑框（输入类型为 1 即锁定、或 AllowEditCell 的 approve 为 0 时不打开）</summary>
         public void StartEdit(int col, int row)
         {
             SaveEdit();
             var s = GetSheet(_book.CurSheet);
-            if (s == null || col < 1 || row < 1 || col >= s.Cols || row >= s.Rows)
+            if (s == null || col < 1 || row < 1 || col >= s.Cols || row >= s.Rows || GetCellInput(col, row, _book.CurSheet) == 1)
             {
                 return;
             }
