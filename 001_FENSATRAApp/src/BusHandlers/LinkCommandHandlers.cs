@@ -56,7 +56,7 @@ namespace FENSATRA.App.BusHandlers {
             if (tagInfo == null) return;
             var cell = command.Cell;
             var positions = CellUtils.GetCellPositions(cell, command.Area); 
-            if (tagInfo.Type == TagType.PingDingGuan) {
+            if (tagInfo.Type == TagType.Link) {
                 var backgroundColor = tagInfo.Category == TagCategory.LingTi ? CellColors.SpecialBackgroundColor :
                     tagInfo.Category == TagCategory.LieBiao ? CellColors.PingDingBackgroundColor : CellColors.OtherDefaultBackgroundColor;
                 foreach (var pos in positions) {
@@ -77,7 +77,7 @@ namespace FENSATRA.App.BusHandlers {
                     }
                 }
             }
-            else if (tagInfo.Type == TagType.LianJieGuan) {
+            else if (tagInfo.Type == TagType.Cell) {
                 var backgroundColor = CellColors.CellLinkBackgroundColor;
                 // Trailing "\n" is trimmed before "\r", so "abc\r\n" becomes "abc[]". A null Data
                 // yields just "[]".
@@ -87,7 +87,7 @@ namespace FENSATRA.App.BusHandlers {
                     CellUtils.DefineCellVar(cell, bindExpr, pos);
                 }
             }
-            else if (tagInfo.Type == TagType.QuYuLianJie) {
+            else if (tagInfo.Type == TagType.Area) {
                 var backgroundColor = CellColors.AreaLinkBackgroundColor;
                 var bindExpr = tagInfo.Data?.TrimEnd('\n').TrimEnd('\r') + "[]";
                 foreach (var pos in positions) {
@@ -97,7 +97,7 @@ namespace FENSATRA.App.BusHandlers {
                     CellUtils.DefineAreaVar(cell, bindExpr, command.Area);
                 }
             }
-            else if (tagInfo.Type == TagType.JiSuan) {
+            else if (tagInfo.Type == TagType.Formula) {
                 var backgroundColor = CellColors.FormulaLinkBackgroundColor;
                 var formula = tagInfo.Data;
                 // Only LingTi tags with a non-empty formula change anything; other categories
@@ -117,7 +117,7 @@ namespace FENSATRA.App.BusHandlers {
                     }
                 }
             }
-            else if (tagInfo.Type == TagType.GuiZheLian) {
+            else if (tagInfo.Type == TagType.LinkAndCell) {
                 var bindExpr = tagInfo.Data;
                 var backgroundColor = tagInfo.Category == TagCategory.LingTi ? CellColors.SpecialBackgroundColor :
                     tagInfo.Category == TagCategory.LieBiao ? CellColors.PingDingBackgroundColor : CellColors.OtherDefaultBackgroundColor;
@@ -129,8 +129,8 @@ namespace FENSATRA.App.BusHandlers {
                     CellUtils.DefineCellVar(cell, bindExpr, pos);
                 }
             }
-            else if (tagInfo.Type == TagType.DuiZhaoBiao) {
-                // DuiZhaoBiao tags change nothing, while an unrecognised tag type throws.
+            else if (tagInfo.Type == TagType.None) {
+                // Empty (None) tags change nothing, while an unrecognised tag type throws.
                 return;
             }
             else {

@@ -767,13 +767,13 @@ namespace DalveMex.DBCommandHandlesr
 
                     case "zlkz":
                     case "8":
-                        return InfoType.ZLKZ;
+                        return InfoType.Zlkz;
                     case "aqgn":
                     case "9":
-                        return InfoType.AQGN;
+                        return InfoType.Aqgn;
                     case "ggys":
                     case "10":
-                        return InfoType.GGYS;
+                        return InfoType.Ggys;
                 }
                 return InfoType.Shi;
             }

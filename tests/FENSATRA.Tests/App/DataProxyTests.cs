@@ -33,9 +33,9 @@ namespace FENSATRA.Tests.App
                 TagInfos = new List<TagInfo>
                 {
                     new TagInfo { Id = "a1", Name = "工程", Category = TagCategory.A, Type = TagType.None },
-                    new TagInfo { Id = "a2", ParentId = "a1", Name = "名称", Category = TagCategory.A, Type = TagType.PingDingGuan },
-                    new TagInfo { Id = "E3", ParentId = "gone", Name = "日期", Category = TagCategory.E, Type = TagType.PingDingGuan },
-                    new TagInfo { Id = "x9", Name = "其他", Category = TagCategory.LingTi, Type = TagType.PingDingGuan },
+                    new TagInfo { Id = "a2", ParentId = "a1", Name = "名称", Category = TagCategory.A, Type = TagType.Link },
+                    new TagInfo { Id = "E3", ParentId = "gone", Name = "日期", Category = TagCategory.E, Type = TagType.Link },
+                    new TagInfo { Id = "x9", Name = "其他", Category = TagCategory.LingTi, Type = TagType.Link },
                 },
                 Aliases = new List<Alias> { new Alias { TagId = "a2", ProvinceId = 11, Name = "工程名" }, new Alias { TagId = "a1", ProvinceId = 12, Name = "项目" } },
                 TagValues = new List<TagValue> { new TagValue { TagId = "a2", Content = "默认" } },
@@ -54,7 +54,7 @@ namespace FENSATRA.Tests.App
         {
             Assert.Equal(new[] { "a1", "a2", "E3", "x9" }, _app.Send(new GetTagInfosCommand()).ReturnList.Select(m => m.Id).OrderBy(m => m.ToLower()));
             var a2 = _app.Send(new GetTagInfoCommand { TagId = "a2" }).ReturnTagInfo;
-            Assert.Equal(("a1", "名称", TagType.PingDingGuan), (a2.ParentId, a2.Name, a2.Type));
+            Assert.Equal(("a1", "名称", TagType.Link), (a2.ParentId, a2.Name, a2.Type));
             Assert.Null(_app.Send(new GetTagInfoCommand { TagId = "没有" }).ReturnTagInfo);
 
             Assert.Equal(new[] { "a1:12:项目", "a2:11:工程名" }, _app.Send(new GetAliasesCommand()).ReturnList.Select(m => $"{m.TagId}:{m.ProvinceId}:{m.Name}").OrderBy(m => m));

@@ -4,6 +4,8 @@ using System.Linq;
 using AxCELL50Lib;
 using NY.Cell;
 using NY.Cell.Models;
+using NY.Common.Bus;
+using WELMEREL.Cell.Commands.Common;
 using WELMEREL.AppContract.Commands.Links;
 using WELMEREL.Cell.Link;
 using WELMEREL.Contract.Commands.Tags;
@@ -27,15 +29,15 @@ namespace FENSATRA.Tests.App
                 DataVersion = 1,
                 TagInfos = new List<TagInfo>
                 {
-                    Tag("E1", TagType.PingDingGuan, TagCategory.LingTi),
-                    Tag("p1", TagType.PingDingGuan, TagCategory.LieBiao),
-                    Tag("lj", TagType.LianJieGuan, TagCategory.A, "工程名称\r\n"),
-                    Tag("qy", TagType.QuYuLianJie, TagCategory.A, "明细"),
-                    Tag("gz", TagType.GuiZheLian, TagCategory.LieBiao, "规则[]"),
-                    Tag("js", TagType.JiSuan, TagCategory.LingTi, "TestAverage{}"),
-                    Tag("js2", TagType.JiSuan, TagCategory.LieBiao, "TestCount{}"),
-                    Tag("dz", TagType.DuiZhaoBiao, TagCategory.A),
-                    Tag("cell", TagType.Cell, TagCategory.A),
+                    Tag("E1", TagType.Link, TagCategory.LingTi),
+                    Tag("p1", TagType.Link, TagCategory.LieBiao),
+                    Tag("lj", TagType.Cell, TagCategory.A, "工程名称\r\n"),
+                    Tag("qy", TagType.Area, TagCategory.A, "明细"),
+                    Tag("gz", TagType.LinkAndCell, TagCategory.LieBiao, "规则[]"),
+                    Tag("js", TagType.Formula, TagCategory.LingTi, "TestAverage{}"),
+                    Tag("js2", TagType.Formula, TagCategory.LieBiao, "TestCount{}"),
+                    Tag("dz", TagType.None, TagCategory.A),
+                    Tag("cell", (TagType)6, TagCategory.A),
                 },
                 Aliases = new List<Alias>(),
                 TagValues = new List<TagValue>(),
@@ -135,6 +137,25 @@ namespace FENSATRA.Tests.App
             Assert.Equal("js", added.Note);
             Assert.Equal(new[] { "TestAverage{}" }, added.Formula);
             Assert.Null(Note(3, 1));
+        }
+
+        // 下载的标记：MbForm 把服务器的值类（工程名称 a100 为 TXT）存为 Link、按编号首字母分类；链到单元格后，工程设置的填充写入工程的值
+        [Fact]
+        public void DownloadedProjectNameTagLinksTheCellToTheProjectsValue()
+        {
+            _app.Send(new ImportDataCommand
+            {
+                DataVersion = 2,
+                TagInfos = new List<TagInfo> { Tag("a100", TagType.Link, TagCategory.A) },
+                Aliases = new List<Alias>(),
+                TagValues = new List<TagValue>(),
+            });
+            BusUtils.CommandHandlersSubscribe(_app.Data.Bus, new object[] { new DalveMex.CellCommandHandlesr.CommonCommandHandlers(_app.Data.Bus) });
+
+            Set("a100", 2, 3);
+            _app.Send(new FillProjectSettingCommand { Cell = _cell, AllFill = true, GetProjectTagFirstValue = id => id == "a100" ? "那云大厦" : null });
+
+            Assert.Equal(("a100", "那云大厦"), (Note(2, 3), _cell.GetCellString(2, 3, 0)));
         }
 
         [Fact]

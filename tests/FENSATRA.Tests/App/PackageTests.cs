@@ -51,7 +51,7 @@ namespace FENSATRA.Tests.App
             _source.Send(new Tags.ImportDataCommand
             {
                 DataVersion = 3,
-                TagInfos = new List<TagInfo> { new TagInfo { Id = "a1", Name = "工程", Category = TagCategory.A, Type = TagType.PingDingGuan } },
+                TagInfos = new List<TagInfo> { new TagInfo { Id = "a1", Name = "工程", Category = TagCategory.A, Type = TagType.Link } },
                 Aliases = new List<Alias> { new Alias { TagId = "a1", ProvinceId = 11, Name = "项目" } },
                 TagValues = new List<TagValue> { new TagValue { TagId = "a1", Content = "默认" } },
             });

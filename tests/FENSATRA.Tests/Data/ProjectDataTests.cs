@@ -98,7 +98,7 @@ namespace FENSATRA.Tests.Data
         {
             Add("a", null, "表A", 1);
             Add("b", null, "表B", 2);
-            _data.Send(new AddSubInfoCommand { DbPath = Db, Id = "s", InfoId = "a", Name = "附件", SubInfoType = SubInfoType.AttachFile, SortNo = 1 });
+            _data.Send(new AddSubInfoCommand { DbPath = Db, Id = "s", InfoId = "a", Name = "附件", SubInfoType = SubInfoType.File, SortNo = 1 });
             var when = new DateTime(2024, 5, 6, 7, 8, 9);
 
             _data.Send(new UpdateInfoDeleteStatusCommand { DbPath = Db, Id = "a", DeleteStatus = true, DeleteDateTime = when });
@@ -143,14 +143,14 @@ namespace FENSATRA.Tests.Data
             {
                 DbPath = Db,
                 UpdateInfos = new List<BatchUpdateInfoAndAddSubInfoCommand.InfoModel> { new BatchUpdateInfoAndAddSubInfoCommand.InfoModel { Id = "a", CellContent = new byte[] { 8 } } },
-                AddSubInfos = new List<BatchUpdateInfoAndAddSubInfoCommand.SubInfoModel> { new BatchUpdateInfoAndAddSubInfoCommand.SubInfoModel { Id = "s2", InfoId = "a", Name = "报验单", SubInfoType = SubInfoType.BYD, SortNo = 2, CellContent = new byte[] { 4 } } },
+                AddSubInfos = new List<BatchUpdateInfoAndAddSubInfoCommand.SubInfoModel> { new BatchUpdateInfoAndAddSubInfoCommand.SubInfoModel { Id = "s2", InfoId = "a", Name = "报验单", SubInfoType = SubInfoType.Bao, SortNo = 2, CellContent = new byte[] { 4 } } },
             });
 
             var s1 = _data.Send(new GetSubInfoCommand { DbPath = Db, Id = "s1" }).ReturnInfo;
             Assert.Equal(("a", "照片", SubInfoType.MultimediaFile, @"img\1.jpg", 1, false), (s1.InfoId, s1.Name, s1.SubInfoType, s1.FilePath, s1.SortNo, s1.Deleted));
             Assert.Equal(new byte[] { 8 }, _data.Send(new GetInfoCellContentCommand { DbPath = Db, Id = "a" }).ReturnContent);
             Assert.Equal(new byte[] { 4 }, _data.Send(new GetSubInfoCellContentCommand { DbPath = Db, Id = "s2" }).ReturnContent);
-            Assert.Equal(SubInfoType.BYD, _data.Send(new GetSubInfoCommand { DbPath = Db, Id = "s2" }).ReturnInfo.SubInfoType);
+            Assert.Equal(SubInfoType.Bao, _data.Send(new GetSubInfoCommand { DbPath = Db, Id = "s2" }).ReturnInfo.SubInfoType);
 
             _data.Send(new UpdateSubInfoNameCommand { DbPath = Db, Id = "s1", Name = "照片2" });
             _data.Send(new UpdateSubInfoSortNoCommand { DbPath = Db, Id = "s1", SortNo = 9 });

@@ -42,13 +42,13 @@ namespace FENSATRA.Tests.Data
         public void ImportReplacesTagsAliasesValuesAndVersion()
         {
             Import(3, new TagInfo { Id = "old", Name = "旧", Category = TagCategory.A, Type = TagType.Cell });
-            Import(5, new TagInfo { Id = "t1", ParentId = "p", Name = "工程名称", Data = "d", Category = TagCategory.项目, Type = TagType.LinkAndCell },
+            Import(5, new TagInfo { Id = "t1", ParentId = "p", Name = "工程名称", Data = "d", Category = TagCategory.LieBiao, Type = TagType.LinkAndCell },
                 new TagInfo { Id = "t2", Name = "日期", Category = TagCategory.B, Type = TagType.None });
 
             Assert.Equal(5, _data.Send(new GetDataVersionCommand()).ReturnValue);
             Assert.Equal(new[] { "t1", "t2" }, _data.Send(new QueryTagsCommand()).ReturnList.Select(m => m.Id).OrderBy(m => m));
             var t1 = _data.Send(new GetTagCommand { Id = "T1" }).ReturnInfo;
-            Assert.Equal(("t1", "p", "工程名称", "d", TagCategory.项目, TagType.LinkAndCell), (t1.Id, t1.ParentId, t1.Name, t1.Data, t1.Category, t1.Type));
+            Assert.Equal(("t1", "p", "工程名称", "d", TagCategory.LieBiao, TagType.LinkAndCell), (t1.Id, t1.ParentId, t1.Name, t1.Data, t1.Category, t1.Type));
             var alias = _data.Send(new QueryAliasCommand()).ReturnList.Single();
             Assert.Equal(("t1", 11, "别名5"), (alias.TagId, alias.ProvinceId, alias.Name));
             Assert.Equal("值5", _data.Send(new GetTagValueCommand { TagId = "t1" }).ReturnValue);

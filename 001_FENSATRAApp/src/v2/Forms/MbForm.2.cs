@@ -525,23 +525,25 @@ namespace FENSATRA.App.v2.Forms
                                 if (res.Tags != null)
                                 {
                                     // An unmapped type value throws. Like a bad category, this
-                                    // aborts the entire import, not just the one tag.
+                                    // aborts the entire import, not just the one tag. The server's
+                                    // kinds are value kinds: a value is linked through the cell's
+                                    // note (Link), an undecided one is an empty node (None).
                                     var tagTypeConverter = new XFunc<TagType, GetTagDataCommand.ZlDataTagType>(m =>
                                     {
                                         switch (m)
                                         {
                                             case GetTagDataCommand.ZlDataTagType.UNDECIDED:
-                                                return TagType.UNDECIDED;
+                                                return TagType.None;
                                             case GetTagDataCommand.ZlDataTagType.INT:
-                                                return TagType.INT;
+                                                return TagType.Link;
                                             case GetTagDataCommand.ZlDataTagType.TXT:
-                                                return TagType.TXT;
+                                                return TagType.Link;
                                             case GetTagDataCommand.ZlDataTagType.XML:
-                                                return TagType.XML;
+                                                return TagType.Link;
                                             case GetTagDataCommand.ZlDataTagType.LIST:
-                                                return TagType.LIST;
+                                                return TagType.Link;
                                             case GetTagDataCommand.ZlDataTagType.NUMBER:
-                                                return TagType.NUMBER;
+                                                return TagType.Link;
                                             default:
                                                 throw new ArgumentOutOfRangeException(nameof(TagType));
                                         }
@@ -554,13 +556,13 @@ namespace FENSATRA.App.v2.Forms
                                     var tagCategoryConverter = new XFunc<TagCategory, string>(m =>
                                     {
                                         if (m.StartsWith("a", StringComparison.OrdinalIgnoreCase))
-                                            return TagCategory.ProvinceCustom;
+                                            return TagCategory.A;
                                         if (m.StartsWith("b", StringComparison.OrdinalIgnoreCase))
-                                            return TagCategory.SystemCustom;
+                                            return TagCategory.B;
                                         if (m.StartsWith("d", StringComparison.OrdinalIgnoreCase))
-                                            return TagCategory.BuiltInAdmin;
+                                            return TagCategory.D;
                                         if (m.StartsWith("e", StringComparison.OrdinalIgnoreCase))
-                                            return TagCategory.BuiltInAgency;
+                                            return TagCategory.E;
                                         throw new ArgumentOutOfRangeException("tagId");
                                     });
 

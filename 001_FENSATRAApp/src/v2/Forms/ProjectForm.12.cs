@@ -265,7 +265,7 @@ namespace FENSATRA.App.v2.Forms
                     InfoId = infoId,
                     Name = fileName,
                     SortNo = sortNo,
-                    SubInfoType = SubInfoType.附件,
+                    SubInfoType = SubInfoType.File,
                 }, null);
             }
 
@@ -273,7 +273,7 @@ namespace FENSATRA.App.v2.Forms
             {
                 // Only the first 报验单 of the info is used. An existing one is overwritten and
                 // restored if it was marked deleted, instead of a second one being added.
-                var model = GetSubInfos(infoId)?.Find(m => m.SubInfoType == SubInfoType.报验单);
+                var model = GetSubInfos(infoId)?.Find(m => m.SubInfoType == SubInfoType.Bao);
                 if (model != null)
                 {
                     SaveSubInfoCellContent(model.Id, cellContent);
@@ -289,14 +289,14 @@ namespace FENSATRA.App.v2.Forms
                     InfoId = infoId,
                     Name = "报验单",
                     SortNo = 0,
-                    SubInfoType = SubInfoType.报验单,
+                    SubInfoType = SubInfoType.Bao,
                 }, cellContent);
             }
 
             public void AddOrUpdateOriginalRecord(string infoId, byte[] cellContent)
             {
                 // Same reuse-and-restore rule as AddOrUpdateBYD, applied to the first 原始记录.
-                var model = GetSubInfos(infoId)?.Find(m => m.SubInfoType == SubInfoType.原始记录);
+                var model = GetSubInfos(infoId)?.Find(m => m.SubInfoType == SubInfoType.Yuan);
                 if (model != null)
                 {
                     SaveSubInfoCellContent(model.Id, cellContent);
@@ -312,7 +312,7 @@ namespace FENSATRA.App.v2.Forms
                     InfoId = infoId,
                     Name = "原始记录",
                     SortNo = 1,
-                    SubInfoType = SubInfoType.原始记录,
+                    SubInfoType = SubInfoType.Yuan,
                 }, cellContent);
             }
 
@@ -536,7 +536,7 @@ namespace FENSATRA.App.v2.Forms
                 // Every node returned here must carry a non-null Info in its Tag, or the cast or
                 // the InfoType check throws.
                 List<Info> jianInfos = _node.GetChilds(m=>m.Nodes.Mapping(m2=>(TreeNode)m2))
-                    .Mapping(m=>(Info)m.Tag).FindAll(m => m.InfoType == InfoType.检验批);
+                    .Mapping(m=>(Info)m.Tag).FindAll(m => m.InfoType == InfoType.Jian);
 
                 double sumPassRate = 0;
                 int passRateAmount = 0;
@@ -633,7 +633,7 @@ namespace FENSATRA.App.v2.Forms
             public override XFunc<int> GetJianAmountFunc => () =>
             {
                 List<Info> jianInfos = _node.GetChilds(m => m.Nodes.Mapping(m2 => (TreeNode)m2))
-                    .Mapping(m=>(Info)m.Tag).FindAll(m => m.InfoType == InfoType.检验批);
+                    .Mapping(m=>(Info)m.Tag).FindAll(m => m.InfoType == InfoType.Jian);
                 return jianInfos.Count;
             };
 

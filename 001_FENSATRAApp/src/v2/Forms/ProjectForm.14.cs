@@ -187,7 +187,7 @@ namespace FENSATRA.App.v2.Forms
         }
 
         // The root node has no properties to edit. The template editor's dialog is used; its types
-        // carry the same names in lower case.
+        // carry the same names in lower case, and a kind it lacks (a table) keeps its own.
         void ICommandHandler<ShowCurrentNodePropertyEditCommand>.Handle(ShowCurrentNodePropertyEditCommand command)
         {
             this.Invoke(() =>
@@ -198,13 +198,13 @@ namespace FENSATRA.App.v2.Forms
                 {
                     return;
                 }
-                Enum.TryParse(info.InfoType.ToString(), true, out WELMEREL.Contract.Entities.TemplateEditors.InfoType editType);
+                var known = Enum.TryParse(info.InfoType.ToString(), true, out WELMEREL.Contract.Entities.TemplateEditors.InfoType editType);
                 using (var dialog = new TemplateEditors.EditNodeDialog(_commandSender, _eventPublisher, _logFactory, info.Name, info.FbfxId, editType, null))
                 {
                     dialog.StartPosition = FormStartPosition.CenterScreen;
                     if (dialog.ShowDialog(this) == DialogResult.OK)
                     {
-                        var infoType = Enum.TryParse(dialog.ReturnInfoType.ToString(), true, out InfoType newType) ? newType : info.InfoType;
+                        var infoType = known && Enum.TryParse(dialog.ReturnInfoType.ToString(), true, out InfoType newType) ? newType : info.InfoType;
                         _projectDataProxy.UpdateInfo(info.Id, dialog.ReturnName, dialog.ReturnFbfxId, infoType);
                         node.Text = info.Name;
                         SetInfoNodeImage(node);
@@ -539,8 +539,8 @@ namespace FENSATRA.App.v2.Forms
             });
         }
 
-        // XiangMu tables total their JianMu children; FenBu and BuWei tables their XiangMu and
-        // BuWei children. A table the command refuses (BizException) is left as it was.
+        // Xiang tables total their Jian children; Bu and Zi tables their Xiang and Zi children. A table
+        // the command refuses (BizException) is left as it was.
         private XAction<XAction<int, string>, XFunc<bool>, Form> GatherSummaryWork(List<TreeNode> nodes)
         {
             return (progressReport, checkCancel, form) =>
@@ -556,7 +556,7 @@ namespace FENSATRA.App.v2.Forms
                         CellUtils.SetContent(cell, _projectDataProxy.GetInfoCellContent(info.Id));
                         try
                         {
-                            if (info.InfoType == InfoType.XiangMu)
+                            if (info.InfoType == InfoType.Xiang)
                             {
                                 _commandSender.Send(new XiangCollectionCommand
                                 {
@@ -564,7 +564,7 @@ namespace FENSATRA.App.v2.Forms
                                     GetFbfxNameFunc = () => _fbfxDataProxy.Get(info.FbfxId)?.Name,
                                     GetFbfxBuZiNameFunc = () => _fbfxDataProxy.Get(info.FbfxId)?.FenBuName,
                                     GetFbfxNumberFunc = () => _fbfxDataProxy.Get(info.FbfxId)?.Number,
-                                    GetJianListFunc = () => childs.Mapping(m => (Info)m.Tag).FindAll(m => m.InfoType == InfoType.JianMu)
+                                    GetJianListFunc = () => childs.Mapping(m => (Info)m.Tag).FindAll(m => m.InfoType == InfoType.Jian)
                                         .Mapping<Info, XiangCollectionCommand.JianItemModel>(m => new JianItemModel(m, _fbfxDataProxy, _projectDataProxy))
                                 });
                             }
@@ -573,11 +573,11 @@ namespace FENSATRA.App.v2.Forms
                                 _commandSender.Send(new BuZiCollectionCommand
                                 {
                                     Cell = cell,
-                                    GetXiangAmountFunc = () => childs.FindAll(m => ((Info)m.Tag).InfoType == InfoType.XiangMu).Count,
-                                    GetZiAmountFunc = () => childs.FindAll(m => ((Info)m.Tag).InfoType == InfoType.BuWei).Count,
-                                    GetXiangListFunc = () => childs.FindAll(m => ((Info)m.Tag).InfoType == InfoType.XiangMu)
+                                    GetXiangAmountFunc = () => childs.FindAll(m => ((Info)m.Tag).InfoType == InfoType.Xiang).Count,
+                                    GetZiAmountFunc = () => childs.FindAll(m => ((Info)m.Tag).InfoType == InfoType.Zi).Count,
+                                    GetXiangListFunc = () => childs.FindAll(m => ((Info)m.Tag).InfoType == InfoType.Xiang)
                                         .Mapping<TreeNode, BuZiCollectionCommand.XiangItemModel>(m => new XiangItemModel(m, _fbfxDataProxy, _projectDataProxy)),
-                                    GetZiListFunc = () => childs.FindAll(m => ((Info)m.Tag).InfoType == InfoType.BuWei)
+                                    GetZiListFunc = () => childs.FindAll(m => ((Info)m.Tag).InfoType == InfoType.Zi)
                                         .Mapping<TreeNode, BuZiCollectionCommand.ZiItemModel>(m => new ZiItemModel(m, _fbfxDataProxy, _projectDataProxy))
                                 });
                             }

@@ -183,8 +183,8 @@ namespace FENSATRA.App.v2.Forms
             });
         }
 
-        // Totals XiangMu tables from their JianMu children, and FenBu and BuWei tables from their
-        // XiangMu and BuWei children. Each result is saved into the table's stored content. Only
+        // Totals Xiang tables from their Jian children, and Bu and Zi tables from their
+        // Xiang and Zi children. Each result is saved into the table's stored content. Only
         // these three types are accepted. The same non-empty rule and blocking behaviour apply as
         // in StartCheckForBYD.
         private void DoCollection(List<TreeNode> nodes, XAction finishAction)
@@ -208,7 +208,7 @@ namespace FENSATRA.App.v2.Forms
                             {
                                 var info = (Info) node.Tag;
                                 //分项汇总表
-                                if (info.InfoType == InfoType.XiangMu)
+                                if (info.InfoType == InfoType.Xiang)
                                 {
                                     CellUtils.SetContent(cell, _projectDataProxy.GetInfoCellContent(info.Id));
                                     // The children and Fbfx values are passed as functions, so
@@ -223,7 +223,7 @@ namespace FENSATRA.App.v2.Forms
                                         GetFbfxNumberFunc = () => _fbfxDataProxy.Get(info.FbfxId)?.Number,
                                         GetJianListFunc = () => node.GetChilds(m => m.Nodes.Mapping<TreeNode>(n => (TreeNode) n))
                                             .Mapping(m => (Info) m.Tag)
-                                            .FindAll(m => m.InfoType == InfoType.JianMu)
+                                            .FindAll(m => m.InfoType == InfoType.Jian)
                                             .Mapping<Info, XiangCollectionCommand.JianItemModel>(m => new JianItemModel(m, _fbfxDataProxy, _projectDataProxy))
                                     };
                                     // A BizException skips the table. Nothing is saved, it is not
@@ -246,26 +246,26 @@ namespace FENSATRA.App.v2.Forms
                                     _projectDataProxy.SaveInfoCellContent(info.Id, content);
                                 }
                                 //分部汇总表或分项部位工程量汇总表
-                                else if (info.InfoType == InfoType.FenBu || info.InfoType == InfoType.BuWei)
+                                else if (info.InfoType == InfoType.Bu || info.InfoType == InfoType.Zi)
                                 {
                                     CellUtils.SetContent(cell, _projectDataProxy.GetInfoCellContent(info.Id));
-                                    // The XiangMu and BuWei counts and lists come from the same
+                                    // The Xiang and Zi counts and lists come from the same
                                     // child walk, filtered by type.
                                     var collectionCommand = new BuZiCollectionCommand
                                     {
                                         Cell = cell,
                                         GetXiangAmountFunc = () => node.GetChilds(m => m.Nodes.Mapping<TreeNode>(n => (TreeNode) n))
                                             .Mapping(m => (Info) m.Tag)
-                                            .FindAll(m => m.InfoType == InfoType.XiangMu).Count,
+                                            .FindAll(m => m.InfoType == InfoType.Xiang).Count,
                                         GetZiAmountFunc = () => node.GetChilds(m => m.Nodes.Mapping<TreeNode>(n => (TreeNode) n))
                                             .Mapping(m => (Info) m.Tag)
-                                            .FindAll(m => m.InfoType == InfoType.BuWei).Count,
+                                            .FindAll(m => m.InfoType == InfoType.Zi).Count,
                                         GetXiangListFunc = () => node.GetChilds(m => m.Nodes.Mapping<TreeNode>(n => (TreeNode) n))
-                                            .FindAll(m => ((Info) m.Tag).InfoType == InfoType.XiangMu)
+                                            .FindAll(m => ((Info) m.Tag).InfoType == InfoType.Xiang)
                                             .Mapping<TreeNode, BuZiCollectionCommand.XiangItemModel>(xiangNode =>
                                                 new XiangItemModel(xiangNode, _fbfxDataProxy, _projectDataProxy)),
                                         GetZiListFunc = () => node.GetChilds(m => m.Nodes.Mapping<TreeNode>(n => (TreeNode) n))
-                                            .FindAll(m => ((Info) m.Tag).InfoType == InfoType.BuWei)
+                                            .FindAll(m => ((Info) m.Tag).InfoType == InfoType.Zi)
                                             .Mapping<TreeNode, BuZiCollectionCommand.ZiItemModel>(ziNode => new ZiItemModel(ziNode, _fbfxDataProxy, _projectDataProxy))
                                     };
                                     try

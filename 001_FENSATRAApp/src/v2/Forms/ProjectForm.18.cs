@@ -159,7 +159,7 @@ namespace FENSATRA.App.v2.Forms
                                 if (tagValues == null)
                                     tagValues = new Dictionary<string, string>();
                                 var tagInfos = _commandSender.SendAndGetResult<List<TagInfo>, GetTagInfosCommand>(
-                                    new GetTagInfosCommand(), m => m.ReturnList).FindAll(m => m.Category == TagCategory.项目);
+                                    new GetTagInfosCommand(), m => m.ReturnList).FindAll(m => m.Category == TagCategory.A);
                                 foreach (var tag in tagInfos)
                                 {
                                     // Values entered in the dialog win. Any project-category tag
@@ -289,7 +289,7 @@ namespace FENSATRA.App.v2.Forms
                             if (tagValues == null)
                                 tagValues = new Dictionary<string, string>();
                             var tagInfos = _commandSender.SendAndGetResult<List<TagInfo>, GetTagInfosCommand>(
-                                new GetTagInfosCommand(), m => m.ReturnList).FindAll(m => m.Category == TagCategory.项目);
+                                new GetTagInfosCommand(), m => m.ReturnList).FindAll(m => m.Category == TagCategory.A);
                             foreach (var tag in tagInfos)
                             {
                                 if (!tagValues.ContainsKey(tag.Id))

@@ -95,7 +95,7 @@ namespace FENSATRA.App.v2.Forms
                         CommonUtils.SetDefaultImage(blankCell);
                         content = blankCell.GetContent();
                     }
-                    var newNode = AddInfoNode(node.Name, InfoType.TABLE, newNodeTitleText, content, null, null);
+                    var newNode = AddInfoNode(node.Name, InfoType.Table, newNodeTitleText, content, null, null);
                     node.Expand();
                     InfoTreeView.SetCurrentNode(newNode, true);
                 }
@@ -194,7 +194,7 @@ namespace FENSATRA.App.v2.Forms
                             var newInfo = ((Info)newNode.Tag);
                             newInfoRelation.Add(new XTuple<string, int?>(newInfo.Id, i.Item2));
 
-                            var sourceBydSubInfo = _projectDataProxy.GetSubInfos(i.Item1.Id)?.Find(m => m.SubInfoType == SubInfoType.BYD);
+                            var sourceBydSubInfo = _projectDataProxy.GetSubInfos(i.Item1.Id)?.Find(m => m.SubInfoType == SubInfoType.Bao);
                             // A report form is copied only when the source has one that is not
                             // marked deleted. A null sub-info list also means nothing is copied.
                             if (sourceBydSubInfo != null && !sourceBydSubInfo.Deleted)
@@ -252,8 +252,8 @@ namespace FENSATRA.App.v2.Forms
                         if (sourceNode != null)
                         {
                             // The type and parent are read before the node is deleted. The
-                            // siblings are re-sorted only when a XIANG node was removed.
-                            var isPart = s.Item1.InfoType == InfoType.XIANG;
+                            // siblings are re-sorted only when a Xiang node was removed.
+                            var isPart = s.Item1.InfoType == InfoType.Xiang;
                             TreeNode parent = sourceNode.Parent;
                             DeleteInfoNode(sourceNode);
                             if (isPart)
@@ -387,7 +387,7 @@ namespace FENSATRA.App.v2.Forms
                    );
                 };
 
-                var subInfo = _projectDataProxy.GetSubInfos(info.Id).Find(m => m.SubInfoType == SubInfoType.BYD);
+                var subInfo = _projectDataProxy.GetSubInfos(info.Id).Find(m => m.SubInfoType == SubInfoType.Bao);
                 if (subInfo != null && !subInfo.Deleted)
                 {
                     var bydCotnent = _projectDataProxy.GetSubInfoCellContent(subInfo.Id);

@@ -355,7 +355,7 @@ namespace FENSATRA.App.v2.Forms
                 {
                     var info = (Info)nodes[0].Tag;
                     var subInfos = _projectDataProxy.GetSubInfos(info.Id);
-                    if (subInfos?.Exists(m => m.SubInfoType == SubInfoType.OriginalRecord && (!m.Deleted)) ?? false)
+                    if (subInfos?.Exists(m => m.SubInfoType == SubInfoType.Yuan && (!m.Deleted)) ?? false)
                     {
                         if (MessageBox.Show(this, "原始记录已存在，是否重新生成？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.Cancel)
                         {
@@ -439,7 +439,7 @@ namespace FENSATRA.App.v2.Forms
                         var info = (Info)node.Tag;
                         var subInfos = _projectDataProxy.GetSubInfos(info.Id);
                         // Soft-deleted original records do not count as existing.
-                        if (subInfos?.Exists(m => m.SubInfoType == SubInfoType.OriginalRecord && (!m.Deleted)) ?? false)
+                        if (subInfos?.Exists(m => m.SubInfoType == SubInfoType.Yuan && (!m.Deleted)) ?? false)
                         {
                             flag = true;
                             break;

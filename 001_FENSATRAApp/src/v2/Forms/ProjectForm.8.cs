@@ -264,7 +264,7 @@ namespace FENSATRA.App.v2.Forms
         void ICommandHandler<BuildBydForSelectedNodeCommand>.Handle(BuildBydForSelectedNodeCommand command)
         {
             // Every selected node except directories is included; an empty result does nothing.
-            List<TreeNode> nodes = InfoTreeView.SelectedNodes.FindAll(m => ((Info)m.Tag).InfoType != InfoType.Dir);
+            List<TreeNode> nodes = InfoTreeView.SelectedNodes.FindAll(m => ((Info)m.Tag).InfoType != InfoType.Folder);
             if (nodes.Count == 0)
             {
                 return;

@@ -549,7 +549,7 @@ namespace FENSATRA.App.v2.Forms
                  {
                      foreach (var subInfo in childSubInfos)
                      {
-                         if (subInfo.SubInfoType == SubInfoType.AttachFile)
+                         if (subInfo.SubInfoType == SubInfoType.File)
                          {
                              if (!string.IsNullOrEmpty(subInfo.FilePath))
                              {
@@ -601,7 +601,7 @@ namespace FENSATRA.App.v2.Forms
                 return;
             }
 
-            if (subInfo.SubInfoType == SubInfoType.AttachFile)
+            if (subInfo.SubInfoType == SubInfoType.File)
             {
                 if (!string.IsNullOrEmpty(subInfo.FilePath))
                 {

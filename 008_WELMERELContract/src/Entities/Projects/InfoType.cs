@@ -36,7 +36,7 @@ namespace WELMEREL.Contract.Entities.Projects
         Ggys = 9,
 
         /// <summary>
-        /// Members the forms use, numbered on from 10. TABLE and XIANG are other spellings of Table and Xiang (image keys ignore case).
+        /// Members the forms use, numbered on from 10. Names are read (image keys, copy by name), so each kind has one name.
         /// </summary>
         WholeProject = 10,
         Table,
@@ -44,7 +44,6 @@ namespace WELMEREL.Contract.Entities.Projects
         Stat2,
         JianV3,
         JianV4,
-        Dir,
         RelationTable,
         Info,
         Text,
@@ -56,13 +55,6 @@ namespace WELMEREL.Contract.Entities.Projects
         JszagInfo,
         JszagTableInfo,
         SpecialTableInfo,
-        XiangInfo,
-        XiangMu,
-        JianMu,
-        FenBu,
-        BuWei,
-        检验批,
-        TABLE = Table,
-        XIANG = Xiang
+        XiangInfo
     }
 }

@@ -20,16 +20,6 @@ namespace WELMEREL.Contract.Entities.Projects
         File,
 
         /// <summary>
-        /// Other names the forms use for Bao, Yuan and File.
-        /// </summary>
-        报验单 = Bao,
-        BYD = Bao,
-        原始记录 = Yuan,
-        OriginalRecord = Yuan,
-        附件 = File,
-        AttachFile = File,
-
-        /// <summary>
         /// Members the handlers and forms use, numbered on from 5.
         /// </summary>
         MultimediaFile,

@@ -20,23 +20,9 @@ namespace WELMEREL.Contract.Entities.Tags
         E,
 
         /// <summary>
-        /// Other names the forms use for A, B, D and E: the tag import maps ids a/b/d/e to the first four,
-        /// the tag setting pages are 工程概况/验收结论/分部信息/其他设置.
-        /// </summary>
-        ProvinceCustom = A,
-        SystemCustom = B,
-        BuiltInAdmin = D,
-        BuiltInAgency = E,
-        ProjectOverview = A,
-        AcceptConclusion = B,
-        PartInfo = D,
-        Other = E,
-
-        /// <summary>
         /// Members the forms use, numbered on from 5.
         /// </summary>
         LingTi,
-        LieBiao,
-        项目
+        LieBiao
     }
 }

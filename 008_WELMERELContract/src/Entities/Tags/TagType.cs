@@ -26,22 +26,6 @@ namespace WELMEREL.Contract.Entities.Tags
         /// This is its own value, not a flag sum: Link | Cell would give 3, which is Area.
         /// </summary>
         [Description("链接和单元格变量")]
-        LinkAndCell = 5,
-
-        /// <summary>
-        /// Members the forms use, numbered on from 6.
-        /// </summary>
-        UNDECIDED,
-        INT,
-        TXT,
-        XML,
-        LIST,
-        NUMBER,
-        PingDingGuan,
-        LianJieGuan,
-        QuYuLianJie,
-        JiSuan,
-        GuiZheLian,
-        DuiZhaoBiao
+        LinkAndCell = 5
     }
 }

@@ -33,13 +33,6 @@ namespace WELMEREL.Contract.Entities.Templates
         Aqgn = 8,
 
         [Description("观感")]
-        Ggys = 9,
-
-        /// <summary>
-        /// Other spellings of Zlkz, Aqgn and Ggys, used by the template set import.
-        /// </summary>
-        ZLKZ = Zlkz,
-        AQGN = Aqgn,
-        GGYS = Ggys
+        Ggys = 9
     }
 }

@@ -58,13 +58,13 @@ namespace FENSATRA.App.v2.Forms.Common
         {
             TagCategory settingKey;
             if (Tab.SelectedTab == TabPageA)
-                settingKey = TagCategory.ProjectOverview;
+                settingKey = TagCategory.A;
             else if (Tab.SelectedTab == TabPageB)
-                settingKey = TagCategory.AcceptConclusion;
+                settingKey = TagCategory.B;
             else if (Tab.SelectedTab == TabPageD)
-                settingKey = TagCategory.PartInfo;
+                settingKey = TagCategory.D;
             else if (Tab.SelectedTab == TabPageE)
-                settingKey = TagCategory.Other;
+                settingKey = TagCategory.E;
             else
                 throw new ArgumentOutOfRangeException();
 

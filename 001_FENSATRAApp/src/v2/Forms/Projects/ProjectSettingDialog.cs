@@ -46,7 +46,7 @@ namespace FENSATRA.App.v2.Forms.Projects
 
         private void ProjectSettingDialog_Shown(object sender, EventArgs e)
         {
-            // 分类按枚举的 Description 匹配（如 TagCategory.A 为“工程概况”；同值的别名没有 Description，按值比较）
+            // 分类按枚举的 Description 匹配（如 TagCategory.A 为“工程概况”）
             var category = typeof(TagCategory).GetFields().FirstOrDefault(m => m.GetCustomAttribute<DescriptionAttribute>()?.Description == _tagCategory)?.GetValue(null);
             var tags = _commandSender.SendAndGetResult<List<TagInfo>, GetTagInfosCommand>(new GetTagInfosCommand(), m => m.ReturnList)
                 ?.FindAll(m => Equals(m.Category, category)) ?? new List<TagInfo>();

@@ -18,9 +18,10 @@ namespace WELMEREL.AppContract.Events.MainManager
             Right4,
             Right5,
             TreeView,
-            SystemTemplate,
             Relation,
-        设计者主页
+            // 主窗体按位置发布：系统模板页是 Right3，我的表格（设计者主页）是 Right4
+            SystemTemplate = Right3,
+            设计者主页 = Right4
         }
 
         public Page VisiblePage { get; set; }
