@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FENSATRA.App.Utils;
+using FENSATRA.App.v2.Utils;
 using Newtonsoft.Json;
 using NY.Common.Utils;
 using FENSATRA.App.Models;
@@ -10,6 +10,7 @@ using NY.Cell;
 using System.Drawing;
 using NY.Cell.Models;
 using FENSATRA.App.Business.FormulaModel;
+using RandomFillingRangeType = WELMEREL.Cell.Formula.RandomFillingRangeType;
 
 namespace FENSATRA.App.Business
 {
@@ -30,7 +31,7 @@ namespace FENSATRA.App.Business
         /// <summary>
         /// 随机范围
         /// </summary>
-        AppSettingInfo.RandomFillingRangeType _fillingType;
+        RandomFillingRangeType _fillingType;
         /// <summary>
         /// 几位小数以下修正 拉伸到两位
         /// </summary>
@@ -40,7 +41,7 @@ namespace FENSATRA.App.Business
         /// </summary>
         int _randomDecimalDigits;
 
-        public Formula(List<string> formulaStringList, AxCell cell, int col, int row, int sheet, bool manualRefresh, bool autoFillRandom = true, int randomPassPercent = 80, AppSettingInfo.RandomFillingRangeType randomFillingRangeType = FENSATRA.App.Models.AppSettingInfo.RandomFillingRangeType.HasValueCells, int randomLess2DecimalDigits = 2, int randomDecimalDigits = 0)
+        public Formula(List<string> formulaStringList, AxCell cell, int col, int row, int sheet, bool manualRefresh, bool autoFillRandom = true, int randomPassPercent = 80, RandomFillingRangeType randomFillingRangeType = RandomFillingRangeType.HasValueCells, int randomLess2DecimalDigits = 2, int randomDecimalDigits = 0)
         {
             _cell = cell;
             _formulaList = new List<SpecialFormula>();
@@ -699,7 +700,7 @@ namespace FENSATRA.App.Business
             CellPosition position = CellUtils.IsMergeRange(_cell, _sheet, _col, _row);
             _col = position.Col + 1;
             // Outside selected-cells mode, only a cell that already holds text is overwritten.
-            if (_fillingType != AppSettingInfo.RandomFillingRangeType.SelectedCells)
+            if (_fillingType != RandomFillingRangeType.SelectedCells)
             {
                 if (_cell.GetCellString(_col, _row, _sheet).Trim() != "")
                 {
@@ -1891,7 +1892,7 @@ namespace FENSATRA.App.Business
                                 switch (_fillingType)
                                 {
 
-                                    case AppSettingInfo.RandomFillingRangeType.SelectedCells:
+                                    case RandomFillingRangeType.SelectedCells:
                                         int selectcol = 0;
                                         int selectrow = 0;
                                         int selectendcol = 0;
@@ -1904,7 +1905,7 @@ namespace FENSATRA.App.Business
                                             return "";
                                         }
                                         break;
-                                    case AppSettingInfo.RandomFillingRangeType.HasValueCells:
+                                    case RandomFillingRangeType.HasValueCells:
                                         for (int i = TempRow1; i <= TempRow2; i++)
                                         {
                                             for (int j = TempCol1; j <= TempCol2; j++)
@@ -2289,7 +2290,7 @@ namespace FENSATRA.App.Business
                                 switch (_fillingType)
                                 {
 
-                                    case AppSettingInfo.RandomFillingRangeType.SelectedCells:
+                                    case RandomFillingRangeType.SelectedCells:
                                         int selectcol = 0;
                                         int selectrow = 0;
                                         int selectendcol = 0;
@@ -2300,7 +2301,7 @@ namespace FENSATRA.App.Business
                                             return "";
                                         }
                                         break;
-                                    case AppSettingInfo.RandomFillingRangeType.HasValueCells:
+                                    case RandomFillingRangeType.HasValueCells:
                                         bool bl = true;
                                         for (int i = TempRow1; i <= TempRow2; i++)
                                         {
