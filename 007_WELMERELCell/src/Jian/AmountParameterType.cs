@@ -22,6 +22,8 @@ namespace WELMEREL.Cell.Jian
         Constant = Amount,
         Custom = Amount,
         Number = Amount,
-        AmountCommon = Multiple
+        AmountCommon = Multiple,
+        // 窗体使用的名称
+        AllCheck = Full
     }
 }

@@ -79,7 +79,9 @@ namespace WELMEREL.Cell.JianV3
         Characteristic = 3,
         // 窗体使用的名称
         Main = Primary,
-        Quality = Common
+        Quality = Common,
+        PrimaryControl = Primary,
+        CommonCheck = Common
     }
     /// <summary>
     /// 数量类型
@@ -101,6 +103,10 @@ namespace WELMEREL.Cell.JianV3
         // 处理者使用的名称
         Fixed = Full,
         Count = Amount,
-        Custom = Amount
+        Custom = Amount,
+        // 窗体使用的名称
+        AmountAllCheck = Full,
+        AmountAmount = Amount,
+        AmountMutiple = Multiple
     }
 }

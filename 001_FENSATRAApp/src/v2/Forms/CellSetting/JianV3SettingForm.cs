@@ -20,6 +20,10 @@ using NY.Cell;
 using NY.Cell.Models;
 using WELMEREL.AppContract.Commands.Common;
 using System.Drawing;
+using Project = WELMEREL.Cell.JianV3.Project;
+using AmountSetting = WELMEREL.Cell.JianV3.AmountSetting;
+using RandomSetting = WELMEREL.Cell.JianV3.RandomSetting;
+using AmountSettingType = WELMEREL.Cell.JianV3.AmountSettingType;
 
 namespace FENSATRA.App.v2.Forms.CellSetting {
     /// <summary>
