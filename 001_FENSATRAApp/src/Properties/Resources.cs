@@ -5,7 +5,7 @@ using System.Text;
 namespace FENSATRA.App.Properties
 {
     /// <summary>
-    /// 程序资源：数据库文件取自嵌入资源（Resources 目录）；图标和特殊字符安装包暂为空白占位
+    /// 程序资源：数据库文件取自嵌入资源（Resources 目录）；图标、特殊字符表和特殊字符安装包暂为空白占位
     /// </summary>
     internal class Resources
     {
@@ -58,6 +58,11 @@ namespace FENSATRA.App.Properties
         internal static byte[] CharInstallPackage2File1Name { get { return new byte[0]; } }
 
         internal static byte[] CharInstallPackage2File2Name { get { return new byte[0]; } }
+
+        /// <summary>
+        /// 特殊字符表（占位：空，插入特殊字符对话框即用其自带的一页特殊符号）
+        /// </summary>
+        internal static string SpecialChars { get { return string.Empty; } }
 
         #region 图标（占位：空白图）
 

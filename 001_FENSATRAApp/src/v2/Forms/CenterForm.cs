@@ -1551,7 +1551,7 @@ namespace FENSATRA.App.v2.Forms
 		
 		void ICommandHandler<InsertCharCommand>.Handle(InsertCharCommand command)
 		{
-			using (var dialog = new SpecialCharDialog(_commandSender, _eventPublisher, _logFactory))
+			using (var dialog = new FENSATRA.App.Forms.Dialogs.Shared.SpecialCharDialog())
 			{
 				dialog.StartPosition = FormStartPosition.CenterScreen;
 				if (dialog.ShowDialog(this) != DialogResult.OK)

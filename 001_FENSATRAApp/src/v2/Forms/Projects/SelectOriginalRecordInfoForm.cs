@@ -322,7 +322,7 @@ namespace FENSATRA.App.v2.Forms.Projects
 
         private void InsertChar1LinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            using (FENSATRA.App.v2.Forms.Common.SpecialCharDialog inputBox = new Common.SpecialCharDialog(this._commandSender, this._eventPublisher, this._logFactory))
+            using (FENSATRA.App.Forms.Dialogs.Shared.SpecialCharDialog inputBox = new FENSATRA.App.Forms.Dialogs.Shared.SpecialCharDialog())
             {
                 inputBox.StartPosition = FormStartPosition.CenterScreen;
                 if (inputBox.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
@@ -337,7 +337,7 @@ namespace FENSATRA.App.v2.Forms.Projects
 
         private void InsertChar2LinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            using (FENSATRA.App.v2.Forms.Common.SpecialCharDialog inputBox = new Common.SpecialCharDialog(this._commandSender, this._eventPublisher, this._logFactory))
+            using (FENSATRA.App.Forms.Dialogs.Shared.SpecialCharDialog inputBox = new FENSATRA.App.Forms.Dialogs.Shared.SpecialCharDialog())
             {
                 inputBox.StartPosition = FormStartPosition.CenterScreen;
                 if (inputBox.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
