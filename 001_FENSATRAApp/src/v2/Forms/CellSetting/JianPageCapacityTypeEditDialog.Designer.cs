@@ -1,6 +1,6 @@
-namespace FENSATRA.App.v2.Forms.Common
+namespace FENSATRA.App.v2.Forms.CellSetting
 {
-    partial class SpecialCharDialog
+    partial class JianPageCapacityTypeEditDialog
     {
         /// <summary>
         /// 必需的设计器变量。
@@ -28,51 +28,63 @@ namespace FENSATRA.App.v2.Forms.Common
         /// </summary>
         private void InitializeComponent()
         {
-            this.CharsPanel = new System.Windows.Forms.FlowLayoutPanel();
+            this.CapacityTypeListBox = new System.Windows.Forms.CheckedListBox();
+            this.OkButton = new System.Windows.Forms.Button();
             this.CancelButton1 = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
-            // CharsPanel
+            // CapacityTypeListBox
             // 
-            this.CharsPanel.AutoScroll = true;
-            this.CharsPanel.Location = new System.Drawing.Point(12, 12);
-            this.CharsPanel.Size = new System.Drawing.Size(510, 210);
-            this.CharsPanel.Name = "CharsPanel";
-            this.CharsPanel.TabIndex = 0;
+            this.CapacityTypeListBox.CheckOnClick = true;
+            this.CapacityTypeListBox.IntegralHeight = false;
+            this.CapacityTypeListBox.Location = new System.Drawing.Point(12, 12);
+            this.CapacityTypeListBox.Size = new System.Drawing.Size(260, 200);
+            this.CapacityTypeListBox.Name = "CapacityTypeListBox";
+            this.CapacityTypeListBox.TabIndex = 0;
+            // 
+            // OkButton
+            // 
+            this.OkButton.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.OkButton.Location = new System.Drawing.Point(116, 224);
+            this.OkButton.Size = new System.Drawing.Size(75, 23);
+            this.OkButton.Text = "确定";
+            this.OkButton.UseVisualStyleBackColor = true;
+            this.OkButton.Name = "OkButton";
+            this.OkButton.TabIndex = 1;
             // 
             // CancelButton1
             // 
             this.CancelButton1.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.CancelButton1.Location = new System.Drawing.Point(447, 232);
+            this.CancelButton1.Location = new System.Drawing.Point(197, 224);
             this.CancelButton1.Size = new System.Drawing.Size(75, 23);
             this.CancelButton1.Text = "取消";
             this.CancelButton1.UseVisualStyleBackColor = true;
             this.CancelButton1.Name = "CancelButton1";
-            this.CancelButton1.TabIndex = 1;
+            this.CancelButton1.TabIndex = 2;
             // 
-            // SpecialCharDialog
+            // JianPageCapacityTypeEditDialog
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.CancelButton1);
-            this.Controls.Add(this.CharsPanel);
-            this.ClientSize = new System.Drawing.Size(534, 267);
+            this.Controls.Add(this.OkButton);
+            this.Controls.Add(this.CapacityTypeListBox);
+            this.ClientSize = new System.Drawing.Size(284, 259);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "插入特殊字符";
-            this.Name = "SpecialCharDialog";
+            this.Text = "选择相关技术参数性能";
+            this.Name = "JianPageCapacityTypeEditDialog";
             this.ResumeLayout(false);
-            this.PerformLayout();
 
         }
 
         #endregion
 
-        private System.Windows.Forms.FlowLayoutPanel CharsPanel;
+        private System.Windows.Forms.CheckedListBox CapacityTypeListBox;
+        private System.Windows.Forms.Button OkButton;
         private System.Windows.Forms.Button CancelButton1;
     }
 }
