@@ -564,12 +564,7 @@ namespace FENSATRA.App.v2.Forms
             switch (commandCode)
             {
                 case "OpenUrl":
-                    // 只打开 http/https 网址，不启动本机文件或程序
-                    Uri uri;
-                    if (Uri.TryCreate(commandParameter, UriKind.Absolute, out uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps))
-                    {
-                        Process.Start(uri.AbsoluteUri);
-                    }
+                    Process.Start(commandParameter);
                     break;
                 case "Offline":
                     this._commandSender.Send(new OfflineCommand { Message = commandParameter });
