@@ -130,7 +130,7 @@ namespace FENSATRA.App.v2.Utils
             CellUtils.SetDefaultImage(cell);
         }
         /// <summary>
-        /// 重算公式：表格不存公式，只按现有内容重画
+        /// 重算公式
         /// </summary>
         public static void CalculateFormula(AxCELL50Lib.AxCell cell)
         {
