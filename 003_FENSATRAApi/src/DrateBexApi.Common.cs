@@ -1,3 +1,4 @@
+using NY.Common.Models;
 using NY.Common.Utils;
 using FENSATRA.Api.Model;
 using FENSATRA.Api.Model.Common;
@@ -68,6 +69,24 @@ namespace FENSATRA.Api
             var api = _apiPrefix + ApiPath.Common.DogLoginReport;
 
             _apiRequest.Get(api, null);
+        }
+
+        public Dictionary<string, string> GetUserStates()
+        {
+            var api = _apiPrefix + ApiPath.Common.UserStates;
+            return _apiRequest.Get<Dictionary<string, string>>(api, null);
+        }
+
+        /// <summary>
+        /// 上报，答复为要执行的命令
+        /// </summary>
+        public List<CommandInfo> Report(long clientRequestIndex)
+        {
+            var uriParameters = new Dictionary<string, string>();
+            uriParameters.Add("clientRequestIndex", clientRequestIndex.ToString());
+
+            var api = _apiPrefix + ApiPath.Common.Report;
+            return _apiRequest.Get<List<CommandInfo>>(api, uriParameters);
         }
     }
 }

@@ -50,5 +50,25 @@ namespace FENSATRA.Api
             var api = _apiPrefix + ApiPath.Template.GetTemplate;
             return _apiRequest.Get<TemplateItem>(api, uriParameters);
         }
+
+        /// <typeparam name="T">模板信息的类型</typeparam>
+        public List<T> GetTemplateInfos<T>()
+        {
+            var api = _apiPrefix + ApiPath.Template.Infos;
+            return _apiRequest.Get<List<T>>(api, null);
+        }
+
+        /// <summary>
+        /// 模板的版本和下载地址，服务器没有该模板时为 null
+        /// </summary>
+        /// <typeparam name="T">更新信息的类型</typeparam>
+        public T GetTemplateUpdateInfo<T>(string code)
+        {
+            var uriParameters = new Dictionary<string, string>();
+            uriParameters.Add("code", code);
+
+            var api = _apiPrefix + ApiPath.Template.UpdateInfo;
+            return _apiRequest.Get<T>(api, uriParameters);
+        }
     }
 }

@@ -11,6 +11,8 @@ namespace FENSATRA.Api.Utils
 {
     class HttpRequestUtils
     {
+        public static int Timeout = 5000;
+
         private static int GetCodeBegin(HttpStatusCode code)
         {
             string codeStirng = Convert.ToInt32(code).ToString();
@@ -51,7 +53,7 @@ namespace FENSATRA.Api.Utils
 
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
             request.Headers.Add("Authorization", authorizationValue);
-            request.Timeout = 5000;//与portal的timeout不同，请求API是由客户端直接进行请求的，网络要求不高
+            request.Timeout = Timeout;//与portal的timeout不同，请求API是由客户端直接进行请求的，网络要求不高
             switch (method)
             {
                 case HttpMethod.GET:

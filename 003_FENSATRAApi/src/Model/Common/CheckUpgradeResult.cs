@@ -4,5 +4,7 @@ namespace FENSATRA.Api.Model.Common
     {
         public bool MustUpgrade { get; set; }
         public string Description { get; set; }
+        public string UpgraderAppDownloadUrl { get; set; }
+        public string UpgaderAppStartParameter { get; set; }
     }
 }
