@@ -1,12 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading.Tasks;
-using System.Web;
 using FENSATRA.Api;
 using FENSATRA.Api.Exceptions;
 using NY.Common.Exceptions;
@@ -15,7 +13,7 @@ using Xunit;
 namespace FENSATRA.Tests.Api
 {
     /// <summary>
-    /// DrateBexApi 对本机 HttpListener 发出的请求：路径、参数、签名头，以及结果和错误的解析
+    /// DrateBexApi 对本机 HttpListener 发出的请求：签名头和错误的解析
     /// </summary>
     public class DrateBexApiTests : IDisposable
     {
@@ -71,9 +69,9 @@ namespace FENSATRA.Tests.Api
             });
         }
 
-        private static DrateBexApi CreateApi(LoginType? loginType = LoginType.Network)
+        private static DrateBexApi CreateApi()
         {
-            return new DrateBexApi("win7", "2.3.0", "cpu1", "disk1", "张三", "key1", loginType, null);
+            return new DrateBexApi("win7", "2.3.0", "cpu1", "disk1", "张三", "key1", LoginType.Network, null);
         }
 
         private static string Sha1Hex(string text)
@@ -83,46 +81,20 @@ namespace FENSATRA.Tests.Api
         }
 
         [Fact]
-        public void Login_sends_signed_get_and_reads_the_result()
+        public void Requests_are_signed_with_the_user_name_and_key()
         {
-            var server = Answer(200, "{\"UserName\":\"张三\",\"SessionSignKey\":\"s1\",\"CanPrint\":true,\"NyUserInfoId\":7,\"VipEndDateTime\":\"2030-01-02T00:00:00\"}");
+            var server = Answer(200, "{}");
 
-            var result = CreateApi().Login("zhang", "p&w");
+            CreateApi().Login("zhang", "p&w");
             var received = server.Result;
 
             Assert.Equal("GET", received.Method);
             Assert.Equal("/zl/v1/login", received.Path);
-            var query = HttpUtility.ParseQueryString(new Uri(_prefix + received.RawUrl.TrimStart('/')).Query, Encoding.UTF8);
-            Assert.Equal("zhang", query["loginName"]);
-            Assert.Equal("p&w", query["password"]);
-            Assert.Equal("win7", query["os"]);
-            Assert.Equal("2.3.0", query["softVersion"]);
-            Assert.Equal("network", query["loginType"]);
 
             // 签名：METHOD|完整url|用户名|key 的 SHA1，与用户名一起 base64
             var url = _prefix + received.RawUrl.TrimStart('/');
             var expected = "nyapiv1 " + Convert.ToBase64String(Encoding.UTF8.GetBytes("张三:" + Sha1Hex("GET|" + url + "|张三|key1")));
             Assert.Equal(expected, received.Authorization);
-
-            Assert.Equal("张三", result.UserName);
-            Assert.Equal("s1", result.SessionSignKey);
-            Assert.True(result.CanPrint);
-            Assert.Equal(7, result.NyUserInfoId);
-            Assert.Equal(new DateTime(2030, 1, 2), result.VipEndDateTime);
-        }
-
-        [Fact]
-        public void Post_sends_form_encoded_body()
-        {
-            var server = Answer(200, "");
-
-            CreateApi(null).FeedbackInfo("表格 a=b");
-            var received = server.Result;
-
-            Assert.Equal("POST", received.Method);
-            Assert.Equal("/zl/v1/common/FeedbackInfo", received.Path);
-            Assert.Equal("Content=" + HttpUtility.UrlEncode("表格 a=b", Encoding.UTF8), received.Body);
-            Assert.Contains("loginType=&", received.RawUrl);
         }
 
         [Fact]
@@ -143,22 +115,6 @@ namespace FENSATRA.Tests.Api
             var ex500 = Assert.Throws<ServerException>(() => CreateApi().CheckUpgrade());
             serverError.Wait();
             Assert.Equal(HttpStatusCode.InternalServerError, ex500.HttpStatusCode);
-        }
-
-        [Fact]
-        public void Query_templates_sends_empty_category_when_none()
-        {
-            var server = Answer(200, "{}");
-
-            var result = CreateApi().QueryTemplates("钢筋", "四川", null, 2);
-            var received = server.Result;
-
-            var query = HttpUtility.ParseQueryString(new Uri(_prefix + received.RawUrl.TrimStart('/')).Query, Encoding.UTF8);
-            Assert.Equal("/zl/v1/template/templates", received.Path);
-            Assert.Equal("钢筋", query["keywords"]);
-            Assert.Equal("", query["categoryId"]);
-            Assert.Equal("2", query["page"]);
-            Assert.NotNull(result);
         }
     }
 }

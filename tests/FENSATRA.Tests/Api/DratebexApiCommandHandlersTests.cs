@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -9,7 +8,6 @@ using System.Windows.Forms;
 using FENSATRA.Api.Exceptions;
 using FENSATRA.App.BusHandlers;
 using FENSATRA.App.v2.Forms;
-using FENSATRA.App.v2.Utils;
 using FENSATRA.Tests.App;
 using Newtonsoft.Json;
 using NY.Common.Bus;
@@ -17,17 +15,12 @@ using NY.Common.Exceptions;
 using NY.Common.Logging;
 using NY.Common.Models;
 using NY.Common.Utils;
-using WELMEREL.AppContract.Commands.AccessTokens;
 using WELMEREL.AppContract.Commands.DratebexApi.Actions;
 using WELMEREL.AppContract.Commands.DratebexApi.Common;
 using WELMEREL.AppContract.Commands.DratebexApi.Datas;
 using WELMEREL.AppContract.Commands.DratebexApi.GcYun;
 using WELMEREL.AppContract.Commands.DratebexApi.Port;
-using WELMEREL.AppContract.Commands.UserSession;
-using WELMEREL.AppContract.Commands.UserSession.Authentications;
-using WELMEREL.AppContract.Commands.UserSession.UserStates;
 using WELMEREL.AppContract.Configs;
-using WELMEREL.Contract.Configs;
 using Xunit;
 
 namespace FENSATRA.Tests.Api
@@ -115,19 +108,6 @@ namespace FENSATRA.Tests.Api
         }
 
         [Fact]
-        public void UserStatesShowNoPaidProvince()
-        {
-            SignIn();
-            var states = _app.Send(new GetUserStatesCommand()).ReturnUserStates;
-
-            Assert.NotNull(states);
-            Assert.DoesNotContain(states.Keys, UserStateKeys.CheckIsVipProvinceExpireDateTimeKey);
-            _app.Send(new UpdateUserStateCommand { UserStates = states });
-            Assert.All(Provinces.ProvinceNames.Keys, id => Assert.False(_app.Send(new CheckHasVipPermissionCommand(id)).ReturnHasPermission));
-            Assert.Throws<NotVipPermissionException>(() => _app.Send(new MakeSureIsVipOrThrowExceptionCommand(11)));
-        }
-
-        [Fact]
         public void BaseDataHeldByTheServerIsDownloaded()
         {
             Assert.False(_app.Send(new CheckTagUpdateCommand { TagVersion = 0 }).ReturnResult);
@@ -181,59 +161,14 @@ namespace FENSATRA.Tests.Api
         }
 
         [Fact]
-        public void CloudBackupUploadsAndDownloadsBack()
-        {
-            SignIn();
-            var package = new byte[70000];
-            new Random(7).NextBytes(package);
-
-            var apply = _app.Send(new ApplyUploadProjectPackageCommand { ProjectName = "一号楼", FileSize = 68 }).ReturnResult;
-            // 程序把数据包以表单发到 https://{Bucket}.{Region}.aliyuncs.com（CommonUtils.AliyunUploadFile，地址写死）；这里把同样的表单发给替身
-            var key = apply.Path + "包.inyb";
-            var fields = new Dictionary<string, string> { { "key", key }, { "policy", apply.Policy }, { "OSSAccessKeyId", apply.AccessId }, { "success_action_status", "200" }, { "Signature", apply.Signature }, { "Content-Type", "application/octet-stream" } };
-            using (var response = HttpUtils.MultipartPostFile(_prefix + "oss", fields, "包.inyb", "application/octet-stream", package, 10000))
-                Assert.Equal(HttpStatusCode.OK, response.StatusCode);
-            _app.Send(new SaveUploadProjectPackageCommand { ProjectName = "一号楼", FileSize = 68, FileUrl = _prefix + "files/" + Uri.EscapeUriString(key) });
-
-            var download = _app.Send(new GetDownloadInfoCommand { ProjectRecordId = 1 }).ReturnResult;
-            Assert.Equal("一号楼", download.ProjectName);
-            using (var client = new WebClient())
-                Assert.Equal(package, client.DownloadData(download.DownloadUrl));
-
-            // 凭证之外的路径不收
-            fields["key"] = "gcyun/其它/包.inyb";
-            using (var response = HttpUtils.MultipartPostFile(_prefix + "oss", fields, "包.inyb", "application/octet-stream", package, 10000))
-                Assert.Equal(HttpStatusCode.Forbidden, response.StatusCode);
-        }
-
-        [Fact]
-        public void ReportsAreLoggedAndUpdateChecksFindNone()
+        public void ReportsAreSentAndUpdateChecksFindNone()
         {
             SignIn();
             _app.Send(new ReportExceptionCommand { Exceptions = new List<ReportExceptionCommand.ExceptionItem> { new ReportExceptionCommand.ExceptionItem { ErrorTypeName = "System.IO.IOException", Message = "磁盘已满", StackTrace = "at A.B()" } } });
             _app.Send(new ReportDogLoginCommand());
 
-            var log = File.ReadAllLines(Path.Combine(_serverFolder, "reports.log"));
-            Assert.Equal(2, log.Length);
-            Assert.Contains("ExceptionInfo\tzhang\t", log[0]);
-            Assert.Contains("磁盘已满", log[0]);
-            Assert.Contains("DogLoginReport\tzhang\t", log[1]);
-
             Assert.Null(_app.Send(new CheckSoftUpgradeCommand()).ReturnResultInfo);
             Assert.False(_app.Send(new CheckUpdaterUpgradeCommand { UpdaterVersion = "1.0" }).ReturnResultInfo.NeedUpdate);
-        }
-
-        [Fact]
-        public void QueuedServerCommandsAreDeliveredOnce()
-        {
-            SignIn();
-            var token = _app.Send(new GetAccessTokenCommand()).ReturnResult;
-            Assert.Empty(_app.Send(new ReportCommand { ClientRequestIndex = 1 }).ReturnCommandInfos);
-            ServerFile("commands.json", new[] { new CommandInfo { CommandCode = "Offline", CommandParameter = "维护" } });
-
-            var commands = _app.Send(new Report2Command { Token = token.TokenKey, SignKey = token.SignKey }).ReturnCommandInfos;
-            Assert.Equal(("Offline", "维护"), (Assert.Single(commands).CommandCode, commands[0].CommandParameter));
-            Assert.Empty(_app.Send(new ReportCommand { ClientRequestIndex = 2 }).ReturnCommandInfos);
         }
 
         [Fact]

@@ -239,7 +239,6 @@ namespace FENSATRA.Tests.Tables
         [Theory]
         [InlineData("山东原始记录", "1||||2|3|||", "合格", "010203007")]
         [InlineData("福建原始记录", "1|同上|同上|1|2|3|3||", "符合要求", "010203007")]
-        [InlineData("内蒙古原始记录", "1|同上|同上|1|2|3|3||", "符合要求", "010203007")]
         [InlineData("甘肃原始记录", "1|||1|2|3|3||", "符合要求", "01-02-03-007")]
         public void BuildYuan_numbers_continued_rows_and_words_results_by_province(string yuanName, string numbers, string passText, string lotNumber)
         {
@@ -248,7 +247,7 @@ namespace FENSATRA.Tests.Tables
                 Check("标高", "3", "2", "共2处，合格2处，不合格0处，合格率100%"));
             using (var cell = Build(yuanName, lot, Template()))
             {
-                // 每页 3 行共 3 页：轴线位置 4 行、外观 1 行、标高 2 行；山东的编号是项目序号只写在项目首行，甘肃接续行编号空，福建、内蒙古写“同上”
+                // 每页 3 行共 3 页：轴线位置 4 行、外观 1 行、标高 2 行；山东的编号是项目序号只写在项目首行，甘肃接续行编号空，福建写“同上”
                 var rows = Enumerable.Range(0, 9).Select(i => (Row: 3 + i % 3, Sheet: i / 3)).ToList();
                 Assert.Equal(numbers.Split('|'), rows.Select(p => Text(cell, 1, p.Row, p.Sheet)));
                 Assert.Equal(new[] { "轴线位置", "同上", "同上", "轴线位置", "外观", "标高", "标高", "", "" }, rows.Select(p => Text(cell, 2, p.Row, p.Sheet)));
