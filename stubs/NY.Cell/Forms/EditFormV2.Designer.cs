@@ -49,8 +49,6 @@ namespace NY.Cell.Forms
             // Tool2ToolStrip：设计
             //
             this.Tool2ToolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                new System.Windows.Forms.ToolStripButton("合并单元格", null, (s, e) => this.MergeSelectedCells(true)),
-                new System.Windows.Forms.ToolStripButton("取消合并", null, (s, e) => this.MergeSelectedCells(false)),
                 new System.Windows.Forms.ToolStripButton("单元格属性", null, (s, e) => this.Cell.CellPropertyDlg())});
             //
             // SheetToolStrip：工作表

@@ -410,22 +410,6 @@ namespace NY.Cell.Forms
 
         #endregion
 
-        private void MergeSelectedCells(bool merge)
-        {
-            SaveUndo();
-            var area = CellUtils.GetSelectedArea(Cell);
-            if (merge)
-            {
-                Cell.MergeCells(area.StartCol, area.StartRow, area.EndCol, area.EndRow);
-            }
-            else
-            {
-                Cell.UnmergeCells(area.StartCol, area.StartRow, area.EndCol, area.EndRow);
-            }
-            Cell.ReDraw();
-            OnCellFormatChanged?.Invoke(this, Cell);
-        }
-
         private void SetCurrentCellImage(int imageIndex)
         {
             SaveUndo();

@@ -21,10 +21,5 @@ namespace NY.Common.Extensions
         {
             return control.InvokeRequired ? (TResult)control.Invoke(func) : func();
         }
-
-        public static void InvokeIfNeeded(this Control control, XAction action)
-        {
-            Invoke(control, action);
-        }
     }
 }

@@ -31,11 +31,6 @@ namespace NY.Common.WinForm.UserControls
             get { return _currentNode != null && _currentNode.TreeView == this ? _currentNode : null; }
         }
 
-        public TreeNode GetCurrentNode()
-        {
-            return CurrentNode;
-        }
-
         /// <summary>
         /// 选中的节点（新列表；已从树中移除的不算）
         /// </summary>
