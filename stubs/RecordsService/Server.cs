@@ -16,9 +16,9 @@ using Newtonsoft.Json.Linq;
 namespace RecordsService
 {
     /// <summary>
-    /// 数据目录里的文件：accounts.json 可登录的账号；Tag.json、Fbfx.json 基础数据（含 Version）；templates.json 模板列表；
-    /// actions.json 名称→答复的命令或地址；commands.json 待下发的命令（下发一次即删）；files/ 模板文件（templates/编码、编码.li）和上传的文件；
-    /// gcyun.json、table.json 上传记录；reports.log 上报。没有开通任何省份：用户状态里没有 VIP 项
+    /// 数据目录里的文件：accounts.json 可登录的账号（及其用户状态，如 IsEditor、CanUploadLi）；Tag.json、Fbfx.json 基础数据（含 Version）；templates.json 模板列表；
+    /// actions.json 名称→答复的命令或地址（其中 {Host} 换成本服务的地址）；commands.json 待下发的命令（下发一次即删）；files/ 模板文件（templates/编码、编码.li）、页面和上传的文件（上传到 oss，从 oss/路径 或 files/路径 下载）；
+    /// gcyun.json、table.json 上传记录；reports.log 上报。没有开通任何省份：用户状态里从不答复 VIP 和模板查看到期项
     /// </summary>
     public class Server : IDisposable
     {
@@ -70,6 +70,17 @@ namespace RecordsService
             public string Password { get; set; }
             public string UserName { get; set; }
             public string SignKey { get; set; }
+            public Dictionary<string, string> UserStates { get; set; }
+
+            /// <summary>
+            /// 账号的用户状态，去掉按省份的 VIP 和模板查看到期项
+            /// </summary>
+            public Dictionary<string, string> States()
+            {
+                return (UserStates ?? new Dictionary<string, string>())
+                    .Where(m => !m.Key.StartsWith("VipProvinceExpireDateTime_") && !m.Key.StartsWith("MbViewProvinceExpireDateTime_"))
+                    .ToDictionary(m => m.Key, m => m.Value);
+            }
         }
 
         private class Refusal : Exception
@@ -109,11 +120,10 @@ namespace RecordsService
                         var token = Guid.NewGuid().ToString("N");
                         account.SignKey = Guid.NewGuid().ToString("N");
                         _sessions[token] = account;
-                        json = JsonConvert.SerializeObject(new { account.UserName, TokenKey = token, account.SignKey, UserStates = new Dictionary<string, string>() });
+                        json = JsonConvert.SerializeObject(new { account.UserName, TokenKey = token, account.SignKey, UserStates = account.States() });
                         break;
                     case "zl/v1/common/UserStates":
-                        User(request);
-                        json = "{}";
+                        json = JsonConvert.SerializeObject(User(request).States());
                         break;
                     case "zl/v1/port/Report2":
                     case "zl/v1/common/Report":
@@ -179,7 +189,7 @@ namespace RecordsService
                             JToken value = null;
                             if (Read<JObject>("actions.json")?.TryGetValue(path.Substring(13), out value) != true)
                                 throw new Refusal(404, "服务器没有该项");
-                            json = value.ToString(Formatting.None);
+                            json = value.ToString(Formatting.None).Replace("{Host}", request.Headers["Host"]);
                         }
                         else if (data.Success)
                         {
@@ -191,9 +201,9 @@ namespace RecordsService
                             else
                                 json = text;
                         }
-                        else if (path.StartsWith("files/") && FileUrl(request, path.Substring(6)) != null)
+                        else if ((path.StartsWith("files/") || path.StartsWith("oss/")) && FileUrl(request, path.Substring(path.IndexOf('/') + 1)) != null)
                         {
-                            file = File.ReadAllBytes(Path.Combine(_folder, path));
+                            file = File.ReadAllBytes(Path.Combine(_folder, "files", path.Substring(path.IndexOf('/') + 1)));
                         }
                         else
                         {

@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 using FENSATRA.Api.Exceptions;
 using FENSATRA.App.BusHandlers;
@@ -13,6 +16,7 @@ using FENSATRA.App.v2.Utils;
 using FENSATRA.Tests.App;
 using Newtonsoft.Json;
 using NY.Common.Bus;
+using NY.Common.Delegates;
 using NY.Common.Exceptions;
 using NY.Common.Logging;
 using NY.Common.Models;
@@ -23,6 +27,7 @@ using WELMEREL.AppContract.Commands.DratebexApi.Common;
 using WELMEREL.AppContract.Commands.DratebexApi.Datas;
 using WELMEREL.AppContract.Commands.DratebexApi.GcYun;
 using WELMEREL.AppContract.Commands.DratebexApi.Port;
+using WELMEREL.AppContract.Commands.DratebexPackages;
 using WELMEREL.AppContract.Commands.UserSession;
 using WELMEREL.AppContract.Commands.UserSession.Authentications;
 using WELMEREL.AppContract.Commands.UserSession.UserStates;
@@ -204,6 +209,36 @@ namespace FENSATRA.Tests.Api
             fields["key"] = "gcyun/其它/包.inyb";
             using (var response = HttpUtils.MultipartPostFile(_prefix + "oss", fields, "包.inyb", "application/octet-stream", package, 10000))
                 Assert.Equal(HttpStatusCode.Forbidden, response.StatusCode);
+        }
+
+        [Fact]
+        public void CloudUploadOfAProjectIsListedAndDownloadedBack()
+        {
+            SignIn();
+            // 程序的上传地址设置指向替身的上传路径（运行时在 .exe.config 里设；这里改测试进程读到的 appSettings）
+            var settings = ConfigurationManager.AppSettings;
+            typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(settings, false);
+            settings["UploadBaseUrl"] = _prefix + "oss";
+            var form = (ProjectForm)FormatterServices.GetUninitializedObject(typeof(ProjectForm));
+            GC.SuppressFinalize(form);
+            try
+            {
+                // 工程 > 云备份（UploadToGcYunForCurrentProject）的工作：导出数据包、申请、上传、保存记录
+                typeof(ProjectForm).GetField("_commandSender", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, _app.Data.Bus);
+                typeof(ProjectForm).GetMethod("UploadToGcYun", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { _app.Data.ProjectDb, (XFunc<bool>)(() => false) });
+            }
+            finally
+            {
+                settings.Remove("UploadBaseUrl");
+            }
+
+            var download = _app.Send(new GetDownloadInfoCommand { ProjectRecordId = 1 }).ReturnResult;
+            Assert.Equal("工程", download.ProjectName);
+            Assert.StartsWith(_prefix + "oss/gcyun/", download.DownloadUrl);
+            var package = Path.Combine(_app.Data.Folder, "下载.inyb");
+            using (var client = new WebClient())
+                client.DownloadFile(download.DownloadUrl, package);
+            Assert.Equal(new[] { "工程" }, _app.Send(new GetPackageDataListCommand { ZipFileName = package }).ReturnData.ProjectNames);
         }
 
         [Fact]

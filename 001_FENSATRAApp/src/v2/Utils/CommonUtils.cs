@@ -259,7 +259,7 @@ namespace FENSATRA.App.v2.Utils
         public static string AliyunUploadFile(string fileName, string contentType, string region, string bucket, string storePath, string policy,
             string accessId, string signature, string downloadName = null)
         {
-            string domain = string.Format("https://{0}.{1}.aliyuncs.com", bucket, region);
+            string domain = string.Format(Configs.UploadBaseUrl, bucket, region);
             // OSS answers 204 by default. success_action_status 200 makes a success return 200,
             // which the check below requires.
             var paramDic = new Dictionary<string, string>
@@ -285,7 +285,7 @@ namespace FENSATRA.App.v2.Utils
                 // Log4NetLog does not report to the server.
                 if (resp?.StatusCode == HttpStatusCode.OK)
                 {
-                    return $"https://{bucket}.{region}.aliyuncs.com/{storePath}";
+                    return $"{domain}/{storePath}";
                 }
                 else
                 {

@@ -53,6 +53,14 @@ namespace FENSATRA.App.v2.Utils
         }
 
         /// <summary>
+        /// 上传地址（表单上传到 OSS）；appSettings 的 UploadBaseUrl，{0} 为 Bucket、{1} 为 Region，未配置时为 OSS 的地址
+        /// </summary>
+        public static string UploadBaseUrl
+        {
+            get { return ConfigurationManager.AppSettings["UploadBaseUrl"] ?? "https://{0}.{1}.aliyuncs.com"; }
+        }
+
+        /// <summary>
         /// 接口请求超时（毫秒）；未配置为 null
         /// </summary>
         public static int? ApiTimeout
