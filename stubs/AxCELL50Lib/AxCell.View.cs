@@ -329,7 +329,7 @@ namespace AxCELL50Lib
             }
         }
 
-        // 删除选中单元格的内容：每个单元格先 AllowDelCell
+        // 删除选中单元格的内容：每个单元格先 AllowDelCell，锁定（输入类型为 1）的单元格不删
         private void DeleteSelection()
         {
             for (int row = _selRow1; row <= _selRow2; row++)
@@ -338,7 +338,7 @@ namespace AxCELL50Lib
                 {
                     var allow = new _DCell2000Events_AllowDelCellEvent(col, row, 1);
                     AllowDelCell?.Invoke(this, allow);
-                    if (allow.approve != 0 && GetCellType(col, row, _book.CurSheet) != 4)
+                    if (allow.approve != 0 && GetCellType(col, row, _book.CurSheet) != 4 && GetCellInput(col, row, _book.CurSheet) != 1)
                     {
                         SetCellString(col, row, _book.CurSheet, "");
                     }

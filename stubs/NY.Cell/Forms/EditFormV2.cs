@@ -136,7 +136,13 @@ namespace NY.Cell.Forms
                 }
                 lines.Add(string.Join("\t", texts));
             }
-            Clipboard.SetText(string.Join("\r\n", lines));
+            var text = string.Join("\r\n", lines);
+            if (text.Length == 0)
+            {
+                Clipboard.Clear();
+                return;
+            }
+            Clipboard.SetText(text);
         }
 
         public void Cut()
@@ -162,7 +168,10 @@ namespace NY.Cell.Forms
                 var texts = lines[i].Split('\t');
                 for (var j = 0; j < texts.Length; j++)
                 {
-                    Cell.SetCellString(Cell.GetCurrentCol() + j, Cell.GetCurrentRow() + i, sheet, texts[j]);
+                    if (Cell.GetCellInput(Cell.GetCurrentCol() + j, Cell.GetCurrentRow() + i, sheet) != 1)
+                    {
+                        Cell.SetCellString(Cell.GetCurrentCol() + j, Cell.GetCurrentRow() + i, sheet, texts[j]);
+                    }
                 }
             }
             Cell.ReDraw();
@@ -184,7 +193,13 @@ namespace NY.Cell.Forms
 
         public void ClearCellText()
         {
-            ForEachSelectedCell((col, row, sheet) => Cell.SetCellString(col, row, sheet, ""));
+            ForEachSelectedCell((col, row, sheet) =>
+            {
+                if (Cell.GetCellInput(col, row, sheet) != 1)
+                {
+                    Cell.SetCellString(col, row, sheet, "");
+                }
+            });
         }
 
         public void ClearCellImage()
