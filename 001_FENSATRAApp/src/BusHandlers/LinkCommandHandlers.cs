@@ -203,7 +203,7 @@ namespace FENSATRA.App.BusHandlers {
             // Area variables are captured before the per-cell pass and deleted by name after it.
             var areaVars = CellUtils.GetVarInfos(cell)?.FindAll(m => m.Type == VarType.AreaVar).Mapping(m => new KeyValuePair<String, CellArea>(m.Name, CellUtils.GetAreaVarArea(cell, m.Name)));
             int totalSheets = cell.GetTotalSheets();
-            for (var i = 0; i <= totalSheets; i++) {
+            for (var i = 0; i < totalSheets; i++) {
                 int cols = cell.GetCols(i);
                 int rows = cell.GetRows(i);
                 for (int j = 0; j < rows; j++) {
