@@ -341,8 +341,7 @@ namespace FENSATRA.App.BusHandlers
           if (_userStates.ContainsKey(userState.Key))
           {
             // Values are compared as strings with ordinal equality. The change event is raised
-            // only when an existing key gets a different value. Keys that are only being added
-            // never raise it.
+            // when an existing key gets a different value or when a new key is added.
             if (_userStates[userState.Key] != userState.Value)
             {
               _userStates[userState.Key] = userState.Value;
@@ -352,6 +351,7 @@ namespace FENSATRA.App.BusHandlers
           else
           {
             _userStates.Add(userState.Key, userState.Value);
+            allVipProvinceUpdated = true;
           }
         }
         if (allVipProvinceUpdated)

@@ -79,6 +79,10 @@ namespace FENSATRA.Tests.App
         public void ChangedUserStatesAreAnnounced()
         {
             var changed = _app.Catch<UserStateChangeEvent>();
+            // 新增的键也通知，值未变的不通知
+            _app.Send(new UpdateUserStateCommand { UserStates = new Dictionary<string, string> { { UserStateKeys.IsEditor, "true" }, { UserStateKeys.CanUploadLi, "True" } } });
+            changed.Wait();
+            changed.Done.Reset();
             _app.Send(new UpdateUserStateCommand { UserStates = new Dictionary<string, string> { { UserStateKeys.IsEditor, "true" }, { UserStateKeys.CanUploadLi, "True" } } });
             Assert.False(changed.Done.Wait(TimeSpan.FromSeconds(0.5)));
             Assert.Equal((false, true), (_app.Send(new CheckIsEditorCommand()).ReturnStatus, _app.Send(new CheckCanUploadLiCommand()).ReturnStatus));
