@@ -356,7 +356,8 @@ namespace FENSATRA.App.Business
             decimal tempB;
             if (Decimal.TryParse(A, out tempA) && Decimal.TryParse(B, out tempB))
             {
-                // A zero divisor throws here, and it is not caught.
+                // A zero divisor gives an empty result.
+                if (tempB == 0) return "";
                 return (tempA / tempB).ToString();
             }
             else
@@ -1882,7 +1883,7 @@ namespace FENSATRA.App.Business
                                     hege = num;
                                 }
                                 else
-                                    hege = _random.Next((int)(num * bzl), num + 1);
+                                    hege = _random.Next((int)Math.Ceiling(num * bzl), num + 1);
                                 // The argument order here is (PJ, BZ, GSR, GSL). GSR is derived
                                 // from PJ and GSL from BZ, so the lower and upper outer limits
                                 // line up with GetRandomList's RminLimit and RmaxLimit.
