@@ -60,14 +60,14 @@ namespace FENSATRA.App.Business
             cell.SetCurSheet(sheet);
             var printpars = cell.GetPrintPara();
 
-            var db = printpars > 8 ? true : false;
-            if (printpars > 8) printpars = printpars - 8;
+            var db = printpars >= 8 ? true : false;
+            if (printpars >= 8) printpars = printpars - 8;
 
-            var r = printpars > 4 ? true : false;
-            if (printpars > 4) printpars = printpars - 4;
+            var r = printpars >= 4 ? true : false;
+            if (printpars >= 4) printpars = printpars - 4;
 
-            var h = printpars > 2 ? true : false;
-            if (printpars > 2) printpars = printpars - 2;
+            var h = printpars >= 2 ? true : false;
+            if (printpars >= 2) printpars = printpars - 2;
 
             var f = printpars > 0 ? true : false;
 
