@@ -92,7 +92,7 @@ namespace FENSATRA.App.Business
                     // same named areas.
                     projectInfoCell.InsertSheet(2, sheetNum - totalSheetNum + 1);
                     var sheetMax = projectInfoCell.GetTotalSheets();
-                    for (var i = 2; i <= sheetMax; i++)
+                    for (var i = 2; i < sheetMax; i++)
                     {
                         projectInfoCell.CopySheet(i, index);
                         CellCore.CopySheetVar(projectInfoCell, index, i);
@@ -923,11 +923,11 @@ namespace FENSATRA.App.Business
                 //检验批容量
                 if (projectInfoCell.GetAreaVar("检验批容量[]", ref row, ref col, ref areaCol2, ref areaRow2, ref sheet))
                 {
-                    // zifbgrow counts logical cells across all sheets in reading order. That order
+                    // zifbgrow counts logical cells across all table sheets in reading order. That order
                     // matches the order in which LoadChildNewNodeData appended the XiangItems, so
                     // cell N maps to _xiangItemList[N].
                     var zifbgrow = 0;
-                    for (int i = 0; i < sheetSum; i++)
+                    for (int i = projectInfoCell.GetSheetLabel(0) == "报验单" ? 1 : 0; i < sheetSum; i++)
                     {
                         // Loop bounds use col..areaRow2 for rows and row..areaCol2 for columns,
                         // following the order in which GetAreaVar filled these variables here.
