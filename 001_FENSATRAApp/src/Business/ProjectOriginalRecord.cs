@@ -248,7 +248,7 @@ namespace FENSATRA.App.Business
                 // filling, so that every page starts as a copy of the template.
                 Cell1.InsertSheet(1, newCount);
                 sheets = Cell1.GetTotalSheets();
-                for (int i = 1; i <= sheets; i++)
+                for (int i = 1; i < sheets; i++)
                 {
                     Cell1.CopySheet(i, 0);
                     CellCore.CopyCellVarModel(Cell1, i, 0);
@@ -619,7 +619,7 @@ namespace FENSATRA.App.Business
             {
                 Cell1.InsertSheet(1, newSheetCount);
                 allSheetCount = Cell1.GetTotalSheets();
-                for (int i = 1; i <= allSheetCount; i++)
+                for (int i = 1; i < allSheetCount; i++)
                 {
                     Cell1.CopySheet(i, 0);
                     CellCore.CopyCellVarModel(Cell1, i, 0);
@@ -1158,8 +1158,7 @@ namespace FENSATRA.App.Business
             // of decimal places among them so that generated values keep that precision.
             if (canshu != "")
             {
-                // Only a second part is checked, but parts [2] and [3] are indexed directly. A
-                // two-part string will throw here.
+                // When the outer limits are missing, they default to the inner limits.
                 if (canshu.Split(';').Length > 1)
                 {
                     canshu1 = Convert.ToDouble(canshu.Split(';')[0]);
@@ -1172,15 +1171,23 @@ namespace FENSATRA.App.Business
                     {
                         max = canshu.Split(';')[1].Split('.')[1].Length > max ? canshu.Split(';')[1].Split('.')[1].Length : max;
                     }
-                    canshu3 = Convert.ToDouble(canshu.Split(';')[2]);
-                    if (canshu.Split(';')[2].IndexOf('.') > -1)
+                    canshu3 = canshu1;
+                    canshu4 = canshu2;
+                    if (canshu.Split(';').Length > 2)
                     {
-                        max = canshu.Split(';')[2].Split('.')[1].Length > max ? canshu.Split(';')[2].Split('.')[1].Length : max;
+                        canshu3 = Convert.ToDouble(canshu.Split(';')[2]);
+                        if (canshu.Split(';')[2].IndexOf('.') > -1)
+                        {
+                            max = canshu.Split(';')[2].Split('.')[1].Length > max ? canshu.Split(';')[2].Split('.')[1].Length : max;
+                        }
                     }
-                    canshu4 = Convert.ToDouble(canshu.Split(';')[3]);
-                    if (canshu.Split(';')[3].IndexOf('.') > -1)
+                    if (canshu.Split(';').Length > 3)
                     {
-                        max = canshu.Split(';')[3].Split('.')[1].Length > max ? canshu.Split(';')[3].Split('.')[1].Length : max;
+                        canshu4 = Convert.ToDouble(canshu.Split(';')[3]);
+                        if (canshu.Split(';')[3].IndexOf('.') > -1)
+                        {
+                            max = canshu.Split(';')[3].Split('.')[1].Length > max ? canshu.Split(';')[3].Split('.')[1].Length : max;
+                        }
                     }
                 }
             }
