@@ -37,6 +37,7 @@ namespace FENSATRA.App.Forms.Dialogs.Shared
             {
                 MessageBox.Show("当前未打开工程或模板！");
                 this.Close();
+                return;
             }
 
             // Both buttons start disabled and each is enabled only when its path is open. Later
