@@ -169,7 +169,7 @@ namespace FENSATRA.App.Forms.Shared.PopUpTips
             // does not act on the form while it is still moving.
             if (this.openThread != null)
             {
-                while (this.openThread.ThreadState != System.Threading.ThreadState.Stopped)
+                while ((this.openThread.ThreadState & System.Threading.ThreadState.Stopped) == 0)
                 {
 
                 }
@@ -325,7 +325,7 @@ namespace FENSATRA.App.Forms.Shared.PopUpTips
             // delay counts from the moment the form is fully shown.
             if (this.openThread != null)
             {
-                while (this.openThread.ThreadState != System.Threading.ThreadState.Stopped)
+                while ((this.openThread.ThreadState & System.Threading.ThreadState.Stopped) == 0)
                 {
 
                 }
