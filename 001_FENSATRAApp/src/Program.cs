@@ -92,7 +92,7 @@ namespace FENSATRA.App
             key = key.CreateSubKey("shell");
             key = key.CreateSubKey("open");
             key = key.CreateSubKey("command");
-            key.SetValue("", string.Format("{0} %1", applicationPath));
+            key.SetValue("", string.Format("\"{0}\" %1", applicationPath));
             key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(fileTypeKey, true);
             key = key.CreateSubKey("DefaultIcon");
             key.SetValue("", string.Format("{0},0", applicationPath));
@@ -111,7 +111,7 @@ namespace FENSATRA.App
             key = key.CreateSubKey("shell");
             key = key.CreateSubKey("open");
             key = key.CreateSubKey("command");
-            key.SetValue("", string.Format("{0} %1", applicationPath));
+            key.SetValue("", string.Format("\"{0}\" %1", applicationPath));
             key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(fileTypeKey, true);
             key = key.CreateSubKey("DefaultIcon");
             key.SetValue("", string.Format("{0},0", applicationPath));
@@ -670,7 +670,7 @@ namespace FENSATRA.App
             else
             {
                 using (var switchForm = new v2.Forms.Common.SwitchForm(commandBus, "设置省份专业"
-                    , appSetting.ProvinceId, appSetting.ProfessionId))
+                    , appSetting?.ProvinceId, appSetting?.ProfessionId))
                 {
                     IpcMessager.ShowWindowsAction = () =>
                     {
