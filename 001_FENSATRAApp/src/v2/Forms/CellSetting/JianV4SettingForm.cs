@@ -1528,6 +1528,7 @@ namespace FENSATRA.App.v2.Forms.CellSetting
                 dlg.StartPosition = FormStartPosition.CenterParent;
                 if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
+                    SavePartDataIfExists();
                     _jianModel.PartAndUnits = dlg.PartData;
                     ReloadPartData();
                 }
