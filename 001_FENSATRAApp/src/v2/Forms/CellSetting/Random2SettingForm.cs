@@ -958,6 +958,10 @@ namespace FENSATRA.App.v2.Forms.CellSetting
                 }
             }
 
+            if (GridView1.CurrentRow == null)
+            {
+                throw new BizException("请先添加示例数区域");
+            }
             RandomAreaItem selectItem = (RandomAreaItem)GridView1.CurrentRow.DataBoundItem;
             if (selectItem.Settings == null)
             {
