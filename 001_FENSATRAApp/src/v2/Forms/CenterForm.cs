@@ -1020,11 +1020,11 @@ namespace FENSATRA.App.v2.Forms
 				CellPanel.Visible = false;
 				SetPageUrlAction(WebBrowser1);
 			});
-			// The stored action is the one registered by the last page shown. It runs after the
-			// new page has been started and is then replaced below.
-			if (_stateInfo.AfterShowPageAction != null)
+			// The action registered by this page runs after the page has been started and is then
+			// stored below.
+			if (AfterShowPageAction != null)
 			{
-				_stateInfo.AfterShowPageAction();
+				AfterShowPageAction();
 			}
 
 			// IsCell turns false before CloseCellEvent. Callbacks from the last ShowCellCommand
@@ -1565,11 +1565,11 @@ namespace FENSATRA.App.v2.Forms
 					var sheet = cell.GetCurSheet();
 					int minCol = 0, minRow = 0, maxCol = 0, maxRow = 0;
 					cell.GetSelectRange(ref minCol, ref minRow, ref maxCol, ref maxRow);
-					var preValue = cell.GetCellString2(minCol, maxRow, sheet);
 					for (int col = minCol; col <= maxCol; col++)
 					{
 						for (int row = minRow; row <= maxRow; row++)
 						{
+							var preValue = cell.GetCellString2(col, row, sheet);
 							cell.SetCellString(col, row, sheet, preValue + content);
 						}
 					}
