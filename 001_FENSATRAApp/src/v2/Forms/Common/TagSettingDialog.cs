@@ -29,8 +29,8 @@ namespace FENSATRA.App.v2.Forms.Common
         private string _initNote;
 
         /// <summary>
-        /// The text box last loaded by AfterSelect, shared across tabs. In Edit mode it is saved on
-        /// node change, tab switch and close.
+        /// The loaded text box of the current tab, set by AfterSelect and on tab switch. In Edit
+        /// mode it is saved on node change, tab switch and close.
         /// </summary>
         private TextBox _richTextBoxCache;
         private TagInfo _returnSelectNodeSetting;
@@ -266,6 +266,13 @@ namespace FENSATRA.App.v2.Forms.Common
 
             // 显示页面
             this.ShowPage(this.Tab.SelectedTab, _initNote);
+
+            var selectedPage = this.Tab.SelectedTab;
+            if (selectedPage.Controls.Count > 0)
+            {
+                var pageTextBox = (TextBox)((SplitContainer)selectedPage.Controls[0]).Panel2.Controls[0];
+                _richTextBoxCache = pageTextBox.Tag != null ? pageTextBox : null;
+            }
         }
 
         private void SystemLinkSelectDialog_Shown(object sender, EventArgs e)
