@@ -134,12 +134,6 @@ namespace FENSATRA.App.v2.Forms.Guide
 
         #endregion
 
-        protected override void OnMouseDown(MouseEventArgs e)
-        {
-            base.OnMouseDown(e);
-            StartNavForm_MouseDown(this, e);
-        }
-
         /// <summary>
         /// The borderless form has no close button, so Escape closes it. The key is still passed on
         /// to base.
