@@ -330,7 +330,7 @@ namespace FENSATRA.App.v2.Forms
                                 {
                                     string backPath = IOUtils.PathCombine(Configs.UserUnityDataFolder, "工程文件\\工程备份");
 
-                                    string[] files = Directory.GetFiles(backPath, $"*{Configs.ProjectFileExtensions}");
+                                    string[] files = Directory.Exists(backPath) ? Directory.GetFiles(backPath, $"*{Configs.ProjectFileExtensions}") : new string[0];
                                     int exceptScan = 0;
                                     foreach (string item in files)
                                     {
