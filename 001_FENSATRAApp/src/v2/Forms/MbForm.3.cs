@@ -58,7 +58,7 @@ namespace FENSATRA.App.v2.Forms
             this._relationManagerForm.StartPosition = FormStartPosition.Manual;
             // The form is placed flush against the left of the computed point. For example, p.X =
             // 800 with a width of 300 puts its left edge at 500, top-aligned with p.Y.
-            var p = PointToScreen(this.Location);
+            var p = this.Parent == null ? this.Location : this.Parent.PointToScreen(this.Location);
             this._relationManagerForm.Location = new Point(p.X - this._relationManagerForm.Width, p.Y);
             this._relationManagerForm.Show(this);
 
