@@ -339,15 +339,12 @@ namespace FENSATRA.App.v2.Forms
 
                             var mbCode = mbRecord.Code;
                             var mbVersion = mbRecord.Version;
-                            // When the server version differs, the local record is updated before
-                            // the download starts, and the target file name uses the new version.
-                            // If this download is then cancelled or refused, the record points at
-                            // a version whose file does not exist, so the next upgrade check
-                            // selects it again.
+                            // When the server version differs, the target file name uses the new
+                            // version. The local record is updated only after that file has been
+                            // moved into place, so a cancelled or refused download leaves it as is.
                             if (updateInfo.Version != mbRecord.Version)
                             {
                                 mbVersion = updateInfo.Version;
-                                UpdateMbVersion(mbCode, updateInfo.Version);
                             }
 
                             //下载主表文件
@@ -401,6 +398,10 @@ namespace FENSATRA.App.v2.Forms
 
                                         //将下载的文件copy到本地模板库
                                         IOUtils.MoveFile(dlTempFilePath, localPath);
+                                        if (mbVersion != mbRecord.Version)
+                                        {
+                                            UpdateMbVersion(mbCode, mbVersion);
+                                        }
                                         break;
                                     }
                                     catch (Exception ex)
