@@ -241,6 +241,12 @@ namespace FENSATRA.App.v2.Forms
 		private void InfoMenu_Opening(object sender, CancelEventArgs e)
 		{
 			var treeNode = InfoTreeView.CurrentNode;
+			if (treeNode == null)
+			{
+				e.Cancel = true;
+
+				return;
+			}
 
 			Menu_Add.Visible = false;
 			Menu_JoinRelation.Visible = false;
