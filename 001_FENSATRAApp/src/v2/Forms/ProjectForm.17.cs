@@ -146,6 +146,8 @@ namespace FENSATRA.App.v2.Forms
                                             Cell = bydCell,
                                             DateTime = result.DateData.ApplyDate
                                         });
+                                        _projectDataProxy.SaveInfoCellContent(info.Id,
+                                            CellUtils.GetContent(bydCell));
                                     }
                                 }
 
