@@ -217,6 +217,7 @@ namespace FENSATRA.App.v2.Forms
                             this.SetSubInfoTreeViewFontStyle(FontStyle.Underline);
                             this.SetSubInfoTreeViewCurrent(true);
                             // FillProjectInfo
+                            if (info != null)
                             _commandSender.Send<FillProjectInfoCommand>(new FillProjectInfoCommand
                             {
                                 IsStatTable = ProjectInfoTypes.StatTable.Contains(info.InfoType),
