@@ -221,9 +221,10 @@ namespace FENSATRA.App.v2.Forms
                         nodes = FENSATRA.App.v2.Utils.TreeNodeUtils.GetAllNodes(InfoTreeView);
                         break;
                     case ReplaceCommand.ScopeType.Brother:
-                        // A top-level current node has no parent, so this scope yields null for
-                        // it.
-                        nodes = InfoTreeView.CurrentNode.Parent?.Nodes.Mapping(m => (TreeNode)m);
+                        // A top-level current node has no parent, so its siblings are the root
+                        // nodes.
+                        nodes = InfoTreeView.CurrentNode.Parent?.Nodes.Mapping(m => (TreeNode)m)
+                                ?? ((TreeView)InfoTreeView).Nodes.Mapping(m => (TreeNode)m);
                         break;
                     case ReplaceCommand.ScopeType.Children:
                         nodes = FENSATRA.App.v2.Utils.TreeNodeUtils.GetChildNodes(InfoTreeView.CurrentNode);
@@ -274,12 +275,12 @@ namespace FENSATRA.App.v2.Forms
                                 // Pauses the worker for 100 ms after loading the content and
                                 // before the cell is scanned.
                                 Thread.CurrentThread.Join(100);
-                                hadRplace = hadRplace || SearchReplaceUtils.ReplaceCell(cell, command.Keywords,
+                                hadRplace = SearchReplaceUtils.ReplaceCell(cell, command.Keywords,
                                                 command.ExactMatch, command.ReplaceToWords,
                                                 infoNewCell =>
                                                 {
                                                     _projectDataProxy.SaveInfoCellContent(info.Id, infoNewCell);
-                                                });
+                                                }) || hadRplace;
                             }
                         }
 
