@@ -431,7 +431,7 @@ namespace FENSATRA.App.v2.Forms
             // Records whether the trash tab is the visible page; LoadDataIfNeed reads this flag.
             _formIsShow = @event.VisiblePage == LeftTabChangeEvent.Page.ProjectTrashForm;
 
-            LoadData();
+            LoadDataIfNeed();
         }
 
         #endregion
