@@ -535,7 +535,7 @@ namespace FENSATRA.App.v2.Forms.Projects
                         cell.SetContent(_getInfoCellContentFunc.Invoke(info.Id));
                         cell.LoadDefaultImage();
                         _cellFillProjectInfo.Invoke(cell, info.InfoType, info.Name, info.SortNo, info.FbfxId, info.ParentId);
-                        SavePdf(folderPath, info.Name, cell, hasColor);
+                        SavePdf(folderPath, ClearSpecialChars(info.Name), cell, hasColor);
                         // An Inspect sub-info is included only when IncludeBaoYanCheckBox is
                         // checked, and a Record only when IncludeYuanCheckBox is checked. With
                         // both unchecked, or when _getSubInfos returns null, only the table itself
@@ -554,7 +554,7 @@ namespace FENSATRA.App.v2.Forms.Projects
                             _cellFillProjectInfo.Invoke(cell, info.InfoType, info.Name, info.SortNo, info.FbfxId, info.ParentId);
                             // Sub-info files sit beside their table as "{table}_{sub}" and get the
                             // same -N suffixing.
-                            SavePdf(folderPath, $"{info.Name}_{item2.Name}", cell, hasColor);
+                            SavePdf(folderPath, ClearSpecialChars($"{info.Name}_{item2.Name}"), cell, hasColor);
                         }
                     }
                 }
@@ -598,7 +598,7 @@ namespace FENSATRA.App.v2.Forms.Projects
                         cell.SetContent(_getInfoCellContentFunc.Invoke(info.Id));
                         cell.LoadDefaultImage();
                         _cellFillProjectInfo.Invoke(cell, info.InfoType, info.Name, info.SortNo, info.FbfxId, info.ParentId);
-                        SaveExcel(folderPath, info.Name, cell);
+                        SaveExcel(folderPath, ClearSpecialChars(info.Name), cell);
                         List<SubInfo> list = (IncludeBaoYanCheckBox.Checked || IncludeYuanCheckBox.Checked) ? _getSubInfos.Invoke(info.Id)?.FindAll((SubInfo subInfo) => (subInfo.SubInfoType == SubInfoType.Inspect && IncludeBaoYanCheckBox.Checked) || (subInfo.SubInfoType == SubInfoType.Record && IncludeYuanCheckBox.Checked)) : null;
                         if (list == null)
                         {
@@ -609,7 +609,7 @@ namespace FENSATRA.App.v2.Forms.Projects
                             cell.SetContent(_getSubInfoCellContentFunc.Invoke(item2.Id));
                             cell.LoadDefaultImage();
                             _cellFillProjectInfo.Invoke(cell, info.InfoType, info.Name, info.SortNo, info.FbfxId, info.ParentId);
-                            SaveExcel(folderPath, $"{info.Name}_{item2.Name}", cell);
+                            SaveExcel(folderPath, ClearSpecialChars($"{info.Name}_{item2.Name}"), cell);
                         }
                     }
                 }
