@@ -748,8 +748,8 @@ namespace FENSATRA.App.v2.Forms.Projects
                 });
             }
 
-            // The inspection date is written into the form, and the grid is recomputed from it on
-            // every template open.
+            // The inspection date is written into the form, and the grid, when in use, is
+            // recomputed from it on every template open.
             if (_byDateTime.HasValue)
             {
                 _commandSender.Send(new FillBaoYanDateTimeCommand()
@@ -757,7 +757,10 @@ namespace FENSATRA.App.v2.Forms.Projects
                     Cell = Cell,
                     DateTime = _byDateTime.Value
                 });
-                this.BindRelationGridView();
+                if (this._withDateHandler)
+                {
+                    this.BindRelationGridView();
+                }
             }
 
 
