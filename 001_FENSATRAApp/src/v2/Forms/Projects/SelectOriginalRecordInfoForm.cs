@@ -245,7 +245,7 @@ namespace FENSATRA.App.v2.Forms.Projects
 
             var appSettings = this._commandSender.SendAndGetResult<GetAppSettingCommand.Setting, GetAppSettingCommand>(new GetAppSettingCommand(), m => m.ReturnSetting);
             this._tableName = appSettings?.OriginalRecordTable;
-            this.RandomCheckBox.Checked = appSettings.AutoFillRandom;
+            this.RandomCheckBox.Checked = appSettings?.AutoFillRandom ?? false;
             this.UpdateTableName(this._tableName);
 
             var root = _commandSender.SendAndGetResult<Info, GetInfoByUriCommand>(new GetInfoByUriCommand
