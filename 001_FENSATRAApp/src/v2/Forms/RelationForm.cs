@@ -124,6 +124,7 @@ namespace FENSATRA.App.v2.Forms
                     InfoTreeView.Visible = false;
                     TipCreatePanel.Visible = true;
                 });
+                _listLoaded = false;
             }
                 
         }
@@ -352,6 +353,10 @@ namespace FENSATRA.App.v2.Forms
                     // Picks the li whose Path equals mbLiPath from all lies under mbUri.
                     var li = _commandSender.SendAndGetResult(new GetLiesByUriCommand(){Uri= mbUri}, m => m.ReturnData)
                         ?.Find(m=> m.Path == mbLiPath);
+                    if (li == null)
+                    {
+                        return null;
+                    }
                     name = $"《{info.Name}》/{li.Name}";
                     isLi = true;
                     paths = _commandSender.SendAndGetResult(new GetPathDataForLiCommand() { LiId = li.Id }, c => c.ReturnPathData)
