@@ -567,7 +567,7 @@ namespace FENSATRA.App.v2.Forms
         {
             // Cached infos and cell contents come from the old database, so they are dropped
             // before the next bind reloads them.
-            _localTemplateDataProxy.Clear();
+            _localTemplateDataProxy?.Clear();
             // Invoke needs a window handle, so UI changes are skipped when the form was never
             // shown.
             if (this.IsHandleCreated)
