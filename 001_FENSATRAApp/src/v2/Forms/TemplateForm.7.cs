@@ -365,7 +365,7 @@ namespace FENSATRA.App.v2.Forms
             // against the item id. Every unmatched branch returns an empty list, never null.
             if (uri.Set.IsUserSet)
             {
-                if (uri.Set.Id.Equals(-1))
+                if (uri.Set.Id.Equals("-1"))
                 {
                     command.LiItems = _userLies.Where(m => m.SortNo == command.LiUri.Id).ToList();
                 }
@@ -1214,7 +1214,7 @@ namespace FENSATRA.App.v2.Forms
             // The title changes only when the active sheet's Tag is a template set. It shows name
             // and version, for example "Base(1.2)".
             if (_commandSender.Send<GetCurrentDesignActiveSheetCommand, GetCurrentDesignActiveSheetCommand.Result>().ActiveSheet is var activeSheet
-                && activeSheet.Tag is WELMEREL.Contract.Entities.Templates.Set set)
+                && activeSheet?.Tag is WELMEREL.Contract.Entities.Templates.Set set)
             {
                 UpdateTextForCurrentSheet(set.Name + "(" + set.Version + ")");
             }
