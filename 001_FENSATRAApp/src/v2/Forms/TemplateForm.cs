@@ -311,6 +311,7 @@ namespace FENSATRA.App.v2.Forms
             {
                 //清空之前绑定到TreeNode的数据，并清空控件界面
                 LiTreeView.Nodes.Clear();
+                UserMbLiTreeView.Nodes.Clear();
             });
             //获取所有Li
             List<Li> lies = _localTemplateDataProxy.GetLies(infoId)?.OrderBy(li => li.SortNo, true);
