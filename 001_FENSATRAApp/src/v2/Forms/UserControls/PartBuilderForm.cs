@@ -249,7 +249,7 @@ namespace FENSATRA.App.v2.Forms.UserControls
             // The well numbering is inclusive on both ends, so each item spans onePartLong
             // numbers. For 1 to 10 in steps of 2 you get W1～W2, W3～W4, … W9～W10. The step control
             // has Minimum 1, so i always advances.
-            for (int i = valStart; i < valEnd; i += onePartLong)
+            for (int i = valStart; i <= valEnd; i += onePartLong)
             {
                 var start = i;
                 var end = start + onePartLong - 1;
@@ -418,6 +418,10 @@ namespace FENSATRA.App.v2.Forms.UserControls
                 {
                     string editName = edit.Content;
                     string content = PartTextBox.Text;
+                    if (!_loadCommonUsePart)
+                    {
+                        LoadCommonUsedBuWei();
+                    }
                     CommonUseBuWeiModel exitModel = null;
                     foreach (CommonUseBuWeiModel model in CommonUsePartListBox.Items)
                     {
