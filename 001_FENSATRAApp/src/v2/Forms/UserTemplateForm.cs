@@ -508,7 +508,7 @@ namespace FENSATRA.App.v2.Forms
         {
             // Children are deleted before their parent, so the store never holds a child whose
             // parent is gone.
-            foreach (TreeNode item in node.Nodes)
+            foreach (TreeNode item in node.Nodes.Mapping(m => (TreeNode)m))
             {
                 DeleteNode(item);
             }
