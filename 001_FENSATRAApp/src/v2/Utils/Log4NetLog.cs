@@ -66,7 +66,11 @@ namespace FENSATRA.App.v2.Utils
                             {
                                 // Dequeue throws InvalidOperationException on an empty queue,
                                 // which ends the batch.
-                                var tmpInfo = _queue.Dequeue();
+                                ReportInfo tmpInfo;
+                                lock (_queue)
+                                {
+                                    tmpInfo = _queue.Dequeue();
+                                }
                                 if (tmpInfo != null)
                                 {
                                     removeInfos.Add(tmpInfo);
@@ -154,7 +158,10 @@ namespace FENSATRA.App.v2.Utils
         /// </summary>
         private static void ReportToServer(ReportInfo info, ICommandSender commandSender)
         {
-            _queue.Enqueue(info);
+            lock (_queue)
+            {
+                _queue.Enqueue(info);
+            }
             if (!_syncThreadStart)
             {
                 lock (_syncThreadLocker)
