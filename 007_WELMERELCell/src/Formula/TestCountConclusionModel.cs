@@ -51,9 +51,9 @@ namespace WELMEREL.Cell.Formula
                     {
                         var str1 = $"mfcu={Math.Round(avg.Value, 2)}{(avg.Value >= fcu1.Value ? "≥" : "<")}λ\uE032fcu,k={Math.Round(fcu1.Value, 2)}";
                         str1 += Environment.NewLine;
-                        // The minimum check is strict (>) while it prints "≥". A minimum exactly
-                        // equal to the limit prints "<".
-                        str1 += $"fcu,min={Math.Round(min, 2)}{(min > fcu2.Value ? "≥" : "<")}λ\uE033fcu,k={Math.Round(fcu2.Value, 2)}";
+                        // The minimum check is inclusive (>=) and prints "≥". A minimum exactly
+                        // equal to the limit prints "≥".
+                        str1 += $"fcu,min={Math.Round(min, 2)}{(min >= fcu2.Value ? "≥" : "<")}λ\uE033fcu,k={Math.Round(fcu2.Value, 2)}";
                         result = str1;
                     }
                 }
@@ -65,7 +65,7 @@ namespace WELMEREL.Cell.Formula
                     {
                         var str1 = $"mfcu={Math.Round(avg.Value, 2)}{(avg.Value >= fcu1.Value ? "≥" : "<")}fcu,k+λ\uE030Sfcu={Math.Round(fcu1.Value, 2)}";
                         str1 += Environment.NewLine;
-                        str1 += $"fcu,min={Math.Round(min, 2)}{(min > fcu2.Value ? "≥" : "<")}λ\uE031fcu,k={Math.Round(fcu2.Value, 2)}";
+                        str1 += $"fcu,min={Math.Round(min, 2)}{(min >= fcu2.Value ? "≥" : "<")}λ\uE031fcu,k={Math.Round(fcu2.Value, 2)}";
                         result = str1;
                     }
                 }

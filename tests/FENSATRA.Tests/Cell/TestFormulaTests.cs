@@ -167,9 +167,9 @@ namespace FENSATRA.Tests.Cell
         public void TestCountConclusion_limits_rules_and_blank_without_grade()
         {
             var nl = Environment.NewLine;
-            // 最小值等于下限时判为“<”（比较用 >）
+            // 最小值等于下限时判为“≥”（比较用 >=）
             using (var cell = CreateTestCell("30", "28.5", "40", "40"))
-                Assert.Equal("mfcu=36.17≥λ\uE032fcu,k=34.5" + nl + "fcu,min=28.5<λ\uE033fcu,k=28.5", Run(cell, "TestCountConclusion{}"));
+                Assert.Equal("mfcu=36.17≥λ\uE032fcu,k=34.5" + nl + "fcu,min=28.5≥λ\uE033fcu,k=28.5", Run(cell, "TestCountConclusion{}"));
             // 强度等级 60 起 λ3 = 1.10
             using (var cell = CreateTestCell("60", "70", "70", "70"))
                 Assert.Equal("mfcu=70≥λ\uE032fcu,k=66" + nl + "fcu,min=70≥λ\uE033fcu,k=57", Run(cell, "TestCountConclusion{}"));
