@@ -81,7 +81,7 @@ namespace WELMEREL.Cell.Utils
             else
             {
                 // A passing value is drawn from the fitting range, bounds included.
-                value = RandomUtils.CreateRandom().Next(Convert.ToInt32(Math.Floor(fittingMinValue * unit)), Convert.ToInt32(Math.Floor(fittingMaxValue * unit)) + 1) / unit;
+                value = RandomUtils.CreateRandom().Next(Convert.ToInt32(Math.Round(fittingMinValue * unit)), Convert.ToInt32(Math.Floor(fittingMaxValue * unit)) + 1) / unit;
             }
             return value;
         }
@@ -146,7 +146,7 @@ namespace WELMEREL.Cell.Utils
                 }
                 else
                 {
-                    value = RandomUtils.CreateRandom().Next(Convert.ToInt32(Math.Floor(fittingMinValue * unit)), Convert.ToInt32(Math.Floor(fittingMaxValue * unit)) + 1) / unit;
+                    value = RandomUtils.CreateRandom().Next(Convert.ToInt32(Math.Round(fittingMinValue * unit)), Convert.ToInt32(Math.Floor(fittingMaxValue * unit)) + 1) / unit;
                 }
                 values.Add(value);
             }
