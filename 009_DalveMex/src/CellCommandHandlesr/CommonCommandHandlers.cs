@@ -797,7 +797,7 @@ namespace DalveMex.CellCommandHandlesr {
                 NyCellUtils.DeleteSheet(cell, sheetNo);
             }
             // 清除内层变量
-            foreach (var pattern in new[]{BuZiCollectionVars.AREAVAR_CHECK_RESULT, BuZiCollectionVars.AREAVAR_JIAN_AMOUNT,
+            foreach (var pattern in new[]{BuZiCollectionVars.AREAVAR_CHECK_RESULT, BuZiCollectionVars.AREAVAR_JIAN_AMOUNT, BuZiCollectionVars.AREAVAR_XIANG_AMOUNT,
                 BuZiCollectionVars.AREAVAR_XIANG, BuZiCollectionVars.AREAVAR_ZI, BuZiCollectionVars.AREAVAR_XH,
                 "合格率[]", "合格率不带百分号[]"}) {
                 var tagArea = CellUtils.GetCellPositions(cell, CellUtils.GetAreaVarArea(cell, pattern));

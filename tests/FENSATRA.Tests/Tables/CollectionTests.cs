@@ -207,6 +207,12 @@ namespace FENSATRA.Tests.Tables
                 Assert.Equal(new[] { "2", "主体", "", "3" }, Row(cell, 4, 0, 4));
                 Assert.Equal("2", Text(cell, 3, 6));
 
+                // 再次汇总时各区域先清空，少了的行不留旧的分项数量
+                var two = new List<BuZiCollectionCommand.ZiItemModel> { new ZiItem("地基", 2, 5), new ZiItem("主体", 4, 3) };
+                bus.Send(new BuZiCollectionCommand { Cell = cell, GetZiListFunc = () => two, GetZiAmountFunc = () => 2 });
+                bus.Send(new BuZiCollectionCommand { Cell = cell, GetZiListFunc = () => two.GetRange(0, 1), GetZiAmountFunc = () => 1 });
+                Assert.Equal(new[] { "", "", "", "" }, Row(cell, 4, 0, 4));
+
                 cell.DeleteVar(cell.GetIndex("子分部工程名称[]"));
                 Assert.Equal("统计页必须设置“子分部工程名称[]”或“分项工程名称[]”",
                     Assert.Throws<BizException>(() => bus.Send(new BuZiCollectionCommand { Cell = cell, GetZiListFunc = () => items })).Message);
