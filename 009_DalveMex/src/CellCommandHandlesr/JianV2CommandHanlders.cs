@@ -134,7 +134,7 @@ namespace DalveMex.CellCommandHandlesr
                                 // The rate is rounded up from the rounded pass count, so 6 of 7
                                 // prints "86%". A zero check amount prints "0%" rather than
                                 // dividing by zero.
-                                checkResultVal = checkAmountVal == 0 ? 0 : Convert.ToInt32(Math.Ceiling(passAmountVal / checkAmountVal * 100));
+                                checkResultVal = checkAmountVal == 0 ? 0 : Convert.ToInt32(Math.Ceiling(passAmountVal * 100 / checkAmountVal));
                             }
                             checkResult = string.Format("{0}%", checkResultVal);
                             // The pass rate shown in the note and in the result cell comes from
@@ -192,7 +192,7 @@ namespace DalveMex.CellCommandHandlesr
                                 {
                                     passAmountVal = Convert.ToInt32(Math.Ceiling(multipleAmount * getPassPercentFunc() / 100));
                                     failAmouuntVal = multipleAmount - passAmountVal;
-                                    checkResultVal = multipleAmount == 0 ? 0 : Convert.ToInt32(Math.Ceiling(passAmountVal / multipleAmount * 100));
+                                    checkResultVal = multipleAmount == 0 ? 0 : Convert.ToInt32(Math.Ceiling(passAmountVal * 100 / multipleAmount));
                                 }
                                 checkResult = string.Format("{0}%", checkResultVal);
                                 checkRecordText = checkRecord?.Replace("{总数}", multipleAmount.ToString())
@@ -325,7 +325,7 @@ namespace DalveMex.CellCommandHandlesr
                                 failAmouuntVal = checkAmountVal - passAmountVal;
                                 // The rate is derived from the drawn count. For example, 9 of 10
                                 // gives "90%".
-                                checkResultVal = checkAmountVal == 0 ? 0 : Convert.ToInt32(Math.Ceiling(passAmountVal / checkAmountVal * 100));
+                                checkResultVal = checkAmountVal == 0 ? 0 : Convert.ToInt32(Math.Ceiling(passAmountVal * 100 / checkAmountVal));
                             }
                             checkResult = string.Format("{0}%", checkResultVal);
                             checkRecordText = checkRecord?.Replace("{总数}", checkAmountVal.ToString())
@@ -378,7 +378,7 @@ namespace DalveMex.CellCommandHandlesr
                                     // applied to the rounded Multiple amount.
                                     passAmountVal = RandomUtils.CreateRandom().Next(Convert.ToInt32(Math.Ceiling(multipleAmount * command.RandomPassPercent / 100)), Convert.ToInt32(Math.Ceiling(multipleAmount)) + 1);
                                     failAmouuntVal = multipleAmount - passAmountVal;
-                                    checkResultVal = multipleAmount == 0 ? 0 : Convert.ToInt32(Math.Ceiling(passAmountVal / multipleAmount * 100));
+                                    checkResultVal = multipleAmount == 0 ? 0 : Convert.ToInt32(Math.Ceiling(passAmountVal * 100 / multipleAmount));
                                 }
                                 checkResult = string.Format("{0}%", checkResultVal);
                                 checkRecordText = checkRecord?.Replace("{总数}", multipleAmount.ToString())
@@ -464,7 +464,7 @@ namespace DalveMex.CellCommandHandlesr
             if (checkAmountNum != null && checkPassNum != null)
             {
                 // A zero total gives 0 rather than dividing by zero.
-                var calcCheckPassPer = checkAmountNum == 0 ? 0 : Math.Ceiling((checkPassNum.Value) / (checkAmountNum.Value) * 100);
+                var calcCheckPassPer = checkAmountNum == 0 ? 0 : Math.Ceiling((checkPassNum.Value) * 100 / (checkAmountNum.Value));
                 CellUtils.SetCellString(cell, checkResultPos, string.Format("{0}%", calcCheckPassPer));
             }
             else if (checkPassPer != null)
@@ -522,7 +522,7 @@ namespace DalveMex.CellCommandHandlesr
             // that disagree are reconciled in favour of the pass count.
             checkFailNum = sampleAmountNum - checkPassNumber;
             // The rate is rounded up. For example, 17 of 20 gives 85%, and 13.5 of 15 gives 90%.
-            checkPassPer = sampleAmountNum == 0 ? 0 : Convert.ToInt32(Math.Ceiling(checkPassNumber / sampleAmountNum * 100));
+            checkPassPer = sampleAmountNum == 0 ? 0 : Convert.ToInt32(Math.Ceiling(checkPassNumber * 100 / sampleAmountNum));
             var checkRecord = (StringUtils.IsNullOrWhiteSpace(jianContent))
                ? command.CheckRecordFormatContent : command.CheckRecordFormatContent;
             var checkRecordText = checkRecord?.Replace("{总数}", sampleAmountNum.ToString())

@@ -155,6 +155,11 @@ namespace FENSATRA.Tests.Tables
                 cell.SetCellString(6, 3, 0, "合格7处");
                 bus.Send(new ChangeCheckRecordCommand { Cell = cell, ProjectName = "轴线", CheckRecordFormatContent = RecordFormat });
                 Assert.Equal("88%", Text(cell, 7, 3));
+
+                // 11/20 得 55%，浮点误差不进位
+                cell.SetCellString(6, 3, 0, "共20处，合格11处，不合格9处，合格率55%");
+                bus.Send(new ChangeCheckRecordCommand { Cell = cell, ProjectName = "轴线", CheckRecordFormatContent = RecordFormat });
+                Assert.Equal("55%", Text(cell, 7, 3));
             }
         }
 
