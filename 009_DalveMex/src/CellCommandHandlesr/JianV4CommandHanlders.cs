@@ -186,7 +186,7 @@ namespace DalveMex.CellCommandHandlesr
                         // written with null.
                         if (capacityAmounts.Count == 1 && capacityAmounts.ContainsKey(string.Empty))
                         {
-                            if (project.PartTotalSettings.ContainsKey(string.Empty))
+                            if (project.PartTotalSettings != null && project.PartTotalSettings.ContainsKey(string.Empty))
                             {
                                 double amount = capacityAmounts[string.Empty];
                                 AmountSetting setting = project.PartTotalSettings[string.Empty];
@@ -276,7 +276,7 @@ namespace DalveMex.CellCommandHandlesr
                     // written above.
                     if (capacityAmounts.Count == 1 && capacityAmounts.ContainsKey(string.Empty))
                     {
-                        if (project.PartCheckAmountSettings.ContainsKey(string.Empty))
+                        if (project.PartCheckAmountSettings != null && project.PartCheckAmountSettings.ContainsKey(string.Empty))
                         {
                             double amount = capacityAmounts[string.Empty];
                             AmountSetting setting = project.PartCheckAmountSettings[string.Empty];
@@ -332,7 +332,7 @@ namespace DalveMex.CellCommandHandlesr
                                         notPassAmount = checkAmount - passAmount;
                                         // The zero guard keeps a check count of 0 from producing
                                         // NaN, which Convert.ToInt32 would reject.
-                                        passPercent = checkAmount == 0 ? 0 : Convert.ToInt32(Math.Ceiling((passAmount / checkAmount) * 100));
+                                        passPercent = checkAmount == 0 ? 0 : Convert.ToInt32(Math.Ceiling(passAmount * 100 / checkAmount));
                                     }
                                     resultText = string.Format("{0}%", passPercent);
                                     // The placeholders are replaced in this order: total, pass
@@ -427,7 +427,7 @@ namespace DalveMex.CellCommandHandlesr
                                         // rounded up.
                                         passAmount = Convert.ToInt32(Math.Ceiling((getPassPercentFunc.Invoke() * checkAmount) / 100));
                                         notPassAmount = checkAmount - passAmount;
-                                        passPercent = checkAmount == 0 ? 0 : Convert.ToInt32(Math.Ceiling((passAmount / checkAmount) * 100));
+                                        passPercent = checkAmount == 0 ? 0 : Convert.ToInt32(Math.Ceiling(passAmount * 100 / checkAmount));
                                     }
                                     resultText = string.Format("{0}%", passPercent);
                                     recordText = recordFormat?.Replace("{总数}", checkAmount.ToString())?.Replace("{合格率}", string.Format("{0}%", passPercent))?.Replace("{不合格数}", notPassAmount.ToString())?.Replace("{合格数}", passAmount.ToString());
@@ -618,7 +618,7 @@ namespace DalveMex.CellCommandHandlesr
                     // passes, shown as 88%.
                     passAmount = Convert.ToInt32(Math.Ceiling((checkAmount * getPassPercentFunc.Invoke()) / 100));
                     notPassAmount = checkAmount - passAmount;
-                    passPercent = checkAmount == 0 ? 0 : Convert.ToInt32(Math.Ceiling((passAmount / checkAmount) * 100));
+                    passPercent = checkAmount == 0 ? 0 : Convert.ToInt32(Math.Ceiling(passAmount * 100 / checkAmount));
                 }
 
                 resultText = string.Format("{0}%", passPercent);
@@ -664,7 +664,7 @@ namespace DalveMex.CellCommandHandlesr
             // the text. Example: 9 passes of 10 gives 90%. A total of 0 gives 0%.
             if (total.HasValue && pass.HasValue)
             {
-                double passAmount = (total == 0 ? 0 : Math.Ceiling(pass.Value / total.Value * 100));
+                double passAmount = (total == 0 ? 0 : Math.Ceiling(pass.Value * 100 / total.Value));
                 CellUtils.SetCellString(cell, project.ResultPosition, string.Format("{0}%", passAmount));
             }
             else if (passPercent.HasValue)
