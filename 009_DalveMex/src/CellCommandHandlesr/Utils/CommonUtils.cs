@@ -107,7 +107,7 @@ namespace DalveMex.CellCommandHandlesr.Utils
                 return null;
             }
             //处理
-            string txt = StringUtils.Trim(StringUtils.CutByIndex(text, index1 + word1.Length, index2 - word2.Length));
+            string txt = StringUtils.Trim(StringUtils.CutByIndex(text, index1 + word1.Length, index2 - 1));
             double i;
             if (!double.TryParse(txt, out i))
             {
