@@ -89,6 +89,22 @@ namespace DalveMex.CellCommandHandlesr.Utils
         }
 
         /// <summary>
+        /// 将匹配到的数字（含全角等Unicode数字）转换为double
+        /// </summary>
+        static private double ParseNumber(string value)
+        {
+            char[] chars = value.ToCharArray();
+            for (int i = 0; i < chars.Length; i++)
+            {
+                if (char.IsDigit(chars[i]))
+                {
+                    chars[i] = (char)('0' + (int)char.GetNumericValue(chars[i]));
+                }
+            }
+            return double.Parse(new string(chars));
+        }
+
+        /// <summary>
         /// 将原内容尽可能按照格式转换
         /// </summary>
         static public string GetCheckRecordFromOldContent(string checkRecordFormat, string oldContent)
@@ -176,19 +192,19 @@ namespace DalveMex.CellCommandHandlesr.Utils
                         // placeholder consumes a number without overwriting the value.
                         if (!checkAmount.HasValue)
                         {
-                            checkAmount = double.Parse(number.Item2); 
+                            checkAmount = ParseNumber(number.Item2); 
                         }
                         break;
                     case FORMAT_HGS:
                         if (!passAmount.HasValue)
                         {
-                            passAmount = double.Parse(number.Item2); 
+                            passAmount = ParseNumber(number.Item2); 
                         }
                         break;
                     case FORMAT_BHGS:
                         if (!noPassAmount.HasValue)
                         {
-                            noPassAmount = double.Parse(number.Item2); 
+                            noPassAmount = ParseNumber(number.Item2); 
                         }
                         break;
                     case FORMAT_HGL:
@@ -196,7 +212,7 @@ namespace DalveMex.CellCommandHandlesr.Utils
                         if (!passRatePercent.HasValue)
                         {
                             //向上取整为int值
-                            passRatePercent = Convert.ToInt32(Math.Ceiling(double.Parse(number.Item2)));
+                            passRatePercent = Convert.ToInt32(Math.Ceiling(ParseNumber(number.Item2)));
                         }
                         break;
                     default:
