@@ -1117,8 +1117,8 @@ CREATE TABLE [fbfxPart] (
 
         public void Handle(BatchUpdateInfoAndAddSubInfoCommand command)
         {
-            // Returns early when both lists are null or empty. If only one of them has items, both
-            // lists are still enumerated below.
+            // Returns early when both lists are null or empty. Otherwise a null list is skipped
+            // below.
             if (!(command.AddSubInfos?.Count > 0)
                 && !(command.UpdateInfos?.Count > 0)) return;
 
@@ -1128,6 +1128,7 @@ CREATE TABLE [fbfxPart] (
                 {
                     // Cell contents are updated before any SubInfo rows are added, all inside one
                     // transaction, so the batch is applied completely or not at all.
+                    if (command.UpdateInfos != null)
                     foreach (var item in command.UpdateInfos)
                     {
                         #region  更新InfoContent
@@ -1140,6 +1141,7 @@ CREATE TABLE [fbfxPart] (
                         #endregion
                     }
 
+                    if (command.AddSubInfos != null)
                     foreach (var item in command.AddSubInfos)
                     {
                         #region  新增SubInfo
