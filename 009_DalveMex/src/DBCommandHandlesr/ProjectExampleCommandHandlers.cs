@@ -465,9 +465,8 @@ namespace DalveMex.DBCommandHandlesr
 
         public void Handle(BatchAddDataCommand command)
         {
-            // Returns before opening a connection when both lists are null or empty. If only one
-            // list has items, the other is still walked in a foreach below, so a null list there
-            // throws.
+            // Returns before opening a connection when both lists are null or empty. A null list
+            // is skipped below.
             if (!(command.Infos?.Count > 0) && !(command.Relations?.Count > 0))
                 return;
             using (var conn = CreateConn())
@@ -477,6 +476,7 @@ namespace DalveMex.DBCommandHandlesr
                     // Each entry inserts three rows in one command: the entry itself, its cell
                     // content under the same Id, and its part under InfoId. If any row fails, the
                     // whole transaction is dropped and nothing from the batch is saved.
+                    if (command.Infos != null)
                     foreach (var info in command.Infos)
                     {
                         var sql = $"INSERT INTO [{nameof(Info)}] ({nameof(Info.Id)},{nameof(Info.ExampleId)},{nameof(Info.ParentId)},{nameof(Info.Name)},{nameof(Info.InfoType)},{nameof(Info.FbfxId)},{nameof(Info.SortNo)},{nameof(Info.MbUri)},{nameof(Info.Deleted)}) VALUES(@p1,@p2,@p3,@p4,@p5,@p6,@p7,@p8,@p9);";
@@ -505,6 +505,7 @@ namespace DalveMex.DBCommandHandlesr
                     // InfoId on every row. rel.InfoId becomes RelationInfoId. For example, one
                     // group with three links writes three rows, and each row gets a new Guid as
                     // its Id.
+                    if (command.Relations != null)
                     foreach (var relation in command.Relations)
                     {
                         foreach (var rel in relation.Relations)
