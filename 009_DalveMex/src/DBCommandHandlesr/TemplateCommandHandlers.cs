@@ -223,13 +223,13 @@ namespace DalveMex.DBCommandHandlesr
         {
             using (SQLiteConnection conn = CreateConn())
             {
-                // Infos with no Li produce a row of nulls for Li, and MappingLi still maps that
-                // row.
+                // Infos with no Li produce a row of nulls for Li; those rows map to a Li without
+                // an Id and are dropped.
                 var sql =
                     "SELECT b.* FROM [Info] a LEFT JOIN [Li] b ON a.[Id]=b.[InfoId] WHERE a.[SetCode] =@setcode ;";
                 SQLiteCommand cmd = new SQLiteCommand(sql, conn);
                 cmd.Parameters.Add(new SQLiteParameter("@setcode", command.SetCode));
-                command.ReturnList = cmd.GetList(m => MappingLi(m));
+                command.ReturnList = cmd.GetList(m => MappingLi(m)).FindAll(m => m.Id != null);
             }
         }
 
@@ -550,9 +550,10 @@ namespace DalveMex.DBCommandHandlesr
                 var infoCmd = new SQLiteCommand("SELECT * FROM [Info] WHERE [SetCode]=@code", conn);
                 infoCmd.Parameters.Add(new SQLiteParameter("@code", command.Code));
                 List<Info> infos = infoCmd.GetList(m => MappingInfo(m));
-                // A set that has no Info rows returns early, so its own Set row is never deleted.
-                if (infos == null || infos.Count == 0)
-                    return;
+                // A set that has no Info rows still goes through the transaction, so its Set row
+                // is deleted.
+                if (infos == null)
+                    infos = new List<Info>();
                 // Lies are collected before the transaction, while their Info rows still exist to
                 // join through. Deleting the Infos first would make this query find nothing.
                 var liCmd = new SQLiteCommand(
