@@ -296,7 +296,7 @@ namespace DalveMex.CellCommandHandlesr
                                         // The rate is recomputed from the rounded pass count
                                         // rather than taken from the drawn percent, so the stored
                                         // result matches the counts written into the record.
-                                        percent = checkAmount == 0 ? 0 : Convert.ToInt32(Math.Ceiling((passCount / checkAmount) * 100));
+                                        percent = checkAmount == 0 ? 0 : Convert.ToInt32(Math.Ceiling(passCount * 100 / checkAmount));
                                     }
                                     result = $"{percent}%";
                                     // The total is substituted before the rate, the failure count
@@ -508,7 +508,7 @@ namespace DalveMex.CellCommandHandlesr
                     int passPercent = getPassPercentFunc.Invoke();
                     passCount = Convert.ToInt32(Math.Ceiling(checkAmount * passPercent / 100));
                     noPassCount = checkAmount - passCount;
-                    percent = checkAmount == 0 ? 0 : Convert.ToInt32(Math.Ceiling((passCount / checkAmount) * 100));
+                    percent = checkAmount == 0 ? 0 : Convert.ToInt32(Math.Ceiling(passCount * 100 / checkAmount));
                 }
                 result = $"{percent}%";
                 record = recordFormat?.Replace("{总数}", checkAmount.ToString())
@@ -581,7 +581,7 @@ namespace DalveMex.CellCommandHandlesr
                     passCount = Convert.ToInt32(Math.Ceiling(sampleAmount * passPercent / 100));
                     noPassCount = sampleAmount - passCount;
                     // A zero check amount gives 0% rather than dividing by zero.
-                    percent = sampleAmount == 0 ? 0 : Convert.ToInt32(Math.Ceiling((passCount / sampleAmount) * 100));
+                    percent = sampleAmount == 0 ? 0 : Convert.ToInt32(Math.Ceiling(passCount * 100 / sampleAmount));
                 }
                 result = $"{percent}%";
                 record = recordFormat?.Replace("{总数}", sampleAmount.ToString())
@@ -628,7 +628,7 @@ namespace DalveMex.CellCommandHandlesr
             // ceil(87.5) = 88%, and a total of zero gives 0%.
             if (allAmount != null && passAmount != null)
             {
-                double percent = allAmount == 0 ? 0 : Math.Ceiling(passAmount.Value / allAmount.Value * 100);
+                double percent = allAmount == 0 ? 0 : Math.Ceiling(passAmount.Value * 100 / allAmount.Value);
                 CellUtils.SetCellString(cell, project.ResultPosition, $"{percent}%");
             }
             else if (percentAmount != null)
