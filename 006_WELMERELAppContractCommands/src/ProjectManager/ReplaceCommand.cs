@@ -10,17 +10,17 @@ namespace WELMEREL.AppContract.Commands.ProjectManager
     public class ReplaceCommand : NY.Common.Bus.Command
     {
         /// <summary>
-        /// 范围
+        /// 范围；替换对话框与工程页对同一范围用了两个名字，故成对同值
         /// </summary>
         public enum ScopeType
         {
             All,
             Brother,
-            Child,
+            Sibling = Brother,
             Children,
-            Current,
+            Child = Children,
             Selected,
-            Sibling
+            Current = Selected
         }
 
         public ScopeType Scope { get; set; }
