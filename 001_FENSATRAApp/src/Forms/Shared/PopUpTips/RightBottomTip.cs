@@ -463,7 +463,7 @@ namespace FENSATRA.App.Forms.Shared.PopUpTips
                         tmpValue += subValue;
                         // If the close thread is null here, this line throws, and the catch below
                         // ends the fade early.
-                        if (closeThread.ThreadState == System.Threading.ThreadState.Stopped)
+                        if ((closeThread.ThreadState & System.Threading.ThreadState.Stopped) != 0)
                         {
                             break;
                         }
