@@ -566,19 +566,19 @@ namespace FENSATRA.App
                         File.WriteAllBytes(userSettingDBFileName, Properties.Resources.db_blank_UserSetting);
 
                     progressReport.Invoke(-1, "正在注册OCX组件");
-                    var sObjName = IOUtils.PathCombine(Application.StartupPath, "ZuJian", "Cell");
-                    var sObjName1 = Path.Combine(sObjName, "CellCtrl5.ocx");
-                    var sObjName2 = Path.Combine(sObjName, "YRWXls.ocx");
+                    var cellOcxFolder = IOUtils.PathCombine(Application.StartupPath, "ZuJian", "Cell");
+                    var cellCtrlOcxPath = Path.Combine(cellOcxFolder, "CellCtrl5.ocx");
+                    var yrwXlsOcxPath = Path.Combine(cellOcxFolder, "YRWXls.ocx");
 
-                    if (File.Exists(sObjName1) && File.Exists(sObjName2))
+                    if (File.Exists(cellCtrlOcxPath) && File.Exists(yrwXlsOcxPath))
                     {
-                        String regxls = "Regsvr32.exe";
-                        using (var process1 = Process.Start(regxls, string.Format(" /s \"{0}\"", sObjName1)))
+                        String regsvr32 = "Regsvr32.exe";
+                        using (var process1 = Process.Start(regsvr32, string.Format(" /s \"{0}\"", cellCtrlOcxPath)))
                         {
                             process1.WaitForExit(5000);
                         }
 
-                        using (var process2 = Process.Start(regxls, string.Format(" /s \"{0}\"", sObjName2)))
+                        using (var process2 = Process.Start(regsvr32, string.Format(" /s \"{0}\"", yrwXlsOcxPath)))
                         {
                             process2.WaitForExit(5000);
                         }

@@ -104,14 +104,14 @@ namespace FENSATRA.App.BusHandlers
         /// Builds the path root first by recursing into the parent before appending this level,
         /// e.g. root "R" and child "C" give "R→C".
         /// </summary>
-        private string GetTagFullNameByPath(TagInfo setting,int provinceId)
+        private string GetTagFullNameByPath(TagInfo tagInfo,int provinceId)
         {
             string aliasName;
-            aliasName = setting.Name;
+            aliasName = tagInfo.Name;
             // A provinceId of zero or less skips alias lookup and uses tag names throughout.
             if (provinceId > 0)
             {
-                var aliasNameInProvince = _getTagAliasNameInProvince(setting.Id, provinceId);
+                var aliasNameInProvince = _getTagAliasNameInProvince(tagInfo.Id, provinceId);
                 if (!String.IsNullOrEmpty(aliasNameInProvince))
                 {
                     aliasName = aliasNameInProvince;
@@ -119,9 +119,9 @@ namespace FENSATRA.App.BusHandlers
             }
           
             // A parent id that no longer resolves ends the path at this level instead of failing.
-            if (!String.IsNullOrEmpty(setting.ParentId))
+            if (!String.IsNullOrEmpty(tagInfo.ParentId))
             {
-                var parent = _getTagInfo(setting.ParentId);
+                var parent = _getTagInfo(tagInfo.ParentId);
                 if (parent != null)
                 {
                     return $"{GetTagFullNameByPath(parent, provinceId)}→{aliasName}";

@@ -640,13 +640,13 @@ namespace FENSATRA.App.BusHandlers
                     List<string> oldNames = oldParts.Mapping(m => m.Name);
                     foreach (PartModel importPart in parts)
                     {
-                        Part isNow;
-                        if ((isNow = oldParts?.Find(m => m.Name.Equals(importPart.Name, StringComparison.OrdinalIgnoreCase))) != null && command.UserDataRepeatOverride)
+                        Part existingPart;
+                        if ((existingPart = oldParts?.Find(m => m.Name.Equals(importPart.Name, StringComparison.OrdinalIgnoreCase))) != null && command.UserDataRepeatOverride)
                         {
                             _commandSender.Send(new WELMEREL.Contract.Commands.UserSettings.Parts.UpdateCommand
                             {
-                                Id = isNow.Id,
-                                Name = isNow.Name,
+                                Id = existingPart.Id,
+                                Name = existingPart.Name,
                                 Content = importPart.Content,
                             });
                         }
@@ -691,13 +691,13 @@ namespace FENSATRA.App.BusHandlers
                     List<string> oldNames = oldAxises.Mapping(m => m.Name);
                     foreach (AxisModel importAxis in axises)
                     {
-                        Axis isNow;
-                        if ((isNow = oldAxises?.Find(m => m.Name.Equals(importAxis.Name, StringComparison.OrdinalIgnoreCase))) != null && command.UserDataRepeatOverride)
+                        Axis existingAxis;
+                        if ((existingAxis = oldAxises?.Find(m => m.Name.Equals(importAxis.Name, StringComparison.OrdinalIgnoreCase))) != null && command.UserDataRepeatOverride)
                         {
                             _commandSender.Send(new WELMEREL.Contract.Commands.UserSettings.Axises.UpdateCommand
                             {
-                                Id = isNow.Id,
-                                Name = isNow.Name,
+                                Id = existingAxis.Id,
+                                Name = existingAxis.Name,
                                 Content = importAxis.Content,
                             });
                         }

@@ -60,7 +60,7 @@ namespace FENSATRA.App.Business
             _manualRefresh = manualRefresh;
             _autoFillRandom = autoFillRandom;
             // A percent of 80 becomes a rate of 0.8.
-            _randomPassRate = (decimal)((decimal)randomPassPercent / 100);
+            _randomPassRate = (decimal)randomPassPercent / 100;
             _fillingType = randomFillingRangeType;
             _pdDecimalLength = randomLess2DecimalDigits;
             _randomDecimalDigits = randomDecimalDigits;
@@ -227,31 +227,13 @@ namespace FENSATRA.App.Business
                 return canShu;
             }
             int tempInt;
-            int col = 0;
             int sheet = 0;
             int row = 0;
+            int col = 0;
             bool fire = true;
             try
             {
                 if (int.TryParse(canShu.Split('&')[0], out tempInt))
-                {
-                    col = tempInt;
-                }
-                else
-                {
-                    fire = false;
-                }
-                // The reference form is "col&(row,sheet)". The parsed values are passed to
-                // GetCellString2 in the order (row, sheet, col).
-                if (int.TryParse(canShu.Split('&')[1].TrimStart('(').TrimEnd(')').Split(',')[0], out tempInt))
-                {
-                    row = tempInt;
-                }
-                else
-                {
-                    fire = false;
-                }
-                if (int.TryParse(canShu.Split('&')[1].TrimStart('(').TrimEnd(')').Split(',')[1], out tempInt))
                 {
                     sheet = tempInt;
                 }
@@ -259,9 +241,26 @@ namespace FENSATRA.App.Business
                 {
                     fire = false;
                 }
+                // The reference form is "sheet&(col,row)".
+                if (int.TryParse(canShu.Split('&')[1].TrimStart('(').TrimEnd(')').Split(',')[0], out tempInt))
+                {
+                    col = tempInt;
+                }
+                else
+                {
+                    fire = false;
+                }
+                if (int.TryParse(canShu.Split('&')[1].TrimStart('(').TrimEnd(')').Split(',')[1], out tempInt))
+                {
+                    row = tempInt;
+                }
+                else
+                {
+                    fire = false;
+                }
                 if (fire)
                 {
-                    return _cell.GetCellString2(row, sheet, col);
+                    return _cell.GetCellString2(col, row, sheet);
                 }
                 else
                 {
@@ -284,29 +283,13 @@ namespace FENSATRA.App.Business
                 return canShu;
             }
             int tempInt;
-            int col = 0;
             int sheet = 0;
             int row = 0;
+            int col = 0;
             bool fire = true;
             try
             {
                 if (int.TryParse(canShu.Split('&')[0], out tempInt))
-                {
-                    col = tempInt;
-                }
-                else
-                {
-                    fire = false;
-                }
-                if (int.TryParse(canShu.Split('&')[1].TrimStart('(').TrimEnd(')').Split(',')[0], out tempInt))
-                {
-                    row = tempInt;
-                }
-                else
-                {
-                    fire = false;
-                }
-                if (int.TryParse(canShu.Split('&')[1].TrimStart('(').TrimEnd(')').Split(',')[1], out tempInt))
                 {
                     sheet = tempInt;
                 }
@@ -314,13 +297,28 @@ namespace FENSATRA.App.Business
                 {
                     fire = false;
                 }
+                if (int.TryParse(canShu.Split('&')[1].TrimStart('(').TrimEnd(')').Split(',')[0], out tempInt))
+                {
+                    col = tempInt;
+                }
+                else
+                {
+                    fire = false;
+                }
+                if (int.TryParse(canShu.Split('&')[1].TrimStart('(').TrimEnd(')').Split(',')[1], out tempInt))
+                {
+                    row = tempInt;
+                }
+                else
+                {
+                    fire = false;
+                }
                 if (fire)
                 {
-                    // The value is read only when the reference matches the active cell, checked
-                    // against GetCurSheet, GetCurrentCol and GetCurrentRow in that order.
-                    if (col == _cell.GetCurSheet() && row == _cell.GetCurrentCol() && sheet == _cell.GetCurrentRow())
+                    // The value is read only when the reference is the active cell.
+                    if (sheet == _cell.GetCurSheet() && col == _cell.GetCurrentCol() && row == _cell.GetCurrentRow())
                     {
-                        return _cell.GetCellString2(row, sheet, col);
+                        return _cell.GetCellString2(col, row, sheet);
                     }
                     else
                     {
@@ -649,8 +647,6 @@ namespace FENSATRA.App.Business
                 return "";
             }
 
-            // Here the read uses (Col, Row, Sheet) order, while ConvertCS passes (row, sheet,
-            // col).
             string value = StringUtils.Trim(_cell.GetCellString2(model.Col, model.Row, model.Sheet));
             if (string.IsNullOrEmpty(value))
             {
@@ -2020,7 +2016,7 @@ namespace FENSATRA.App.Business
                         {
                             int a = _cell.GetCellType(j, i, TempJiDuShu);
                             double b = _cell.GetCellDouble(j, i, TempJiDuShu);
-                            if (a == 4 && b == 1)
+                            if (a == (int)CellType.Judge && b == 1)
                             {
                                 col = j;
                                 isFind = true;
@@ -2430,7 +2426,7 @@ namespace FENSATRA.App.Business
                         {
                             int a = _cell.GetCellType(j, i, TempJiDuShu);
                             double b = _cell.GetCellDouble(j, i, TempJiDuShu);
-                            if (a == 4 && b == 1)
+                            if (a == (int)CellType.Judge && b == 1)
                             {
                                 col = j;
                                 isFind = true;

@@ -1,4 +1,5 @@
 using AxCELL50Lib;
+using NY.Cell.Models;
 using NY.Common.Utils;
 using System.Linq;
 
@@ -21,27 +22,27 @@ namespace FENSATRA.App.Business
             for (int i = 0; i < count; i++)
             {
                 string varname = "";
-                int max = 0;
+                int varType = 0;
 
-                bool b = cell.EnumVar(i, ref varname, ref max);
-                if (b && max == 3 && (varname.IndexOf("验收情况记录") != -1 || varname == "检查部位及验收情况[]"))
+                bool found = cell.EnumVar(i, ref varname, ref varType);
+                if (found && varType == (int)VarType.AreaVar && (varname.IndexOf("验收情况记录") != -1 || varname == "检查部位及验收情况[]"))
                 {
-                    int rs = 0;
-                    int cs = 0;
-                    int re = 0;
-                    int ce = 0;
+                    int startCol = 0;
+                    int startRow = 0;
+                    int endCol = 0;
+                    int endRow = 0;
                     int sheet = 0;
 
 
-                    cell.GetAreaVar(varname, ref rs, ref cs, ref re, ref ce, ref sheet);
-                    if (rs != 0 && cs != 0 && re != 0 && ce != 0)
+                    cell.GetAreaVar(varname, ref startCol, ref startRow, ref endCol, ref endRow, ref sheet);
+                    if (startCol != 0 && startRow != 0 && endCol != 0 && endRow != 0)
                     {
                         var totalSheet = cell.GetTotalSheets();
                         for (int j = 0; j < totalSheet; j++)
                         {
-                            for (int r = cs; r <= ce; r++)
+                            for (int r = startRow; r <= endRow; r++)
                             {
-                                for (int c = rs; c <= re; c++)
+                                for (int c = startCol; c <= endCol; c++)
                                 {
                                     cell.SetCellString(c, r, j, "");
                                     cell.SetCellImage(c, r, j, -1, 2, 2, 2);

@@ -62,13 +62,12 @@ namespace FENSATRA.App.Forms.Dialogs.Shared
         }
 
         /// <summary>
-        /// Lays labels out 20 per row on a 24px pitch; the 21st symbol goes to Left 1, Top 25. PosX
-        /// drives Top and PosY drives Left.
+        /// Lays labels out 20 per row on a 24px pitch; the 21st symbol goes to Left 1, Top 25.
         /// </summary>
         private void AddCharsToPanel(string aChars, Panel panel)
         {
-            int PosX = 1;
-            int PosY = 1;
+            int top = 1;
+            int left = 1;
             int charLevel = 0;
             panel.Controls.Clear();
             var chars = aChars.ToCharArray();
@@ -76,8 +75,8 @@ namespace FENSATRA.App.Forms.Dialogs.Shared
             {
                 var btn = new Label();
                 btn.BackColor = Color.White;
-                btn.Left = PosY;
-                btn.Top = PosX;
+                btn.Left = left;
+                btn.Top = top;
                 btn.TabIndex = 8;
                 btn.Size = new Size(23, 23);
                 btn.Padding = new Padding(0, 3, 0, 3);
@@ -87,13 +86,13 @@ namespace FENSATRA.App.Forms.Dialogs.Shared
                 btn.MouseLeave += btn_MouseLeave;
                 if (++charLevel == 20)
                 {
-                    PosX += 24;
-                    PosY = 1;
+                    top += 24;
+                    left = 1;
                     charLevel = 0;
                 }
                 else
                 {
-                    PosY += 24;
+                    left += 24;
                 }
                 panel.Controls.Add(btn);
             }

@@ -13,7 +13,7 @@ namespace FENSATRA.App.Forms.Shared.PopUpTips
         #region 线程委托声明
         private delegate void SetFormLocationEventHandle(int x, int y);
         private delegate void SetFormInvalidateEventHandle(bool bInvalidateChildren);
-        private delegate void SetFormOpacityEventHandle(bool penOrClose, int timeOffset);
+        private delegate void SetFormOpacityEventHandle(bool isOpening, int timeOffset);
         private delegate void SetFormCloseEventHandle();
         #endregion
 
@@ -119,7 +119,7 @@ namespace FENSATRA.App.Forms.Shared.PopUpTips
         /// <summary>
         ///  1.OpenThread 正常只存在一个 继续执行 ：OpenForm 负责弹出窗体
         ///  2.closeThrea 如果存在则执行，如果不存在（主动打断的情况） 则不执行
-        ///  3.interuptCloseThread  如果存在系统参数，并且传入了正确的参数_rightBottomTipParameter，则继续执行，InteruptCloeForm负责监控窗体
+        ///  3.interuptCloseThread  如果存在系统参数，并且传入了正确的参数_rightBottomTipParameter，则继续执行，InterruptCloseForm负责监控窗体
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -146,7 +146,7 @@ namespace FENSATRA.App.Forms.Shared.PopUpTips
                 {
                     //监控线程
                     //interupt in new thread
-                    this.interuptCloseThread = new Thread(new ThreadStart(InteruptCloeForm));
+                    this.interuptCloseThread = new Thread(new ThreadStart(InterruptCloseForm));
                     this.interuptCloseThread.IsBackground = true;
                     this.interuptCloseThread.Priority = ThreadPriority.Lowest;
                     this.interuptCloseThread.Start();
@@ -163,7 +163,7 @@ namespace FENSATRA.App.Forms.Shared.PopUpTips
         /// 1.openThread （动作），正常只存在一个
         /// 2.closeThread closeForm线程（动作）正常存在0或1个 ；0个的情况  1.为主动打断动作 （OpenForm） 
         /// </summary>
-        private void InteruptCloeForm()
+        private void InterruptCloseForm()
         {
             // Busy-waits with no sleep until the open animation thread has stopped, so the watcher
             // does not act on the form while it is still moving.
@@ -340,10 +340,10 @@ namespace FENSATRA.App.Forms.Shared.PopUpTips
             {
                 case RightBottomTipEffective.Style2:
                     // 检查关闭窗口时Y坐标是否小于预设值
-                    int nScreenWidthFormHeightMinusYCoordinate = Screen.PrimaryScreen.WorkingArea.Height - _form.Height;
-                    if (nScreenWidthFormHeightMinusYCoordinate > _form.Location.Y)
+                    int restingTop = Screen.PrimaryScreen.WorkingArea.Height - _form.Height;
+                    if (restingTop > _form.Location.Y)
                     {
-                        _form.Invoke(_SetFormLocationEventHandle, _form.Location.X, nScreenWidthFormHeightMinusYCoordinate);
+                        _form.Invoke(_SetFormLocationEventHandle, _form.Location.X, restingTop);
                     }
 
                     // 关闭窗体时将窗体向下移动
@@ -417,27 +417,27 @@ namespace FENSATRA.App.Forms.Shared.PopUpTips
         /// <summary>
         /// 窗体透明度
         /// </summary>
-        /// <param name="penOrClose"></param>
+        /// <param name="isOpening"></param>
         /// <param name="timeOffset"></param>
-        private void FormOpacity(bool penOrClose, int timeOffset)
+        private void FormOpacity(bool isOpening, int timeOffset)
         {
             try
             {
                 double subValue;
                 double tmpValue;
-                // This local hides the _baseOpacity field. On fade-in it copies the field; on
-                // fade-out it holds the lower limit of 0.1.
-                double _baseOpacity;
-                if (penOrClose)
+                // On fade-in it copies the _baseOpacity field; on fade-out it holds the lower
+                // limit of 0.1.
+                double opacityLimit;
+                if (isOpening)
                 {
                     tmpValue = _form.Opacity;
                     subValue = 0.05;
-                    _baseOpacity = this._baseOpacity;
+                    opacityLimit = this._baseOpacity;
 
                     // Raises opacity by 0.05 for each step, then sets the exact base value at the
                     // end. For example, from 0 to 0.9999 this takes 20 steps, and at 200 ms per
                     // step that is about 4 seconds.
-                    while (tmpValue <= _baseOpacity)
+                    while (tmpValue <= opacityLimit)
                     {
                         _form.Opacity = tmpValue;
                         Thread.Sleep(timeOffset);
@@ -446,16 +446,16 @@ namespace FENSATRA.App.Forms.Shared.PopUpTips
                         System.Windows.Forms.Application.DoEvents();
                         tmpValue += subValue;
                     }
-                    _form.Opacity = _baseOpacity;
+                    _form.Opacity = opacityLimit;
                 }
                 else
                 {
                     tmpValue = _form.Opacity;
                     subValue = -0.05;
-                    _baseOpacity = 0.1;
+                    opacityLimit = 0.1;
                     // Lowers opacity by 0.05 for each step while it stays at or above 0.1. The
                     // form is closed afterwards, so no final value is set.
-                    while (tmpValue >= _baseOpacity)
+                    while (tmpValue >= opacityLimit)
                     {
                         _form.Opacity = tmpValue;
                         Thread.Sleep(timeOffset);
