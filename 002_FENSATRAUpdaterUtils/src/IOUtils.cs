@@ -26,7 +26,7 @@ namespace FENSATRA.Updater.Utils
                 {
                     // Files with identical content are left untouched, so only changed files are
                     // rewritten; both files are read in full to hash them.
-                    if (CheckLocalFileHash(fileName).CompareTo(CheckLocalFileHash(destFileName)) != 0)
+                    if (ComputeFileHash(fileName).CompareTo(ComputeFileHash(destFileName)) != 0)
                         File.Copy(fileName, destFileName, true);
                 }
                 else
@@ -92,13 +92,13 @@ namespace FENSATRA.Updater.Utils
             }
         }
 
-        private static string CheckLocalFileHash(string FilePath)
+        private static string ComputeFileHash(string filePath)
         {
             // FileShare.Read lets other readers open the file while it is hashed.
-            using (FileStream stream = new FileStream(FilePath, FileMode.Open, FileAccess.Read, FileShare.Read, 4096))
+            using (FileStream stream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read, 4096))
             {
-                var hashObj = new SHA1CryptoServiceProvider();
-                var hash = hashObj.ComputeHash(stream);
+                var sha1 = new SHA1CryptoServiceProvider();
+                var hash = sha1.ComputeHash(stream);
                 // SHA-1 yields 20 bytes, shown as 59 characters: 20 hex pairs joined by 19 dashes.
                 return BitConverter.ToString(hash);
             }

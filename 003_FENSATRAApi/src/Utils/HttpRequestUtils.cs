@@ -15,8 +15,8 @@ namespace FENSATRA.Api.Utils
 
         private static int GetCodeBegin(HttpStatusCode code)
         {
-            string codeStirng = Convert.ToInt32(code).ToString();
-            return Convert.ToInt32(codeStirng[0].ToString());
+            string codeString = Convert.ToInt32(code).ToString();
+            return Convert.ToInt32(codeString[0].ToString());
         }
 
         private static bool IsSuccessCode(HttpStatusCode code)

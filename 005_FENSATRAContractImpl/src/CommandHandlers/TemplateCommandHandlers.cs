@@ -34,7 +34,7 @@ namespace FENSATRA.ContractImpl.CommandHandlers
         /// </summary>
         static class Tables
         {
-            public static string path = "[templet]";
+            public static string Templet = "[templet]";
             public static string Standard = "[Standard]";
         }
 
@@ -67,12 +67,12 @@ namespace FENSATRA.ContractImpl.CommandHandlers
         {
             using (var conn = OpenConn(command.ProjectFilePath))
             {
-                string sql = string.Format("update {0} set {1}=@name where {2}=@id", Tables.path, TemplateInfo.EpNameFieldName, TemplateInfo.EpIdFieldName);
-                var cmds = new { id = command.InfoId, name = command.NewName, };
+                string sql = string.Format("update {0} set {1}=@name where {2}=@id", Tables.Templet, TemplateInfo.EpNameFieldName, TemplateInfo.EpIdFieldName);
+                var parms = new { id = command.InfoId, name = command.NewName, };
 
                 SQLiteCommand cmd = new SQLiteCommand(sql, conn);
-                cmd.Parameters.Add(new SQLiteParameter("@id", cmds.id));
-                cmd.Parameters.Add(new SQLiteParameter("@name", cmds.name));
+                cmd.Parameters.Add(new SQLiteParameter("@id", parms.id));
+                cmd.Parameters.Add(new SQLiteParameter("@name", parms.name));
 
                 cmd.ExecuteNonQuery();
 
@@ -87,15 +87,15 @@ namespace FENSATRA.ContractImpl.CommandHandlers
         {
             using (var conn = OpenConn(command.DbFilePath))
             {
-                string sql = string.Format("update {0} set {1}=@content where {2}=@id", Tables.path, TemplateInfo.EpContentFieldName, TemplateInfo.EpIdFieldName);
-                var cmds = new
+                string sql = string.Format("update {0} set {1}=@content where {2}=@id", Tables.Templet, TemplateInfo.EpContentFieldName, TemplateInfo.EpIdFieldName);
+                var parms = new
                 {
                     id = command.InfoId,
                     content = command.Content
                 };
                 SQLiteCommand cmd = new SQLiteCommand(sql, conn);
-                cmd.Parameters.Add(new SQLiteParameter("@id", cmds.id));
-                cmd.Parameters.Add(new SQLiteParameter("@content", cmds.content));
+                cmd.Parameters.Add(new SQLiteParameter("@id", parms.id));
+                cmd.Parameters.Add(new SQLiteParameter("@content", parms.content));
 
                 cmd.ExecuteNonQuery();
 
@@ -111,9 +111,9 @@ namespace FENSATRA.ContractImpl.CommandHandlers
         {
             using (var conn = OpenConn(command.DbFilePath))
             {
-                string sql = string.Format("update {0} set {1}=@name, {2}=@type, {3}=@jianBu, {4}=@jianNo where {5}=@id", Tables.path, TemplateInfo.EpNameFieldName,
+                string sql = string.Format("update {0} set {1}=@name, {2}=@type, {3}=@jianBu, {4}=@jianNo where {5}=@id", Tables.Templet, TemplateInfo.EpNameFieldName,
                     TemplateInfo.EpTypeFieldName,TemplateInfo.EpJianBuFieldName,TemplateInfo.EpJianNoFieldName, TemplateInfo.EpIdFieldName);
-                var cmds = new
+                var parms = new
                 {
                     id = command.InfoId,
                     name = command.Name,
@@ -122,11 +122,11 @@ namespace FENSATRA.ContractImpl.CommandHandlers
                     jianNo=command.JianNo
                 };
                 SQLiteCommand cmd = new SQLiteCommand(sql, conn);
-                cmd.Parameters.Add(new SQLiteParameter("@id", cmds.id));
-                cmd.Parameters.Add(new SQLiteParameter("@name", cmds.name));
-                cmd.Parameters.Add(new SQLiteParameter("@type", cmds.type));
-                cmd.Parameters.Add(new SQLiteParameter("@jianBu", cmds.jianBu));
-                cmd.Parameters.Add(new SQLiteParameter("@jianNo", cmds.jianNo));
+                cmd.Parameters.Add(new SQLiteParameter("@id", parms.id));
+                cmd.Parameters.Add(new SQLiteParameter("@name", parms.name));
+                cmd.Parameters.Add(new SQLiteParameter("@type", parms.type));
+                cmd.Parameters.Add(new SQLiteParameter("@jianBu", parms.jianBu));
+                cmd.Parameters.Add(new SQLiteParameter("@jianNo", parms.jianNo));
 
                 cmd.ExecuteNonQuery();
             }
@@ -140,8 +140,8 @@ namespace FENSATRA.ContractImpl.CommandHandlers
         {
             using (var conn = OpenConn(command.DbFilePath))
             {
-                string sql = string.Format("update {0} set {1}=@no where {2}=@id", Tables.path, TemplateInfo.EpNoFieldName, TemplateInfo.EpIdFieldName);
-                var cmds = new
+                string sql = string.Format("update {0} set {1}=@no where {2}=@id", Tables.Templet, TemplateInfo.EpNoFieldName, TemplateInfo.EpIdFieldName);
+                var parms = new
                 {
                     id = command.InfoId,
                     no = command.SortNo
@@ -149,8 +149,8 @@ namespace FENSATRA.ContractImpl.CommandHandlers
 
 
                 SQLiteCommand cmd = new SQLiteCommand(sql, conn);
-                cmd.Parameters.Add(new SQLiteParameter("@id", cmds.id));
-                cmd.Parameters.Add(new SQLiteParameter("@no", cmds.no));
+                cmd.Parameters.Add(new SQLiteParameter("@id", parms.id));
+                cmd.Parameters.Add(new SQLiteParameter("@no", parms.no));
 
                 cmd.ExecuteNonQuery();
             }
@@ -165,8 +165,8 @@ namespace FENSATRA.ContractImpl.CommandHandlers
         {
             using (var conn = OpenConn(command.DbFilePath))
             {
-                string sql = string.Format("update {0} set {1}=@parentId, {2}=@no where {3}=@id", Tables.path, TemplateInfo.EpParentIdFieldName, TemplateInfo.EpNoFieldName, TemplateInfo.EpIdFieldName);
-                var cmds = new
+                string sql = string.Format("update {0} set {1}=@parentId, {2}=@no where {3}=@id", Tables.Templet, TemplateInfo.EpParentIdFieldName, TemplateInfo.EpNoFieldName, TemplateInfo.EpIdFieldName);
+                var parms = new
                 {
                     id = command.InfoId,
                     parentId = command.ParentId,
@@ -175,9 +175,9 @@ namespace FENSATRA.ContractImpl.CommandHandlers
 
 
                 SQLiteCommand cmd = new SQLiteCommand(sql, conn);
-                cmd.Parameters.Add(new SQLiteParameter("@id", cmds.id));
-                cmd.Parameters.Add(new SQLiteParameter("@parentId", cmds.parentId));
-                cmd.Parameters.Add(new SQLiteParameter("@no", cmds.no));
+                cmd.Parameters.Add(new SQLiteParameter("@id", parms.id));
+                cmd.Parameters.Add(new SQLiteParameter("@parentId", parms.parentId));
+                cmd.Parameters.Add(new SQLiteParameter("@no", parms.no));
 
                 cmd.ExecuteNonQuery();
 
@@ -192,13 +192,13 @@ namespace FENSATRA.ContractImpl.CommandHandlers
         {
             using (var conn = OpenConn(command.DbFilePath))
             {
-                string sql = string.Format("delete from {0} where id=@id", Tables.path);
-                var cmds = new
+                string sql = string.Format("delete from {0} where id=@id", Tables.Templet);
+                var parms = new
                 {
                     id = command.InfoId
                 };
                 SQLiteCommand cmd = new SQLiteCommand(sql, conn);
-                cmd.Parameters.Add(new SQLiteParameter("@id", cmds.id));
+                cmd.Parameters.Add(new SQLiteParameter("@id", parms.id));
 
                 cmd.ExecuteNonQuery();
             }
@@ -221,19 +221,19 @@ namespace FENSATRA.ContractImpl.CommandHandlers
             }
             using (var conn = OpenConn(command.DbFilePath))
             {
-                string sql = string.Format("select * from {0} where {1}=@id", Tables.path,TemplateInfo.EpIdFieldName);
+                string sql = string.Format("select * from {0} where {1}=@id", Tables.Templet,TemplateInfo.EpIdFieldName);
                 var parms = new
                 {
                     id = command.ParentId,
                 };
-                SQLiteCommand cmds = new SQLiteCommand(sql, conn);
-                cmds.Parameters.Add(new SQLiteParameter("@id", parms.id));
+                SQLiteCommand cmdParent = new SQLiteCommand(sql, conn);
+                cmdParent.Parameters.Add(new SQLiteParameter("@id", parms.id));
 
 
                 // The parent lookup and the insert are separate statements with no transaction
                 // around them. A parent deleted in between is not detected.
-                var parents = DbUtils.GetSigle<TemplateInfo>(cmds, m => Mappings.TemplateInfoMapping(m));
-                if (parents == null)
+                var parent = DbUtils.GetSigle<TemplateInfo>(cmdParent, m => Mappings.TemplateInfoMapping(m));
+                if (parent == null)
                 {
                     throw new BizException("该父级不存在");
                 }
@@ -257,7 +257,7 @@ namespace FENSATRA.ContractImpl.CommandHandlers
                 };
                 //新增
                 string newsql = string.Format("INSERT INTO {0} ({1},{2},{3},{4},{5},{6},{7},{8},{9}) VALUES(@{10},@{11},@{12},@{13},@{14},@{15},@{16},@{17},@{18})",
-                                            Tables.path,TemplateInfo.EpIdFieldName,TemplateInfo.EpContentFieldName,TemplateInfo.EpNameFieldName,
+                                            Tables.Templet,TemplateInfo.EpIdFieldName,TemplateInfo.EpContentFieldName,TemplateInfo.EpNameFieldName,
                                             TemplateInfo.EpTypeFieldName,TemplateInfo.EpNoFieldName,TemplateInfo.EpParentIdFieldName,TemplateInfo.EpJianBuFieldName,TemplateInfo.EpJianNoFieldName,TemplateInfo.EpFenXiangIdFieldName,
                                             TemplateInfo.EpIdFieldName,TemplateInfo.EpContentFieldName,TemplateInfo.EpNameFieldName,TemplateInfo.EpTypeFieldName,TemplateInfo.EpNoFieldName,
                                             TemplateInfo.EpParentIdFieldName,TemplateInfo.EpJianBuFieldName,TemplateInfo.EpJianNoFieldName,TemplateInfo.EpFenXiangIdFieldName);
@@ -385,14 +385,14 @@ Standard.EpSaveColFieldName,Standard.EpResultColFieldName,Standard.EpCoefficient
             using (var conn = OpenConn(command.DbFilePath))
             {
                 string sql = string.Format("delete from {0} where {1}=@id and {2}=@varName", Tables.Standard,Standard.EpIdFieldName,Standard.EpVarNameFieldName);
-                var cmds = new
+                var parms = new
                 {
                     id = command.Id,
                     varName=command.VarName
                 };
                 SQLiteCommand cmd = new SQLiteCommand(sql, conn);
-                cmd.Parameters.Add(new SQLiteParameter("@id", cmds.id));
-                cmd.Parameters.Add(new SQLiteParameter("@varName", cmds.varName));
+                cmd.Parameters.Add(new SQLiteParameter("@id", parms.id));
+                cmd.Parameters.Add(new SQLiteParameter("@varName", parms.varName));
 
                 cmd.ExecuteNonQuery();
             }

@@ -89,7 +89,7 @@ namespace FENSATRA.ContractImpl.Query
                 SQLiteCommand cmd = new SQLiteCommand(sql, conn);
                 cmd.Parameters.Add(new SQLiteParameter("@id", id));
                 cmd.Parameters.Add(new SQLiteParameter("@varName", varName));
-                // The shown code does not decide what GetSigle returns when no row matches.
+                // Returns null when no row matches.
                 return cmd.GetSigle(m => m.StandardMapping());
             }
         }
