@@ -750,16 +750,16 @@ namespace FENSATRA.App.v2.Forms
 			{
 				XFunc<AxCell> closeCell1 = delegate
 				{
-					AxCell info = null;
+					AxCell accessedCell = null;
 					this.Invoke(delegate
 					{
 						_cellForm.AccessCell(delegate(AxCell cell)
 						{
 							cell.SaveEdit();
-							info = cell;
+							accessedCell = cell;
 						});
 					});
-					return info;
+					return accessedCell;
 				};
 				_stateInfo.BeforeCloseCellAction(closeCell1);
 			}
@@ -782,12 +782,12 @@ namespace FENSATRA.App.v2.Forms
 					{
 						XFunc<AxCell> currentCell = delegate
 						{
-							AxCell info = null;
+							AxCell accessedCell = null;
 							_cellForm.AccessCell(delegate(AxCell cell)
 							{
-								info = cell;
+								accessedCell = cell;
 							});
-							return info;
+							return accessedCell;
 						};
 						// AfterOpenCellAction runs inside the same Invoke, right after the content
 						// is loaded. At that point _stateInfo still holds the previous sheet's
@@ -998,16 +998,16 @@ namespace FENSATRA.App.v2.Forms
 			{
 				XFunc<AxCell> closeCell1 = delegate
 				{
-					AxCell info = null;
+					AxCell accessedCell = null;
 					this.Invoke(delegate
 					{
 						_cellForm.AccessCell(delegate(AxCell cell)
 						{
 							cell.SaveEdit();
-							info = cell;
+							accessedCell = cell;
 						});
 					});
-					return info;
+					return accessedCell;
 				};
 				_stateInfo.BeforeCloseCellAction(closeCell1);
 			}

@@ -111,34 +111,34 @@ namespace FENSATRA.App.v2.Forms
                             // folder, so the move never lands on an existing project of the same
                             // name.
                             var prNames = Directory.GetFiles(properFolder, $"*{Configs.ProjectFileExtensions}").Mapping(m => Path.GetFileNameWithoutExtension(m));
-                            var p1 = CommonUtils.GetUniqueName(Path.GetFileNameWithoutExtension(fileName),prNames);
+                            var uniqueProjectName = CommonUtils.GetUniqueName(Path.GetFileNameWithoutExtension(fileName),prNames);
 
-                            // p2 is the folder next to the project file that shares its name
-                            // without extension. It travels with the project and is renamed to
-                            // match p3.
-                            var p2 = IOUtils.PathCombine(Path.GetDirectoryName(fileName), Path.GetFileNameWithoutExtension(fileName));
-                            var p3 = IOUtils.PathCombine(properFolder, $"{p1}{Configs.ProjectFileExtensions}");
+                            // The side folder next to the project file shares its name without
+                            // extension. It travels with the project and is renamed to match the
+                            // moved file.
+                            var projectSideFolder = IOUtils.PathCombine(Path.GetDirectoryName(fileName), Path.GetFileNameWithoutExtension(fileName));
+                            var movedProjectFilePath = IOUtils.PathCombine(properFolder, $"{uniqueProjectName}{Configs.ProjectFileExtensions}");
                             // The file is moved before its folder is copied. If the copy or delete
                             // throws, the error is swallowed and the moved project is still
                             // opened, so the folder may be left partly copied or still beside the
                             // old path.
-                            IOUtils.MoveFile(fileName, p3);
-                            if (Directory.Exists(p2))
+                            IOUtils.MoveFile(fileName, movedProjectFilePath);
+                            if (Directory.Exists(projectSideFolder))
                             {
                                 try
                                 {
                                     // The folder is copied and then deleted rather than moved, and
-                                    // the copy is named after p3, so a renamed project keeps its
-                                    // folder paired.
-                                    IOUtils.CopyDirectory(p2, IOUtils.PathCombine(Path.GetDirectoryName(p3), Path.GetFileNameWithoutExtension(p3)));
-                                    Directory.Delete(p2, true);
+                                    // the copy is named after the moved project file, so a renamed
+                                    // project keeps its folder paired.
+                                    IOUtils.CopyDirectory(projectSideFolder, IOUtils.PathCombine(Path.GetDirectoryName(movedProjectFilePath), Path.GetFileNameWithoutExtension(movedProjectFilePath)));
+                                    Directory.Delete(projectSideFolder, true);
                                 }
                                 catch { }
                             }
                                 
                             _commandSender.Send(new OpenProjectCommand
                             {
-                                ProjectFilePath = p3,
+                                ProjectFilePath = movedProjectFilePath,
                             });
                             // Stops the fall-through below, which would try to open the old path
                             // after the file has been moved.

@@ -167,10 +167,10 @@ namespace FENSATRA.App.v2.Forms
                 var cellContent = _projectDataProxy.GetInfoCellContent(info.Id);
                 using (var cell = CellUtils.CreateCell(cellContent))
                 {
-                    string ymux = NyCellUtils.GetFirstContentByLinkCode(cell, "e13");
-                    if (!string.IsNullOrEmpty(ymux))
+                    string inspectionDateText = NyCellUtils.GetFirstContentByLinkCode(cell, "e13");
+                    if (!string.IsNullOrEmpty(inspectionDateText))
                     {
-                        if (DateTime.TryParse(ymux, out DateTime date))
+                        if (DateTime.TryParse(inspectionDateText, out DateTime date))
                         {
                             byDate = date;
                         }

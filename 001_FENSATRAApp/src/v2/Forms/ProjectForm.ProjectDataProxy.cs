@@ -653,21 +653,20 @@ namespace FENSATRA.App.v2.Forms
         // Returns the first line of the project tag value. Splitting on the separate '\r' and '\n'
         // characters without removing empties means a value that starts with a newline yields "".
         // Returns null when the tag has no value.
-        private string ym(string tagId)
+        private string GetProjectTagFirstLine(string tagId)
         {
-            string unit = _projectDataProxy.GetTagValue(tagId)?.Split(Environment.NewLine.ToCharArray())?.FirstOrDefault();
-            return unit;
+            return _projectDataProxy.GetTagValue(tagId)?.Split(Environment.NewLine.ToCharArray())?.FirstOrDefault();
         }
-        // Same first-line rule as ym, but the value comes from the user tag through a command.
-        private string yn(string tagId)
+        // Same first-line rule as GetProjectTagFirstLine, but the value comes from the user tag
+        // through a command.
+        private string GetUserTagFirstLine(string tagId)
         {
-            string unit= _commandSender.SendAndGetResult<string, GetUserTagValueCommand>(new GetUserTagValueCommand() { TagId1 = tagId }, m => m.ReturnValue)?.Split(Environment.NewLine.ToCharArray())?.FirstOrDefault();
-            return unit;
+            return _commandSender.SendAndGetResult<string, GetUserTagValueCommand>(new GetUserTagValueCommand() { TagId1 = tagId }, m => m.ReturnValue)?.Split(Environment.NewLine.ToCharArray())?.FirstOrDefault();
         }
 
         // Empties both trees and the current node, then hides the info tree and shows the reload
         // link.
-        private void yp()
+        private void ClearTreesAndShowReload()
         {
            InfoTreeView.Nodes.Clear();
             InfoTreeView.SetCurrentNode(null, false);
@@ -675,12 +674,11 @@ namespace FENSATRA.App.v2.Forms
             InfoTreeView.Visible = false;
             ReLoadLinkLabel.Visible = true;
         }
-        // Unlike ym, empty entries are removed, so this returns the first non-empty line, or null
-        // if there is none.
-        private string zb(string tagId)
+        // Unlike GetProjectTagFirstLine, empty entries are removed, so this returns the first
+        // non-empty line, or null if there is none.
+        private string GetProjectTagFirstNonEmptyLine(string tagId)
         {
-            string unit = _projectDataProxy.GetTagValue(tagId)?.Split(Environment.NewLine.ToCharArray(), StringSplitOptions.RemoveEmptyEntries)?.FirstOrDefault();
-            return unit;
+            return _projectDataProxy.GetTagValue(tagId)?.Split(Environment.NewLine.ToCharArray(), StringSplitOptions.RemoveEmptyEntries)?.FirstOrDefault();
         }
     }
 }

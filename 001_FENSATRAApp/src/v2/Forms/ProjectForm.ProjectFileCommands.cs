@@ -224,7 +224,7 @@ namespace FENSATRA.App.v2.Forms
                         // A top-level current node has no parent, so its siblings are the root
                         // nodes.
                         nodes = InfoTreeView.CurrentNode.Parent?.Nodes.Mapping(m => (TreeNode)m)
-                                ?? ((TreeView)InfoTreeView).Nodes.Mapping(m => (TreeNode)m);
+                                ?? InfoTreeView.Nodes.Mapping(m => (TreeNode)m);
                         break;
                     case ReplaceCommand.ScopeType.Children:
                         nodes = FENSATRA.App.v2.Utils.TreeNodeUtils.GetChildNodes(InfoTreeView.CurrentNode);
@@ -241,7 +241,7 @@ namespace FENSATRA.App.v2.Forms
                 TreeNode currentNode = InfoTreeView.CurrentNode;
                 this.Invoke(() =>
                 {
-                    InfoTreeView.SetCurrentNode(((TreeView)InfoTreeView).Nodes[0], selectIt: true);
+                    InfoTreeView.SetCurrentNode(InfoTreeView.Nodes[0], selectIt: true);
                 });
                 using (var cell = CellUtils.CreateCell())
                 {

@@ -172,8 +172,8 @@ namespace FENSATRA.App.v2.Forms
             // Keep the lower pane at 15% of the primary screen's working-area height. For example,
             // a 1040 px working area gives floor(156.0) = 156 px, so the splitter sits 156 px plus
             // the splitter width above the bottom.
-            var pxeRest = Convert.ToInt32(Math.Floor(Screen.PrimaryScreen.WorkingArea.Height * 0.15));
-            SplitContainer1.SplitterDistance = SplitContainer1.Height - SplitContainer1.SplitterWidth - pxeRest;
+            var bottomPaneHeight = Convert.ToInt32(Math.Floor(Screen.PrimaryScreen.WorkingArea.Height * 0.15));
+            SplitContainer1.SplitterDistance = SplitContainer1.Height - SplitContainer1.SplitterWidth - bottomPaneHeight;
 
             Tool.Paint += ControlEventHanlders.ToolStrip_Paint;
 

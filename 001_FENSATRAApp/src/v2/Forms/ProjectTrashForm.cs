@@ -174,9 +174,9 @@ namespace FENSATRA.App.v2.Forms
             {
                 // Path.GetExtension returns null for a null path, and the ?. lets that through,
                 // giving the key "otherFile_".
-                var fex = Path.GetExtension(info.FilePath)?.TrimStart(".".ToCharArray());
+                var extension = Path.GetExtension(info.FilePath)?.TrimStart(".".ToCharArray());
 
-                imagekey = string.Format("otherFile_{0}", fex);
+                imagekey = string.Format("otherFile_{0}", extension);
             }
             
             node.ImageKey = imagekey;

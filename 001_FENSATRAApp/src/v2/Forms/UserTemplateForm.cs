@@ -1916,18 +1916,18 @@ namespace FENSATRA.App.v2.Forms
 
             var infos = _dataProxy.GetInfos();
 
-            var parentor = CollectionUtils.GetParents(userInfo, m => infos.Find(m2 => m2.Id == m.ParentId)) ?? new List<Info>();
-            if (parentor.Count > 0)
+            var pathInfos = CollectionUtils.GetParents(userInfo, m => infos.Find(m2 => m2.Id == m.ParentId)) ?? new List<Info>();
+            if (pathInfos.Count > 0)
             {
                 // The ancestors are reversed and the first of them is removed. The Info itself is
                 // then appended as the last entry. With no ancestors the path holds only the Info,
                 // which then becomes [T(Folder), T].
-                parentor.Reverse();
-                parentor.RemoveAt(0);
+                pathInfos.Reverse();
+                pathInfos.RemoveAt(0);
             }
 
-            parentor.Add(userInfo);
-            var list = parentor.Mapping(m => new UserTablePathNodeModel
+            pathInfos.Add(userInfo);
+            var list = pathInfos.Mapping(m => new UserTablePathNodeModel
             {
                 Name = m.Name,
                 FbfxId = m.FbfxId,

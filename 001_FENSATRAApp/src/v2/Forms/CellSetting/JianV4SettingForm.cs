@@ -317,23 +317,23 @@ namespace FENSATRA.App.v2.Forms.CellSetting
         private JianViewModel GetJianViewModel(AxCell cell, int sheet)
         {
             // When no stored model is found, an empty one is used, so the dialog opens blank.
-            JianV4Model v3 = GetJianModel(cell) ?? new JianV4Model();
-            if (v3.PartAndUnits == null)
+            JianV4Model storedModel = GetJianModel(cell) ?? new JianV4Model();
+            if (storedModel.PartAndUnits == null)
             {
-                v3.PartAndUnits = new Dictionary<string, string>();
+                storedModel.PartAndUnits = new Dictionary<string, string>();
             }
             // The empty-string key is the default part. It must exist, because the part grid shows
             // one row per key and labels this one "(默认)".
-            if (!v3.PartAndUnits.ContainsKey(string.Empty))
+            if (!storedModel.PartAndUnits.ContainsKey(string.Empty))
             {
-                v3.PartAndUnits.Add(string.Empty, string.Empty);
+                storedModel.PartAndUnits.Add(string.Empty, string.Empty);
             }
 
-            JianViewModel v4 = new JianViewModel()
+            JianViewModel viewModel = new JianViewModel()
             {
-                CapacityPosition = v3.CapacityPosition,
+                CapacityPosition = storedModel.CapacityPosition,
                 Sheet = sheet,
-                PartAndUnits = v3.PartAndUnits,
+                PartAndUnits = storedModel.PartAndUnits,
                 Projects = new List<JianViewProjectModel>()
             };
             int? sampling = null;
@@ -341,13 +341,13 @@ namespace FENSATRA.App.v2.Forms.CellSetting
             int? check = null;
             int? record = null;
             int? result = null;
-            if (v3.Projects != null)
+            if (storedModel.Projects != null)
             {
-                foreach (var v3Project in v3.Projects)
+                foreach (var storedProject in storedModel.Projects)
                 {
                     int? rows = null;
                     int? sheets = null;
-                    CellPosition minCheckAmountPosition = v3Project.MinCheckAmountPosition;
+                    CellPosition minCheckAmountPosition = storedProject.MinCheckAmountPosition;
                     // Each column is taken from the first project on this sheet that has that
                     // position, and later projects never override it. Example: if the first
                     // project has its min check at column 3 and the second at column 4, the column
@@ -360,28 +360,28 @@ namespace FENSATRA.App.v2.Forms.CellSetting
                         // sheet.
                         minCheck = minCheck ?? (sheets == sheet ? minCheckAmountPosition.Col : (int?)null);
                     }
-                    CellPosition checkAmountPosition = v3Project.CheckAmountPosition;
+                    CellPosition checkAmountPosition = storedProject.CheckAmountPosition;
                     if (checkAmountPosition != null)
                     {
                         rows = rows ?? checkAmountPosition.Row;
                         sheets = sheets ?? checkAmountPosition.Sheet;
                         check = check ?? (sheets == sheet ? checkAmountPosition.Col : (int?)null);
                     }
-                    CellPosition recordPosition = v3Project.RecordPosition;
+                    CellPosition recordPosition = storedProject.RecordPosition;
                     if (recordPosition != null)
                     {
                         rows = rows ?? recordPosition.Row;
                         sheets = sheets ?? recordPosition.Sheet;
                         record = record ?? (sheets == sheet ? recordPosition.Col : (int?)null);
                     }
-                    CellPosition resultPosition = v3Project.ResultPosition;
+                    CellPosition resultPosition = storedProject.ResultPosition;
                     if (resultPosition != null)
                     {
                         rows = rows ?? resultPosition.Row;
                         sheets = sheets ?? resultPosition.Sheet;
                         result = result ?? (sheets == sheet ? resultPosition.Col : (int?)null);
                     }
-                    CellPosition totalPosition = v3Project.TotalPosition;
+                    CellPosition totalPosition = storedProject.TotalPosition;
                     if (totalPosition != null)
                     {
                         rows = rows ?? totalPosition.Row;
@@ -397,25 +397,25 @@ namespace FENSATRA.App.v2.Forms.CellSetting
                         {
                             JianViewProjectModel projectModel = new JianViewProjectModel()
                             {
-                                Name = v3Project.Name,
-                                Number = v3Project.Number,
-                                IsPrimary = v3Project.IsPrimary,
-                                PartCheckAmountSettings = v3Project.PartCheckAmountSettings ?? new Dictionary<string, AmountSetting>(),
-                                PartRandomSettings = v3Project.PartRandomSettings ?? new Dictionary<string, RandomSetting>(),
-                                PartTotalSettings = v3Project.PartTotalSettings ?? new Dictionary<string, AmountSetting>(),
+                                Name = storedProject.Name,
+                                Number = storedProject.Number,
+                                IsPrimary = storedProject.IsPrimary,
+                                PartCheckAmountSettings = storedProject.PartCheckAmountSettings ?? new Dictionary<string, AmountSetting>(),
+                                PartRandomSettings = storedProject.PartRandomSettings ?? new Dictionary<string, RandomSetting>(),
+                                PartTotalSettings = storedProject.PartTotalSettings ?? new Dictionary<string, AmountSetting>(),
                                 Row = rows.Value
                             };
-                            v4.Projects.Add(projectModel);
+                            viewModel.Projects.Add(projectModel);
                         }
                     }
                 }
             }
-            v4.TotalColumn = sampling;
-            v4.MinCheckAmountColumn = minCheck;
-            v4.CheckAmountColumn = check;
-            v4.RecordColumn = record;
-            v4.ResultColumn = result;
-            return v4;
+            viewModel.TotalColumn = sampling;
+            viewModel.MinCheckAmountColumn = minCheck;
+            viewModel.CheckAmountColumn = check;
+            viewModel.RecordColumn = record;
+            viewModel.ResultColumn = result;
+            return viewModel;
         }
 
         /// <summary>
@@ -591,8 +591,8 @@ namespace FENSATRA.App.v2.Forms.CellSetting
         {
             if (e.RowIndex < 0) { return; }
             var grid = (DataGridView)sender;
-            var columns = grid.Rows[e.RowIndex];
-            PartData rowModel = (PartData)columns.DataBoundItem;
+            var row = grid.Rows[e.RowIndex];
+            PartData rowModel = (PartData)row.DataBoundItem;
             if (rowModel == null) { return; }
             // Formats an amount setting for display. Example: Multiple with a multiple of 1.5 and
             // a minimum of 3 shows "1.5倍,不小于3". Full shows "全".
@@ -635,19 +635,19 @@ namespace FENSATRA.App.v2.Forms.CellSetting
                     return $"{randomSetting.MinValue};{randomSetting.StartValue};{randomSetting.EndValue};{randomSetting.MaxValue}";
                 }
             };
-            if (e.ColumnIndex == columns.Cells[PartSettingGridView_CheckAmountSetting.Name].ColumnIndex)
+            if (e.ColumnIndex == row.Cells[PartSettingGridView_CheckAmountSetting.Name].ColumnIndex)
             {
                 e.Value = parseAmountSetting(rowModel.CheckAmountSetting);
             }
-            else if (e.ColumnIndex == columns.Cells[PartSettingGridView_TotalSetting.Name].ColumnIndex)
+            else if (e.ColumnIndex == row.Cells[PartSettingGridView_TotalSetting.Name].ColumnIndex)
             {
                 e.Value = parseAmountSetting(rowModel.TotalSetting);
             }
-            else if (e.ColumnIndex == columns.Cells[PartSettingGridView_RandomSetting.Name].ColumnIndex)
+            else if (e.ColumnIndex == row.Cells[PartSettingGridView_RandomSetting.Name].ColumnIndex)
             {
                 e.Value = parseRandomSetting(rowModel.RandomSetting);
             }
-            else if (e.ColumnIndex == columns.Cells[PartSettingGridView_Name.Name].ColumnIndex)
+            else if (e.ColumnIndex == row.Cells[PartSettingGridView_Name.Name].ColumnIndex)
             {
                 if (string.IsNullOrEmpty(rowModel.Name))
                 {
@@ -664,14 +664,14 @@ namespace FENSATRA.App.v2.Forms.CellSetting
         {
             if (e.RowIndex < 0) { return; }
             var grid = (DataGridView)sender;
-            var columns = grid.Rows[e.RowIndex];
-            JianViewProjectModel rowModel = (JianViewProjectModel)columns.DataBoundItem;
+            var row = grid.Rows[e.RowIndex];
+            JianViewProjectModel rowModel = (JianViewProjectModel)row.DataBoundItem;
             if (rowModel == null) { return; }
-            if (e.ColumnIndex == columns.Cells[ProjectGridView_RowNumber.Name].ColumnIndex)
+            if (e.ColumnIndex == row.Cells[ProjectGridView_RowNumber.Name].ColumnIndex)
             {
                 e.Value = rowModel.Row.ToString();
             }
-            else if (e.ColumnIndex == columns.Cells[ProjectGridView_Type.Name].ColumnIndex)
+            else if (e.ColumnIndex == row.Cells[ProjectGridView_Type.Name].ColumnIndex)
             {
                 e.Value = rowModel.IsPrimary ? "主控项目" : "一般项目";
             }
@@ -1340,36 +1340,36 @@ namespace FENSATRA.App.v2.Forms.CellSetting
                 }
             }
 
-            var v3 = GetJianModel(_cell) ?? new JianV4Model();
-            v3.CapacityPosition = _jianModel.CapacityPosition;
-            v3.PartAndUnits = _jianModel.PartAndUnits;
-            if (v3.Projects == null)
+            var storedModel = GetJianModel(_cell) ?? new JianV4Model();
+            storedModel.CapacityPosition = _jianModel.CapacityPosition;
+            storedModel.PartAndUnits = _jianModel.PartAndUnits;
+            if (storedModel.Projects == null)
             {
-                v3.Projects = new List<Project>();
+                storedModel.Projects = new List<Project>();
             }
             List<Project> toRemovePro = new List<Project>();
 
             // The stored model is re-read from the sheet so that projects on other sheets survive
             // the save. Any project with at least one position on the current sheet is dropped
             // here and rebuilt below from the rows in the dialog.
-            foreach (var pId in v3.Projects)
+            foreach (var storedProject in storedModel.Projects)
             {
-                if ((pId.MinCheckAmountPosition?.Sheet == _jianModel.Sheet ||
-                    pId.CheckAmountPosition?.Sheet == _jianModel.Sheet ||
-                    pId.RecordPosition?.Sheet == _jianModel.Sheet ||
-                    pId.ResultPosition?.Sheet == _jianModel.Sheet ||
-                    pId.TotalPosition?.Sheet == _jianModel.Sheet))
+                if ((storedProject.MinCheckAmountPosition?.Sheet == _jianModel.Sheet ||
+                    storedProject.CheckAmountPosition?.Sheet == _jianModel.Sheet ||
+                    storedProject.RecordPosition?.Sheet == _jianModel.Sheet ||
+                    storedProject.ResultPosition?.Sheet == _jianModel.Sheet ||
+                    storedProject.TotalPosition?.Sheet == _jianModel.Sheet))
                 {
-                    toRemovePro.Add(pId);
+                    toRemovePro.Add(storedProject);
                 }
             }
-            foreach (var pId in toRemovePro)
+            foreach (var storedProject in toRemovePro)
             {
-                v3.Projects.Remove(pId);
+                storedModel.Projects.Remove(storedProject);
             }
             foreach (JianViewProjectModel p in _jianModel.Projects)
             {
-                var v3Pro = new Project()
+                var newProject = new Project()
                 {
                     Name = p.Name,
                     Number = p.Number,
@@ -1404,14 +1404,14 @@ namespace FENSATRA.App.v2.Forms.CellSetting
                     TotalPosition = _jianModel.TotalColumn != null ? new CellPosition() { Col = _jianModel.TotalColumn.Value, Row = p.Row, Sheet = _jianModel.Sheet } : null,
                     PartTotalSettings = _jianModel.TotalColumn != null ? p.PartTotalSettings : null,
                 };
-                v3.Projects.Add(v3Pro);
+                storedModel.Projects.Add(newProject);
             }
 
             // This pass runs over every stored project, including those on other sheets. A project
             // is removed if it lacks any of the four required positions. It is also removed if a
             // total column is set and it has no total position.
-            List<Project> toRemoveProj2 = new List<Project>();
-            foreach (var p in v3.Projects)
+            List<Project> incompleteProjects = new List<Project>();
+            foreach (var p in storedModel.Projects)
             {
                 if (!(p.MinCheckAmountPosition != null &&
                     p.CheckAmountPosition != null &&
@@ -1419,22 +1419,22 @@ namespace FENSATRA.App.v2.Forms.CellSetting
                     p.ResultPosition != null) ||
                     (_jianModel.TotalColumn != null && p.TotalPosition == null))
                 {
-                    toRemoveProj2.Add(p);
+                    incompleteProjects.Add(p);
                 }
             }
-            foreach (var p in toRemoveProj2)
+            foreach (var p in incompleteProjects)
             {
-                v3.Projects.Remove(p);
+                storedModel.Projects.Remove(p);
             }
             // The older formats are removed before the V4 model is written, so only one format
             // stays in the sheet.
             RemoveJianModel(_cell);
 
             RemoveJianV3Model(_cell);
-            SaveJianV4Model(_cell, v3);
+            SaveJianV4Model(_cell, storedModel);
             // Every saved position, on any sheet, has its cell variable deleted and its links
             // reset.
-            foreach (var p in v3.Projects)
+            foreach (var p in storedModel.Projects)
             {
                 if (p.TotalPosition != null)
                 {
@@ -1551,10 +1551,10 @@ namespace FENSATRA.App.v2.Forms.CellSetting
         {
             var grid = (DataGridView)sender;
             if (e.RowIndex < 0) { return; }
-            var columns = grid.Rows[e.RowIndex];
-            JianViewProjectModel rowModel = (JianViewProjectModel)columns.DataBoundItem;
-            if (e.ColumnIndex == columns.Cells[ProjectGridView_Type.Name].ColumnIndex ||
-                e.ColumnIndex == columns.Cells[ProjectGridView_RowNumber.Name].ColumnIndex)
+            var row = grid.Rows[e.RowIndex];
+            JianViewProjectModel rowModel = (JianViewProjectModel)row.DataBoundItem;
+            if (e.ColumnIndex == row.Cells[ProjectGridView_Type.Name].ColumnIndex ||
+                e.ColumnIndex == row.Cells[ProjectGridView_RowNumber.Name].ColumnIndex)
             {
                 int sheet = _jianModel.Sheet;
                 for (int col = 1; col < _cell.GetCols(sheet); col++)

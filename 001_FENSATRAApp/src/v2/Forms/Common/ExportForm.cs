@@ -250,7 +250,6 @@ namespace FENSATRA.App.v2.Forms.Common
             }
 
 
-            var exportFileName2 = exportFileName;
             ProgressTaskForm.Start("导出数据", false, (progressReport, checkCancel, form) =>
             {
                 // Only -1 before the build and 100 after it are reported, so no intermediate
@@ -267,7 +266,7 @@ namespace FENSATRA.App.v2.Forms.Common
             , exportUserLi
             , exportSystemDb);
                 // Overwrites any existing file at the path chosen in the save dialog.
-                IOUtils.CopyFile(tempPackageFileName, exportFileName2, true);
+                IOUtils.CopyFile(tempPackageFileName, exportFileName, true);
                 // The temporary package is recorded only after the copy succeeds and is not
                 // deleted here. If the copy throws, this line is skipped.
                 _commandSender.Send(new RecordTempFileOrFolderCommand() { Type = RecordTempFileOrFolderCommand.InfoType.File, Path = tempPackageFileName });
@@ -276,7 +275,7 @@ namespace FENSATRA.App.v2.Forms.Common
             }, (form) =>
             {
                 MessageBox.Show(form, "导出成功");
-                ComputerUtils.OpenFolderAndSelectFile(exportFileName2);
+                ComputerUtils.OpenFolderAndSelectFile(exportFileName);
 
                 // Closing goes through Invoke on this form, after the message box is dismissed and
                 // the folder is opened.

@@ -32,7 +32,7 @@ namespace FENSATRA.App.v2.Forms.Common
         /// The loaded text box of the current tab, set by AfterSelect and on tab switch. In Edit
         /// mode it is saved on node change, tab switch and close.
         /// </summary>
-        private TextBox _richTextBoxCache;
+        private TextBox _currentTextBox;
         private TagInfo _returnSelectNodeSetting;
 
         public TagSettingDialog(ICommandSender commandSender, IEventPublisher eventPublisher, ILogFactory logFactory, Mode mode, string note = null)
@@ -76,12 +76,12 @@ namespace FENSATRA.App.v2.Forms.Common
                 treeView.AfterSelect += treeView_AfterSelect;
                 treeView.NodeMouseDoubleClick += treeView_NodeMouseDoubleClick;
 
-                var richTextBox = new TextBox();
-                richTextBox.Multiline = true;
-                richTextBox.Dock = DockStyle.Fill;
-                richTextBox.Font = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+                var textBox = new TextBox();
+                textBox.Multiline = true;
+                textBox.Dock = DockStyle.Fill;
+                textBox.Font = new System.Drawing.Font("宋体", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
                 // Only Edit mode writes text back, so the box is read-only in both select modes.
-                richTextBox.ReadOnly = _mode == Mode.Select || _mode == Mode.SelectLeaf;
+                textBox.ReadOnly = _mode == Mode.Select || _mode == Mode.SelectLeaf;
 
                 var splitter = new SplitContainer();
                 splitter.Dock = DockStyle.Fill;
@@ -90,7 +90,7 @@ namespace FENSATRA.App.v2.Forms.Common
                 splitter.SplitterDistance = 200;
 
                 splitter.Panel1.Controls.Add(treeView);
-                splitter.Panel2.Controls.Add(richTextBox);
+                splitter.Panel2.Controls.Add(textBox);
 
                 tabPage.Controls.Add(splitter);
 
@@ -195,15 +195,15 @@ namespace FENSATRA.App.v2.Forms.Common
         /// <summary>
         /// Saves only when the text differs from what was loaded, keyed by the tag ID kept in Note.
         /// </summary>
-        private void SaveRichTextBox(TextBox richTextBox)
+        private void SaveTextBox(TextBox textBox)
         {
-            var model = (RichTextBoxContentModel)richTextBox.Tag;
+            var model = (TextBoxContentModel)textBox.Tag;
 
             var note = model.Note;
             var content = model.Content;
-            if (content != richTextBox.Text)
+            if (content != textBox.Text)
             {
-                _commandSender.Send(new SaveUserTagValueCommand() { TagId = note, Value = richTextBox.Text });
+                _commandSender.Send(new SaveUserTagValueCommand() { TagId = note, Value = textBox.Text });
             }
         }
 
@@ -227,9 +227,9 @@ namespace FENSATRA.App.v2.Forms.Common
             {
                 // The save must run before the box's Tag is replaced below. Within the same tab,
                 // the cached box is the one about to be reloaded.
-                if (_richTextBoxCache != null)
+                if (_currentTextBox != null)
                 {
-                    SaveRichTextBox(_richTextBoxCache);
+                    SaveTextBox(_currentTextBox);
                 }
             }
 
@@ -241,12 +241,12 @@ namespace FENSATRA.App.v2.Forms.Common
             // treeView sits in Panel1 of the SplitContainer built by ShowPage, hence
             // Parent.Parent.
             var panel = (SplitContainer)treeView.Parent.Parent;
-            var richTextBox = (TextBox)panel.Panel2.Controls[0];
-            richTextBox.Text = value;
-            richTextBox.Tag = new RichTextBoxContentModel() { Note = setting.Id, Content = richTextBox.Text };
+            var textBox = (TextBox)panel.Panel2.Controls[0];
+            textBox.Text = value;
+            textBox.Tag = new TextBoxContentModel() { Note = setting.Id, Content = textBox.Text };
 
             // 缓存
-            _richTextBoxCache = richTextBox;
+            _currentTextBox = textBox;
         }
 
         /// <summary>
@@ -258,9 +258,9 @@ namespace FENSATRA.App.v2.Forms.Common
             // 先保存
             if (_mode == Mode.Edit)
             {
-                if (_richTextBoxCache != null)
+                if (_currentTextBox != null)
                 {
-                    SaveRichTextBox(_richTextBoxCache);
+                    SaveTextBox(_currentTextBox);
                 }
             }
 
@@ -271,7 +271,7 @@ namespace FENSATRA.App.v2.Forms.Common
             if (selectedPage.Controls.Count > 0)
             {
                 var pageTextBox = (TextBox)((SplitContainer)selectedPage.Controls[0]).Panel2.Controls[0];
-                _richTextBoxCache = pageTextBox.Tag != null ? pageTextBox : null;
+                _currentTextBox = pageTextBox.Tag != null ? pageTextBox : null;
             }
         }
 
@@ -319,9 +319,9 @@ namespace FENSATRA.App.v2.Forms.Common
             // 关闭之前进行保存
             if (_mode == Mode.Edit)
             {
-                if (_richTextBoxCache != null)
+                if (_currentTextBox != null)
                 {
-                    SaveRichTextBox(_richTextBoxCache);
+                    SaveTextBox(_currentTextBox);
                 }
             }
         }
@@ -356,7 +356,7 @@ namespace FENSATRA.App.v2.Forms.Common
             Edit,
         }
 
-        private class RichTextBoxContentModel
+        private class TextBoxContentModel
         {
             public string Note { get; set; }
 

@@ -295,8 +295,7 @@ namespace FENSATRA.App.v2.Forms.Projects
 					list.AddRange(list2);
 				}
 			}
-			IList<TreeNode> list3 = list;
-			return list3;
+			return list;
 		}
 
 		private void OutputToOnePDF(string saveFile, List<string> pdfFileNames)

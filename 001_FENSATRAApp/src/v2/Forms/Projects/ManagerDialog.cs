@@ -144,10 +144,10 @@ namespace FENSATRA.App.v2.Forms.Projects
 
         private void OpenProjectesFolderButton_Click(object sender, EventArgs e)
         {
-            string soilLawLawFolder = IOUtils.PathCombine(FENSATRA.App.v2.Utils.Configs.UserUnityDataFolder, "工程文件");
-            if (System.IO.Directory.Exists(soilLawLawFolder))
+            string projectFileFolder = IOUtils.PathCombine(FENSATRA.App.v2.Utils.Configs.UserUnityDataFolder, "工程文件");
+            if (System.IO.Directory.Exists(projectFileFolder))
             {
-                System.Diagnostics.Process.Start(soilLawLawFolder);
+                System.Diagnostics.Process.Start(projectFileFolder);
             }
         }
 
