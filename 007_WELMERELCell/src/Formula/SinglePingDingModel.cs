@@ -153,125 +153,125 @@ namespace WELMEREL.Cell.Formula
                 EndRow = model.EndRow,
             };
             // These bounds must match the ones Execute derives, or cells generated there would be
-            // styled inconsistently. The literal 1.5 here duplicates NoPassMultiple.
-            var temp1 = Math.Max(model.AllowMaxValue, model.AllowMinValue);
-            var temp2 = Math.Min(model.AllowMaxValue, model.AllowMinValue);
-            var temp3 = 0.0;
+            // styled inconsistently. Both use NoPassMultiple for the widening.
+            var maxValue = Math.Max(model.AllowMaxValue, model.AllowMinValue);
+            var minValue = Math.Min(model.AllowMaxValue, model.AllowMinValue);
+            var noPassMaxValue = 0.0;
             if (model.LimitedMaxValue)
             {
-                temp3 = temp1;
+                noPassMaxValue = maxValue;
             }
             else
             {
                 // An unlimited side is widened by half to make room for failing values. A
                 // non-negative max of 10 becomes 15; a negative max is left as it is.
-                if (temp1 >= 0)
+                if (maxValue >= 0)
                 {
-                    temp3 = temp1 * 1.5;
+                    noPassMaxValue = maxValue * NoPassMultiple;
                 }
                 else
                 {
-                    temp3 = temp1;
+                    noPassMaxValue = maxValue;
                 }
             }
-            var temp4 = 0.0;
+            var noPassMinValue = 0.0;
             if (model.LimitedMinValue)
             {
-                temp4 = temp2;
+                noPassMinValue = minValue;
             }
             else
             {
-                if (temp2 < 0)
+                if (minValue < 0)
                 {
-                    temp4 = temp2 * 1.5;
+                    noPassMinValue = minValue * NoPassMultiple;
                 }
                 else
                 {
-                    temp4 = temp2;
+                    noPassMinValue = minValue;
                 }
             }
-            var temp5 = 0.0;
-            var temp6 = 0.0;
+            var redMaxValue = 0.0;
+            var redMinValue = 0.0;
             // The red band is the widened limit times OverweightMultiples, applied only to a
             // negative min and a non-negative max. For example, a max of 10 widened to 15 with
             // multiple 2 makes values above 30 red.
-            if (temp4 >= 0)
+            if (noPassMinValue >= 0)
             {
-                temp6 = temp4;
+                redMinValue = noPassMinValue;
             }
             else
             {
-                temp6 = temp4 * model.OverweightMultiples;
+                redMinValue = noPassMinValue * model.OverweightMultiples;
             }
-            if (temp3 < 0)
+            if (noPassMaxValue < 0)
             {
-                temp5 = temp3;
+                redMaxValue = noPassMaxValue;
             }
             else
             {
-                temp5 = temp3 * model.OverweightMultiples;
+                redMaxValue = noPassMaxValue * model.OverweightMultiples;
             }
             var list = CellUtils.GetCellPositions(cell, randomArea);
             for (var i = 0; i < list.Count; i++)
             {
                 var item = list[i];
-                var tag1 = new XAction(() =>
+                var clearFailImage = new XAction(() =>
                 {
                     cell.SetCellImage(item.Col, item.Row, item.Sheet, -1, 2, 2, 2);
                 });
-                var tag2 = new XAction(() =>
+                var setFailImage = new XAction(() =>
                 {
                     cell.SetCellImage(item.Col, item.Row, item.Sheet, 0, 2, 2, 2);
                 });
-                var tag3 = new XAction(() =>
+                var setRedText = new XAction(() =>
                 {
                     CellUtils.SetTextColor(cell, item.Sheet, item.Col, item.Row, Color.Red);
                 });
-                var tag4 = new XAction(() =>
+                var setBlackText = new XAction(() =>
                 {
                     CellUtils.SetTextColor(cell, item.Sheet, item.Col, item.Row, Color.Black);
                 });
                 if (unPassRandomNumberShowTag)
                 {
                     var realText = CellUtils.GetCellString(cell, item);
-                    var temp7 = true;
-                    var temp8 = false;
+                    var passed = true;
+                    var overweight = false;
 
                     // Non-numeric or empty text keeps the pass image and black colour.
-                    if (double.TryParse(realText, out var temp9))
+                    if (double.TryParse(realText, out var value))
                     {
                         // The pass test here is inclusive, matching UpdateStatInfo.
                         // UpdateAveratePassRate depends on image index 0 meaning "failed".
-                        if (temp9 > temp1 || temp9 < temp2)
+                        if (value > maxValue || value < minValue)
                         {
-                            temp7 = false;
+                            passed = false;
                         }
-                        if (temp9 > temp5 || temp9 < temp6)
+                        if (value > redMaxValue || value < redMinValue)
                         {
-                            temp8 = true;
+                            overweight = true;
                         }
                     }
-                    if (temp7)
+                    if (passed)
                     {
-                        tag1.Invoke();
+                        clearFailImage.Invoke();
                     }
                     else
                     {
-                        tag2.Invoke();
+                        setFailImage.Invoke();
                     }
-                    if (temp8)
+                    if (overweight)
                     {
-                        tag3.Invoke();
+                        setRedText.Invoke();
                     }
                     else
                     {
-                        tag4.Invoke();
+                        setBlackText.Invoke();
                     }
                 }
                 else
                 {
-                    tag1.Invoke();
-                    tag4.Invoke();
+                    clearFailImage.Invoke();
+                    setBlackText.Invoke();
                 }
             }
         }
@@ -584,38 +584,38 @@ namespace WELMEREL.Cell.Formula
         public override void Execute(ExecuteParameter parameters1)
         {
             var parameters = (RandomExecuteParameter)parameters1;
-            var temp1 = Math.Max(this.AllowMaxValue, this.AllowMinValue);
-            var temp2 = Math.Min(this.AllowMaxValue, this.AllowMinValue);
-            var temp3 = 0.0;
+            var maxValue = Math.Max(this.AllowMaxValue, this.AllowMinValue);
+            var minValue = Math.Min(this.AllowMaxValue, this.AllowMinValue);
+            var noPassMaxValue = 0.0;
             if (this.LimitedMaxValue)
             {
-                temp3 = temp1;
+                noPassMaxValue = maxValue;
             }
             else
             {
-                if (temp1 >= 0)
+                if (maxValue >= 0)
                 {
-                    temp3 = temp1 * NoPassMultiple;
+                    noPassMaxValue = maxValue * NoPassMultiple;
                 }
                 else
                 {
-                    temp3 = temp1;
+                    noPassMaxValue = maxValue;
                 }
             }
-            var temp4 = 0.0;
+            var noPassMinValue = 0.0;
             if (this.LimitedMinValue)
             {
-                temp4 = temp2;
+                noPassMinValue = minValue;
             }
             else
             {
-                if (temp2 < 0)
+                if (minValue < 0)
                 {
-                    temp4 = temp2 * NoPassMultiple;
+                    noPassMinValue = minValue * NoPassMultiple;
                 }
                 else
                 {
-                    temp4 = temp2;
+                    noPassMinValue = minValue;
                 }
             }
 
@@ -623,7 +623,7 @@ namespace WELMEREL.Cell.Formula
             // The pass percentage is requested only when at least one side can actually be
             // widened. If both sides are limited, or the limits sit on the wrong side of zero,
             // every value must pass, so 100% is used.
-            if (temp4 < temp2 || temp3 > temp1)
+            if (noPassMinValue < minValue || noPassMaxValue > maxValue)
             {
                 passPercent = parameters.GetPassPercentFunc();
             }
@@ -676,16 +676,15 @@ namespace WELMEREL.Cell.Formula
             // ceil(6.3) = 7 passing values, so a small area may contain no failures at all.
             var count = Convert.ToInt32(Math.Ceiling(1.0 * realPositions.Count * passPercent / 100));
             // The special precision applies only when the tolerance is exactly 0 to 2.
-            var realPrecision = temp2 == 0 && temp1 == 2 ? parameters.RandomLess2Precision : parameters.RandomPrecision;
+            var realPrecision = minValue == 0 && maxValue == 2 ? parameters.RandomLess2Precision : parameters.RandomPrecision;
 
             // The generated list must have one value for each position, matched by index to
             // realPositions.
-            var list = Utils.CommonUtils.CreateRandomNumber(realPositions.Count, count, realPrecision, temp2, temp1, temp4, temp3);
+            var list = Utils.CommonUtils.CreateRandomNumber(realPositions.Count, count, realPrecision, minValue, maxValue, noPassMinValue, noPassMaxValue);
             for (int i = 0; i < realPositions.Count; i++)
             {
                 var position = realPositions[i];
-                var num = list[i];
-                parameters.Cell.SetCellDouble(position.Col, position.Row, position.Sheet, Convert.ToDouble(num));
+                parameters.Cell.SetCellDouble(position.Col, position.Row, position.Sheet, list[i]);
             }
 
             // Styling must come before any average pass-rate update, because that update reads the

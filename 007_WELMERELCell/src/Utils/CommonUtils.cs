@@ -33,7 +33,7 @@ namespace WELMEREL.Cell.Utils
             double value;
             // Values are drawn as whole multiples of 1/unit and then divided back, so 2 places
             // gives unit 100 and a step of 0.01.
-            var unit = Convert.ToDouble(Math.Pow(10, digLen));
+            var unit = Math.Pow(10, digLen);
             if (!pass)
             {
                 bool isMax;//true-大于最大值，false-小于最小值
@@ -107,7 +107,7 @@ namespace WELMEREL.Cell.Utils
             for (int i = 0; i < count; i++)
             {
                 double value;
-                var unit = Convert.ToDouble(Math.Pow(10, digLen));
+                var unit = Math.Pow(10, digLen);
                 if (i < falseCount)
                 {
                     bool isMax;//true-大于最大值，false-小于最小值

@@ -1153,7 +1153,7 @@ namespace DalveMex.CellCommandHandlesr {
                 var tagString = "";
                 var tagCode = 0;
                 if (!cell.EnumVar(i, ref tagString, ref tagCode)) continue;
-                if (tagCode != 3) continue;
+                if (tagCode != (int)VarType.AreaVar) continue;
                 if (tagString.IndexOf("验收情况记录") == -1 && tagString != "检查部位及验收情况[]" && tagString.IndexOf("验收部位") == -1) continue;
                 int startCol = 0;
                 int startRow = 0;

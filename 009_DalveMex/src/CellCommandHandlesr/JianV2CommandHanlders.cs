@@ -115,13 +115,13 @@ namespace DalveMex.CellCommandHandlesr
                         if (buildRandom)
                         {
                             double passAmountVal;
-                            double failAmouuntVal;
+                            double failAmountVal;
                             int checkResultVal;
                             // Primary projects always record a full pass: fail 0 and 100%.
                             if (projectSetting.IsPrimary)
                             {
                                 passAmountVal = checkAmountVal;
-                                failAmouuntVal = 0;
+                                failAmountVal = 0;
                                 checkResultVal = 100;
                             }
                             else
@@ -130,7 +130,7 @@ namespace DalveMex.CellCommandHandlesr
                                 // up. For example, 7 checked at 85% gives 5.95, then 6 passed and
                                 // 1 failed.
                                 passAmountVal = Convert.ToInt32(Math.Ceiling(checkAmountVal * getPassPercentFunc() / 100));
-                                failAmouuntVal = checkAmountVal - passAmountVal;
+                                failAmountVal = checkAmountVal - passAmountVal;
                                 // The rate is rounded up from the rounded pass count, so 6 of 7
                                 // prints "86%". A zero check amount prints "0%" rather than
                                 // dividing by zero.
@@ -141,7 +141,7 @@ namespace DalveMex.CellCommandHandlesr
                             // the same value, so the two always agree.
                             checkRecordText = checkRecord?.Replace("{总数}", checkAmountVal.ToString())
                                 .Replace("{合格率}", string.Format("{0}%", checkResultVal))
-                                .Replace("{不合格数}", failAmouuntVal.ToString())
+                                .Replace("{不合格数}", failAmountVal.ToString())
                                 .Replace("{合格数}", passAmountVal.ToString());
                         }
                         else
@@ -180,24 +180,24 @@ namespace DalveMex.CellCommandHandlesr
                             if (buildRandom)
                             {
                                 double passAmountVal;
-                                double failAmouuntVal;
+                                double failAmountVal;
                                 int checkResultVal;
                                 if (projectSetting.IsPrimary)
                                 {
                                     passAmountVal = multipleAmount;
-                                    failAmouuntVal = 0;
+                                    failAmountVal = 0;
                                     checkResultVal = 100;
                                 }
                                 else
                                 {
                                     passAmountVal = Convert.ToInt32(Math.Ceiling(multipleAmount * getPassPercentFunc() / 100));
-                                    failAmouuntVal = multipleAmount - passAmountVal;
+                                    failAmountVal = multipleAmount - passAmountVal;
                                     checkResultVal = multipleAmount == 0 ? 0 : Convert.ToInt32(Math.Ceiling(passAmountVal * 100 / multipleAmount));
                                 }
                                 checkResult = string.Format("{0}%", checkResultVal);
                                 checkRecordText = checkRecord?.Replace("{总数}", multipleAmount.ToString())
                                    .Replace("{合格率}", string.Format("{0}%", checkResultVal))
-                                   .Replace("{不合格数}", failAmouuntVal.ToString())
+                                   .Replace("{不合格数}", failAmountVal.ToString())
                                    .Replace("{合格数}", passAmountVal.ToString());
                             }
                             else
@@ -304,12 +304,12 @@ namespace DalveMex.CellCommandHandlesr
                         if (command.BuildRandom)
                         {
                             double passAmountVal;
-                            double failAmouuntVal;
+                            double failAmountVal;
                             int checkResultVal;
                             if (projectSetting.IsPrimary)
                             {
                                 passAmountVal = checkAmountVal;
-                                failAmouuntVal = 0;
+                                failAmountVal = 0;
                                 checkResultVal = 100;
                             }
                             else
@@ -322,7 +322,7 @@ namespace DalveMex.CellCommandHandlesr
                                 // throws.
                                 passAmountVal = RandomUtils.CreateRandom().Next(Convert.ToInt32(Math.Ceiling(checkAmountVal * command.RandomPassPercent / 100)),
                                 Convert.ToInt32(Math.Ceiling(checkAmountVal)) + 1);
-                                failAmouuntVal = checkAmountVal - passAmountVal;
+                                failAmountVal = checkAmountVal - passAmountVal;
                                 // The rate is derived from the drawn count. For example, 9 of 10
                                 // gives "90%".
                                 checkResultVal = checkAmountVal == 0 ? 0 : Convert.ToInt32(Math.Ceiling(passAmountVal * 100 / checkAmountVal));
@@ -330,7 +330,7 @@ namespace DalveMex.CellCommandHandlesr
                             checkResult = string.Format("{0}%", checkResultVal);
                             checkRecordText = checkRecord?.Replace("{总数}", checkAmountVal.ToString())
                                 .Replace("{合格率}", string.Format("{0}%", checkResultVal))
-                                .Replace("{不合格数}", failAmouuntVal.ToString())
+                                .Replace("{不合格数}", failAmountVal.ToString())
                                 .Replace("{合格数}", passAmountVal.ToString());
                         }
                         else
@@ -364,12 +364,12 @@ namespace DalveMex.CellCommandHandlesr
                             if (command.BuildRandom)
                             {
                                 double passAmountVal;
-                                double failAmouuntVal;
+                                double failAmountVal;
                                 int checkResultVal;
                                 if (projectSetting.IsPrimary)
                                 {
                                     passAmountVal = multipleAmount;
-                                    failAmouuntVal = 0;
+                                    failAmountVal = 0;
                                     checkResultVal = 100;
                                 }
                                 else
@@ -377,13 +377,13 @@ namespace DalveMex.CellCommandHandlesr
                                     // This draws within the same bounds as the Constant case,
                                     // applied to the rounded Multiple amount.
                                     passAmountVal = RandomUtils.CreateRandom().Next(Convert.ToInt32(Math.Ceiling(multipleAmount * command.RandomPassPercent / 100)), Convert.ToInt32(Math.Ceiling(multipleAmount)) + 1);
-                                    failAmouuntVal = multipleAmount - passAmountVal;
+                                    failAmountVal = multipleAmount - passAmountVal;
                                     checkResultVal = multipleAmount == 0 ? 0 : Convert.ToInt32(Math.Ceiling(passAmountVal * 100 / multipleAmount));
                                 }
                                 checkResult = string.Format("{0}%", checkResultVal);
                                 checkRecordText = checkRecord?.Replace("{总数}", multipleAmount.ToString())
                                    .Replace("{合格率}", string.Format("{0}%", checkResultVal))
-                                   .Replace("{不合格数}", failAmouuntVal.ToString())
+                                   .Replace("{不合格数}", failAmountVal.ToString())
                                    .Replace("{合格数}", passAmountVal.ToString());
                             }
                             else

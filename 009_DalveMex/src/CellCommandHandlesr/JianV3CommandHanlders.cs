@@ -551,13 +551,13 @@ namespace DalveMex.CellCommandHandlesr
             {
                 return;
             }
-            string cellSampleAmountText = CellUtils.GetCellString2(cell, project.CheckAmountPosition);
-            if (StringUtils.IsNullOrWhiteSpace(cellSampleAmountText))
+            string checkAmountText = CellUtils.GetCellString2(cell, project.CheckAmountPosition);
+            if (StringUtils.IsNullOrWhiteSpace(checkAmountText))
             {
                 return;
             }
-            double sampleAmount;
-            if (!Double.TryParse(cellSampleAmountText, out sampleAmount))
+            double checkAmount;
+            if (!Double.TryParse(checkAmountText, out checkAmount))
             {
                 return;
             }
@@ -571,20 +571,20 @@ namespace DalveMex.CellCommandHandlesr
                 double noPassCount;
                 if (project.Type == ProjectType.Characteristic)
                 {
-                    passCount = sampleAmount;
+                    passCount = checkAmount;
                     noPassCount = 0;
                     percent = 100;
                 }
                 else
                 {
                     int passPercent = getPassPercentFunc.Invoke();
-                    passCount = Convert.ToInt32(Math.Ceiling(sampleAmount * passPercent / 100));
-                    noPassCount = sampleAmount - passCount;
+                    passCount = Convert.ToInt32(Math.Ceiling(checkAmount * passPercent / 100));
+                    noPassCount = checkAmount - passCount;
                     // A zero check amount gives 0% rather than dividing by zero.
-                    percent = sampleAmount == 0 ? 0 : Convert.ToInt32(Math.Ceiling(passCount * 100 / sampleAmount));
+                    percent = checkAmount == 0 ? 0 : Convert.ToInt32(Math.Ceiling(passCount * 100 / checkAmount));
                 }
                 result = $"{percent}%";
-                record = recordFormat?.Replace("{总数}", sampleAmount.ToString())
+                record = recordFormat?.Replace("{总数}", checkAmount.ToString())
                     ?.Replace("{合格率}", $"{percent}%")
                     ?.Replace("{不合格数}", noPassCount.ToString())
                     ?.Replace("{合格数}", passCount.ToString());
@@ -592,7 +592,7 @@ namespace DalveMex.CellCommandHandlesr
             else
             {
                 result = string.Empty;
-                record = recordFormat?.Replace("{总数}", sampleAmount.ToString())
+                record = recordFormat?.Replace("{总数}", checkAmount.ToString())
                     ?.Replace("{合格率}", " ")
                     ?.Replace("{不合格数}", " ")
                     ?.Replace("{合格数}", " ");
@@ -612,8 +612,8 @@ namespace DalveMex.CellCommandHandlesr
         /// </summary>
         private void ChangeRecord(AxCell cell, Project project, bool random, string recordFormat)
         {
-            string cellSampleAmountText = CellUtils.GetCellString2(cell, project.RecordPosition);
-            if (StringUtils.IsNullOrWhiteSpace(cellSampleAmountText))
+            string recordText = CellUtils.GetCellString2(cell, project.RecordPosition);
+            if (StringUtils.IsNullOrWhiteSpace(recordText))
             {
                 return;
             }
@@ -623,7 +623,7 @@ namespace DalveMex.CellCommandHandlesr
             }
             double? allAmount, passAmount, noPassAmount;
             int? percentAmount;
-            JianCheckResultUtils.GetNumberFromContent(recordFormat, cellSampleAmountText, out allAmount, out passAmount, out noPassAmount, out percentAmount);
+            JianCheckResultUtils.GetNumberFromContent(recordFormat, recordText, out allAmount, out passAmount, out noPassAmount, out percentAmount);
             // Counts take priority over a typed rate: with total 8 and 7 passes the result is
             // ceil(87.5) = 88%, and a total of zero gives 0%.
             if (allAmount != null && passAmount != null)

@@ -664,8 +664,8 @@ namespace DalveMex.CellCommandHandlesr
             // the text. Example: 9 passes of 10 gives 90%. A total of 0 gives 0%.
             if (total.HasValue && pass.HasValue)
             {
-                double passAmount = (total == 0 ? 0 : Math.Ceiling(pass.Value * 100 / total.Value));
-                CellUtils.SetCellString(cell, project.ResultPosition, string.Format("{0}%", passAmount));
+                double calcPassPercent = (total == 0 ? 0 : Math.Ceiling(pass.Value * 100 / total.Value));
+                CellUtils.SetCellString(cell, project.ResultPosition, string.Format("{0}%", calcPassPercent));
             }
             else if (passPercent.HasValue)
             {
@@ -706,10 +706,10 @@ namespace DalveMex.CellCommandHandlesr
                 return;
             }
 
-            CellPosition changePostion = command.ChangePosition;
+            CellPosition changePosition = command.ChangePosition;
             // A capacity change rebuilds items in bulk. Any other position is matched against each
             // item's cells.
-            if (jianV4.CapacityPosition.EqualPosition(changePostion))
+            if (jianV4.CapacityPosition.EqualPosition(changePosition))
             {
                 // 改变了容量
                 ChangeCapacity(command.Cell, jianV4, command.BuildRandom, command.GetPassPercentFunc, command.CheckRecordFormatContent);
@@ -721,11 +721,11 @@ namespace DalveMex.CellCommandHandlesr
                 // record triggers both updates in that order.
                 foreach (var p in jianV4.Projects)
                 {
-                    if (changePostion.EqualPosition(p.CheckAmountPosition))
+                    if (changePosition.EqualPosition(p.CheckAmountPosition))
                     {
                         ChangeCheckAmount(command.Cell, p, command.BuildRandom, command.GetPassPercentFunc, command.CheckRecordFormatContent);
                     }
-                    if (changePostion.EqualPosition(p.RecordPosition))
+                    if (changePosition.EqualPosition(p.RecordPosition))
                     {
                         ChangeRecord(command.Cell, p, command.BuildRandom, command.CheckRecordFormatContent);
                     }

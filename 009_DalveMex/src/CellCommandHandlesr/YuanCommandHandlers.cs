@@ -129,11 +129,11 @@ namespace DalveMex.CellCommandHandlesr {
 				return;
 			}
 			var checkRecordString = NY.Cell.CellUtils.GetCellString(cell, checkRecordPosition);
-			double? temp;
-			int? temp2;
+			double? noPassAmount;
+			int? passRatePercent;
 			// The record text is parsed against the lot's record format. Only the checked and
 			// passed counts are kept; the two remaining outputs are discarded.
-			JianCheckResultUtils.GetNumberFromContent(checkRecordFormatContent, checkRecordString, out checkAmount, out passAmount, out temp, out temp2);
+			JianCheckResultUtils.GetNumberFromContent(checkRecordFormatContent, checkRecordString, out checkAmount, out passAmount, out noPassAmount, out passRatePercent);
 			// If the record text yields no checked count, the plain number in the check-amount
 			// cell is used instead. A non-numeric entry such as "全数" leaves checkAmount null.
 			if (!checkAmount.HasValue) {
@@ -775,8 +775,8 @@ namespace DalveMex.CellCommandHandlesr {
 			// labels in the template, and copied into every row.
 			if (yuanName == YUAN_NAME_GUANGDONG) {
 				var yuanItems = new List<GuangDongYuanProjectItem>();
-				var SGYJGDString = GetGunagDongNextCellInfo(cell, "施工依据");
-				var YSGDString = GetGunagDongNextCellInfo(cell, "验收依据");
+				var SGYJGDString = GetGuangDongNextCellInfo(cell, "施工依据");
+				var YSGDString = GetGuangDongNextCellInfo(cell, "验收依据");
 
 				foreach (var yp in yuanProjects) {
 					var yi = new GuangDongYuanProjectItem {
@@ -932,7 +932,7 @@ namespace DalveMex.CellCommandHandlesr {
 		/// Returns the text right of the first cell whose whole content equals the keyword, or
 		/// empty when no cell matches. Untrimmed text is compared.
 		/// </summary>
-		private string GetGunagDongNextCellInfo(AxCell cell, string keyWord) {
+		private string GetGuangDongNextCellInfo(AxCell cell, string keyWord) {
 			var result = string.Empty;
 			var positions = CellUtils.GetCellPositions(cell);
 			foreach (var position in positions) {

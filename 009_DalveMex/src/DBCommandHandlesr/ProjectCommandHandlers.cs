@@ -301,11 +301,11 @@ CREATE TABLE [fbfxPart] (
                         foreach (var item in infoCellContents)
                         {
                             var sqlInfoCellContent = "INSERT INTO [InfoCellContent] (Id,CellContent) VALUES(@p21,@p22);";
-                            var cmdnfoCellContent = new SQLiteCommand(sqlInfoCellContent, oldConn, tran);
+                            var cmdInfoCellContent = new SQLiteCommand(sqlInfoCellContent, oldConn, tran);
 
-                            cmdnfoCellContent.Parameters.Add(new SQLiteParameter("@p21", item.Id));
-                            cmdnfoCellContent.Parameters.Add(new SQLiteParameter("@p22", item.CellContent));
-                            cmdnfoCellContent.ExecuteNonQuery();
+                            cmdInfoCellContent.Parameters.Add(new SQLiteParameter("@p21", item.Id));
+                            cmdInfoCellContent.Parameters.Add(new SQLiteParameter("@p22", item.CellContent));
+                            cmdInfoCellContent.ExecuteNonQuery();
                         }
 
                         foreach (var item in subInfos)

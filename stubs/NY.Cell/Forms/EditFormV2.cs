@@ -6,6 +6,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 using AxCELL50Lib;
+using NY.Cell.Model;
 
 namespace NY.Cell.Forms
 {
@@ -168,7 +169,7 @@ namespace NY.Cell.Forms
                 var texts = lines[i].Split('\t');
                 for (var j = 0; j < texts.Length; j++)
                 {
-                    if (Cell.GetCellInput(Cell.GetCurrentCol() + j, Cell.GetCurrentRow() + i, sheet) != 1)
+                    if (Cell.GetCellInput(Cell.GetCurrentCol() + j, Cell.GetCurrentRow() + i, sheet) != (int)InputType.Disabled)
                     {
                         Cell.SetCellString(Cell.GetCurrentCol() + j, Cell.GetCurrentRow() + i, sheet, texts[j]);
                     }
@@ -195,7 +196,7 @@ namespace NY.Cell.Forms
         {
             ForEachSelectedCell((col, row, sheet) =>
             {
-                if (Cell.GetCellInput(col, row, sheet) != 1)
+                if (Cell.GetCellInput(col, row, sheet) != (int)InputType.Disabled)
                 {
                     Cell.SetCellString(col, row, sheet, "");
                 }
