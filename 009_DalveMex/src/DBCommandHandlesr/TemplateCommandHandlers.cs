@@ -552,8 +552,6 @@ namespace DalveMex.DBCommandHandlesr
                 List<Info> infos = infoCmd.GetList(m => MappingInfo(m));
                 // A set that has no Info rows still goes through the transaction, so its Set row
                 // is deleted.
-                if (infos == null)
-                    infos = new List<Info>();
                 // Lies are collected before the transaction, while their Info rows still exist to
                 // join through. Deleting the Infos first would make this query find nothing.
                 var liCmd = new SQLiteCommand(
