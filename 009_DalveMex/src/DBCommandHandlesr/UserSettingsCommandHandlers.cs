@@ -351,26 +351,23 @@ namespace DalveMex.DBCommandHandlesr
                     sqlComm.Parameters.Add(new SQLiteParameter("@p1", command.MainInfoUri));
                     sqlComm.ExecuteNonQuery();
 
-                    var exp2 = $"DELETE FROM [{nameof(WELMEREL.Contract.Entities.UserSettings.Relation)}] WHERE [{nameof(WELMEREL.Contract.Entities.UserSettings.Relation.MbUri)}]=@p1";
-                    var sqlComm2 = new System.Data.SQLite.SQLiteCommand(exp2, conn, trans);
-                    sqlComm2.Parameters.Add(new SQLiteParameter("@p1", command.MainInfoUri));
-                    sqlComm2.ExecuteNonQuery();
+                    var exp1 = $"DELETE FROM [{nameof(WELMEREL.Contract.Entities.UserSettings.Relation)}] WHERE [{nameof(WELMEREL.Contract.Entities.UserSettings.Relation.MbUri)}]=@p1";
+                    var sqlComm1 = new System.Data.SQLite.SQLiteCommand(exp1, conn, trans);
+                    sqlComm1.Parameters.Add(new SQLiteParameter("@p1", command.MainInfoUri));
+                    sqlComm1.ExecuteNonQuery();
 
-                    // The delete is committed on its own, before the insert transaction starts. If
-                    // the insert later fails, the old relation is already gone, and nothing of it
-                    // is restored.
-                    trans.Commit();
-                }
+                    // The delete and the inserts below share one transaction, so a failed insert
+                    // keeps the old relation. An empty or null item list only deletes. This is how
+                    // a caller removes a relation for a URI.
+                    if (command.RelationItems == null || command.RelationItems.Count == 0)
+                    {
+                        trans.Commit();
+                        return;
+                    }
+                    // One Id is shared by the parent row and every sub-entry inserted below. This
+                    // is what ties them together for the by-URI and all-data queries.
+                    var rrId = System.Guid.NewGuid().ToString();
 
-                // An empty or null item list only deletes. This is how a caller removes a relation
-                // for a URI.
-                if (command.RelationItems == null || command.RelationItems.Count == 0)
-                    return;
-                // One Id is shared by the parent row and every sub-entry inserted below. This is
-                // what ties them together for the by-URI and all-data queries.
-                var rrId = System.Guid.NewGuid().ToString();
-                using (var trans = conn.BeginTransaction())
-                {
                     var exp22 = $"INSERT INTO [{nameof(WELMEREL.Contract.Entities.UserSettings.Relation)}] ({nameof(WELMEREL.Contract.Entities.UserSettings.Relation.Id)},{nameof(WELMEREL.Contract.Entities.UserSettings.Relation.ProvinceId)},{nameof(WELMEREL.Contract.Entities.UserSettings.Relation.ProfessionId)},{nameof(WELMEREL.Contract.Entities.UserSettings.Relation.Name)},{nameof(WELMEREL.Contract.Entities.UserSettings.Relation.MbUri)},{nameof(WELMEREL.Contract.Entities.UserSettings.Relation.MbLiPath)},{nameof(WELMEREL.Contract.Entities.UserSettings.Relation.MbUserLiId)},{nameof(WELMEREL.Contract.Entities.UserSettings.Relation.FolderName)},{nameof(WELMEREL.Contract.Entities.UserSettings.Relation.SortNo)},{nameof(WELMEREL.Contract.Entities.UserSettings.Relation.UserInfoId)},{nameof(WELMEREL.Contract.Entities.UserSettings.Relation.UserInfoLiId)}) VALUES(@p1,@p2,@p3,@p4,@p5,@p6,@p7,@p8,@p9,@p10,@p11);";
                     var sqlComm22 = new System.Data.SQLite.SQLiteCommand(exp22, conn, trans);
                     sqlComm22.Parameters.Add(new SQLiteParameter("@p1", rrId));
