@@ -109,6 +109,7 @@ namespace FENSATRA.App.BusHandlers
                 setting.RandomDecimalDigits = command.RandomDecimalDigits ?? setting.RandomDecimalDigits;
                 setting.RandomLess2DecimalDigits = command.RandomLess2DecimalDigits ?? setting.RandomLess2DecimalDigits;
                 setting.RandomPassPercentStart = command.RandomPassPercentStart ?? setting.RandomPassPercentStart;
+                setting.RandomPassPercentEnd = command.RandomPassPercentEnd ?? setting.RandomPassPercentEnd;
                 setting.PassRateDecimalDigits = command.PassRateDecimalDigits ?? setting.PassRateDecimalDigits;
                 setting.OriginalRecordTable = command.OriginalRecordTable ?? setting.OriginalRecordTable;
                 this.SaveAppSetting(setting);

@@ -1022,6 +1022,7 @@ namespace FENSATRA.App.BusHandlers
                     RandomDecimalDigits = setting.RandomDecimalDigits,
                     RandomLess2DecimalDigits = setting.RandomLess2DecimalDigits,
                     RandomPassPercentStart = setting.RandomPassPercent,
+                    RandomPassPercentEnd = setting.RandomPassPercentEnd,
                     ShowQuickNav = setting.ShowQuickNav,
                     SigleColorPrint = setting.SigleColorPrint,
                     TableFont = setting.TableFont,

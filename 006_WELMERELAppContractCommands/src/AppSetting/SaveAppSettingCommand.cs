@@ -22,6 +22,7 @@ namespace WELMEREL.AppContract.Commands.AppSetting
         public int? RandomDecimalDigits { get; set; }
         public int? RandomLess2DecimalDigits { get; set; }
         public int? RandomPassPercentStart { get; set; }
+        public int? RandomPassPercentEnd { get; set; }
         public int? PassRateDecimalDigits { get; set; }
         /// <summary>
         /// 默认原始记录表

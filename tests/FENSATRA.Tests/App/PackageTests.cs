@@ -35,7 +35,7 @@ namespace FENSATRA.Tests.App
         public PackageTests()
         {
             _package = IOUtils.PathCombine(_source.Data.Folder, "包.inyb");
-            _source.Send(new SaveAppSettingCommand { TableFont = "宋体", BackFileKeepDays = 7, RandomPassPercentStart = 80 });
+            _source.Send(new SaveAppSettingCommand { TableFont = "宋体", BackFileKeepDays = 7, RandomPassPercentStart = 80, RandomPassPercentEnd = 95 });
             _source.Send(new Axises.CreateCommand { Name = "轴线", Content = "A-B" });
             _source.Send(new Parts.CreateCommand { Name = "部位", Content = "一层" });
             _source.Send(new AddOrSaveRelationCommand
@@ -107,7 +107,7 @@ namespace FENSATRA.Tests.App
             Assert.Equal((true, false, false), (result.UserInfoChanged, result.ProjectChanged, result.TemplateChanged));
 
             var setting = _target.Send(new GetAppSettingCommand()).ReturnSetting;
-            Assert.Equal(("宋体", 7, 80), (setting.TableFont, setting.BackFileKeepDays, setting.RandomPassPercentStart));
+            Assert.Equal(("宋体", 7, 80, 95), (setting.TableFont, setting.BackFileKeepDays, setting.RandomPassPercentStart, setting.RandomPassPercentEnd));
             Assert.Equal(new[] { "轴线=A-B" }, _target.Send(new QueryAxisesCommand()).ReturnData.Select(m => m.Name + "=" + m.Content));
             Assert.Equal(new[] { "部位=一层" }, Parts());
             var relation = _target.Send(new QueryAllRelationDataCommand()).ReturnData.Single();
