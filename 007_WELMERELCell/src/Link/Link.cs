@@ -392,8 +392,8 @@ namespace WELMEREL.Cell.Link
                             List<string> changedFormulas = new List<string>();
                             foreach (var formula in varModel.Formula)
                             {
-                                // Formulas the Analyzer cannot recognise are left out of
-                                // changedFormulas, so they are lost from the copy.
+                                // Formulas the Analyzer cannot recognise are copied as they
+                                // are.
                                 var formulaModel = Analyzer.AnalyzeModel(formula);
                                 if (formulaModel != null)
                                 {
@@ -415,6 +415,10 @@ namespace WELMEREL.Cell.Link
                                     {
                                         changedFormulas.Add(formula);
                                     }
+                                }
+                                else
+                                {
+                                    changedFormulas.Add(formula);
                                 }
                             }
                             varModel.Formula = changedFormulas;

@@ -100,11 +100,11 @@ namespace FENSATRA.Tests.Cell
                 cell.InsertSheet(1, 1);
                 SetLink(cell, At(6, 3, 0), "e12", "SinglePingDing{1;3;5;3;0;0;10;90;2;True;False}", "TestAverage{}", "Unknown{}");
 
-                // 同一表格内复制：判定公式改到目标表页，认不出的公式丢掉
+                // 同一表格内复制：判定公式改到目标表页，认不出的公式原样保留
                 LinkUtils.CopySheetVar(cell, 0, 1);
                 var copy = LinkUtils.GetCellLinkModel(cell, 6, 3, 1);
                 Assert.Equal("e12", copy.Note);
-                Assert.Equal(new[] { "SinglePingDing{1;3;5;3;1;0;10;90;2;True;False}", "TestAverage{}" }, copy.Formula);
+                Assert.Equal(new[] { "SinglePingDing{1;3;5;3;1;0;10;90;2;True;False}", "TestAverage{}", "Unknown{}" }, copy.Formula);
                 Assert.Equal(3, LinkUtils.GetCellLinkModel(cell, 6, 3, 0).Formula.Count);
 
                 // 复制到另一个表格：公式原样
