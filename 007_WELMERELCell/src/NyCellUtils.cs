@@ -251,7 +251,9 @@ namespace WELMEREL.Cell
         {
             // An empty sheet is inserted first and then filled from fromSheet. If toSheet is not
             // greater than fromSheet, the insert shifts the source sheet, so fromSheet may no
-            // longer point to it.
+            // longer point to it. Links on the sheets from toSheet on move back one sheet with
+            // them, as DeleteSheet moves the later links forward.
+            LinkUtils.MoveSheetVarBack(cell, toSheet, cell.GetTotalSheets() - 1);
             cell.InsertSheet(toSheet, 1);
             cell.CopySheet(toSheet, fromSheet);
             List<LinkVarInfo> varInfos = LinkUtils.GetCellLinkVarInfos(cell);

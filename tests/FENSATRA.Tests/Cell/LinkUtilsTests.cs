@@ -2,6 +2,7 @@ using System.Linq;
 using AxCELL50Lib;
 using NY.Cell;
 using NY.Cell.Models;
+using WELMEREL.Cell;
 using WELMEREL.Cell.Link;
 using Xunit;
 
@@ -133,6 +134,11 @@ namespace FENSATRA.Tests.Cell
                 Assert.Equal(new[] { "SinglePingDing{1;3;5;3;0;0;10;90;2;True;False}", "Sum{0&(2,3);7}" }, LinkUtils.GetCellLinkModel(cell, 6, 3, 0).Formula);
                 Assert.Equal("b", LinkUtils.GetCellLinkModel(cell, 2, 2, 1).Note);
                 Assert.Equal(2, Positions(cell).Length);
+
+                // 复制表页插在两页之间：新页带上源页的链接，后面的页连同链接后移
+                cell.InsertSheet(1, 1);
+                NyCellUtils.CopySheet(cell, 0, 1);
+                Assert.Equal(new[] { "2,2,2", "6,3,0", "6,3,1" }, Positions(cell).OrderBy(m => m));
             }
         }
     }
