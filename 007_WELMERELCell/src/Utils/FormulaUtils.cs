@@ -154,11 +154,9 @@ namespace WELMEREL.Cell.Utils
                                 numList.Add(num);
                             }
                         }
-                        // Moves the loop counters to the end of any merged range so a merged block
-                        // is read once. Because this also moves row, later columns of the same row
-                        // can be skipped.
+                        // Moves the column counter to the end of any merged range so a merged block
+                        // is read once in its row.
                         var position = CellUtils.GetMergeRangeEndPosition(cell, sheet, col, row);
-                        row = position.Row;
                         col = position.Col;
                     }
                 }

@@ -109,6 +109,13 @@ namespace FENSATRA.Tests.Cell
             {
                 Assert.Equal("3", Run(cell, "TestCount{}"));
             }
+            // 竖向合并的一格只读一次，同一行后面的格照读
+            using (var cell = CreateTestCell("30", "30", "31", "32"))
+            {
+                cell.MergeCells(1, 3, 1, 4);
+                cell.SetCellString(2, 4, 0, "33");
+                Assert.Equal("4", Run(cell, "TestCount{}"));
+            }
         }
 
         [Fact]
