@@ -160,7 +160,6 @@ namespace FENSATRA.App.v2.Forms.ProjectExamples {
     }
 
     private void GridView_CellClick(object sender, DataGridViewCellEventArgs e) {
-      _hasChanged = false;
     }
 
     private void RelationEditorForm_FormClosing(object sender, FormClosingEventArgs e) {
