@@ -146,7 +146,9 @@ namespace FENSATRA.Api.Utils
             var response = HttpRequest(authorizationValue, method, url, bodyContent);
             if (!IsInRangeCode(response.StatusCode))
             {
-                throw new ServerException(response.StatusCode, string.Format("API响应代码超出范围 httpStatusCode:{0}", response.StatusCode));
+                var statusCode = response.StatusCode;
+                response.Close();
+                throw new ServerException(statusCode, string.Format("API响应代码超出范围 httpStatusCode:{0}", statusCode));
             }
 
             if (IsSuccessCode(response.StatusCode))
@@ -165,7 +167,9 @@ namespace FENSATRA.Api.Utils
             var response = HttpRequest(authorizationValue, method, url, bodyContent);
             if (!IsInRangeCode(response.StatusCode))
             {
-                throw new ServerException(response.StatusCode, string.Format("API响应代码超出范围 httpStatusCode:{0}", response.StatusCode));
+                var statusCode = response.StatusCode;
+                response.Close();
+                throw new ServerException(statusCode, string.Format("API响应代码超出范围 httpStatusCode:{0}", statusCode));
             }
 
             if (HttpRequestUtils.IsSuccessCode(response.StatusCode))
