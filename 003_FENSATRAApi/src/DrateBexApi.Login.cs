@@ -9,12 +9,12 @@ namespace FENSATRA.Api
     {
         public UserLoginResult Login(string loginName, string password)
         {
-            var uriParameters = new Dictionary<string, string>();
-            uriParameters.Add("loginName", loginName);
-            uriParameters.Add("password", password);
+            var bodyParameters = new Dictionary<string, string>();
+            bodyParameters.Add("loginName", loginName);
+            bodyParameters.Add("password", password);
 
             var api = _apiPrefix + ApiPath.Login;
-            return _apiRequest.Get<UserLoginResult>(api, uriParameters);
+            return _apiRequest.Post<UserLoginResult>(api, bodyParameters, null);
         }
 
         /// <summary>

@@ -88,12 +88,15 @@ namespace FENSATRA.Tests.Api
             CreateApi().Login("zhang", "p&w");
             var received = server.Result;
 
-            Assert.Equal("GET", received.Method);
+            // 账号和密码在请求体里，不在地址里
+            Assert.Equal("POST", received.Method);
             Assert.Equal("/zl/v1/login", received.Path);
+            Assert.DoesNotContain("password", received.RawUrl);
+            Assert.Equal("loginName=zhang&password=p%26w", received.Body);
 
             // 签名：METHOD|完整url|用户名|key 的 SHA1，与用户名一起 base64
             var url = _prefix + received.RawUrl.TrimStart('/');
-            var expected = "nyapiv1 " + Convert.ToBase64String(Encoding.UTF8.GetBytes("张三:" + Sha1Hex("GET|" + url + "|张三|key1")));
+            var expected = "nyapiv1 " + Convert.ToBase64String(Encoding.UTF8.GetBytes("张三:" + Sha1Hex("POST|" + url + "|张三|key1")));
             Assert.Equal(expected, received.Authorization);
         }
 
